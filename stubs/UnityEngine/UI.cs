@@ -1,0 +1,64 @@
+// Stand-in for Unity's UI (UnityEngine.UI) and event system (UnityEngine.EventSystems), written
+// from the game's callers: each element keeps the values the game sets and reads; nothing is drawn.
+using System.Collections.Generic;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    public class Graphic : Behaviour
+    {
+        public Color color = Color.white;
+        public bool raycastTarget = true;
+    }
+
+    public class Text : Graphic
+    {
+        public string text = "";
+    }
+
+    public class Image : Graphic
+    {
+        public Sprite sprite;
+        public float fillAmount = 1f;
+    }
+
+    public class Dropdown : Behaviour
+    {
+        public int value;
+    }
+
+    public class Slider : Behaviour
+    {
+        public float value;
+    }
+
+    public class InputField : Behaviour
+    {
+        public string text = "";
+    }
+
+    public class ScrollRect : Behaviour
+    {
+        public float verticalNormalizedPosition = 1f;
+    }
+
+    public class CanvasScaler : Behaviour
+    {
+        public float scaleFactor = 1f;
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public class PointerEventData
+    {
+        public GameObject pointerDrag;
+        public Vector2 position;
+    }
+
+    public interface IEventSystemHandler { }
+    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
+    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+    public interface IDropHandler : IEventSystemHandler { void OnDrop(PointerEventData eventData); }
+}
