@@ -7,6 +7,128 @@ using Gamelogic.Grids;
 public partial class CharacterGroup : MonoBehaviour
 {
     /// <summary>
+    /// How a group moves and acts on the map. Zombie hordes use migration, explorer, patrol and
+    /// attacker; NPC survivor gangs use defender, raider and scavange.
+    /// </summary>
+    public enum GroupBehavior { migration, explorer, patrol, attacker, defender, raider, scavange }
+
+    /// <summary>
+    /// Who the group belongs to: the player's survivors, zombies, NPC survivor gangs or NPC
+    /// support groups.
+    /// </summary>
+    public enum Faction { survivor, zombie, npcSurvivor, npcSupport }
+
+    /// <summary>
+    /// Callers compare SupportFaction (a Faction) with Factions.HU, so HU is a Faction constant
+    /// rather than a member of a separate enum: HU is the human, player-side faction.
+    /// </summary>
+    public static class Factions
+    {
+        public const Faction HU = Faction.survivor;
+    }
+
+    /// <summary>
+    /// Callers compare SupportFaction (a Faction) with SupportFactionName.playerEncampment, so this
+    /// is a Faction constant too: the player's own survivors.
+    /// </summary>
+    public static class SupportFactionName
+    {
+        public const Faction playerEncampment = Faction.survivor;
+    }
+
+    /// <summary>
+    /// currentGroupState holds one of these as an int; SetGroupState also takes other numbers.
+    /// </summary>
+    public enum GroupState { generic }
+
+    /// <summary>
+    /// What an NPC survivor gang is doing now. currentBehaviourNPC holds it as an int, and code
+    /// also sets the plain numbers 3 (scavenger retreat) and 4 (raider retreat).
+    /// </summary>
+    public enum NPCSurvivorCurrentBehaviour { W_WANDER, W_RAIDING, W_SCAVANGING }
+
+    public GameManager gameManager;
+    public MapGenerator mapGenerator;
+
+    public Faction SupportFaction;
+    public GroupBehavior CharacterGroupBehavior;
+    public bool IsControllable;
+    public bool isCharacterGroupActive;
+
+    /// <summary>
+    /// Survivors, NPC gang members or zombies of this group. Player survivors stay in the list at
+    /// zero health; dead zombies are removed from it.
+    /// </summary>
+    public List<CharacterStats> listOfCharacters = new List<CharacterStats>();
+    public List<Item> itemsInInventory = new List<Item>();
+    public int currentIndexOfFrontCharacter;
+    public bool frontCharacterDidNotHadAmmo;
+
+    public PointyHexPoint currentPositionCell;
+    public PointyHexPoint currentPositionToGo;
+    public PointyHexPoint currentHomePoint;
+    public PointyHexPoint pointWithSound;
+    public bool hasHeardSound;
+    public bool hasMadeNoise;
+
+    public int actionPoints;
+    public bool canAction = true;
+    public bool isGuardMode;
+    public bool isChoppingWood;
+
+    /// <summary>
+    /// Zombie groups: the horde size. NPC survivor gangs: the gang's flag and name ID.
+    /// </summary>
+    public int numberOfZombies;
+    /// <summary>
+    /// Zombie groups: 0 common, 1 explorer, 2 patrol, 3 attacker, 4 screamer, 5 brute. NPC
+    /// survivor gangs: 6.
+    /// </summary>
+    public int typeOfZombieGroupValue;
+    public bool willRewardItems;
+
+    public int currentBehaviourNPC;
+    public int currentGroupState;
+    public int currentReputation;
+    public List<int> currentTradeDeals = new List<int>();
+    public int turnsUntilNewDeal;
+    /// <summary>
+    /// Turns until an NPC gang talks to the player again. ResetHostileCounter sets it.
+    /// </summary>
+    public int hostileCounter;
+
+    public GameObject characterSprite;
+    public GameObject characterBase;
+    public GameObject characterShadow;
+    public GameObject characterWeapon;
+    public GameObject characterTrowableItem;
+    public GameObject characterTextDamage;
+    public GameObject characterWarningSign;
+    public GameObject characterWoodAxe;
+    public GameObject characterGroupSelection;
+    public GameObject characterGroupInfoUI;
+    public GameObject characterGroupPlayerInfoUI;
+    public GameObject characterBossUI;
+    public GameObject characterNpcSurvivorUI;
+    public GameObject zombieCallerEffect;
+    public GameObject firearmHitEffectSingle;
+    public GameObject firearmHitEffectMultiShots;
+    public GameObject firearmHitEffectRapidMultiShots;
+
+    /// <summary>
+    /// 0 grenade, 1 molotov.
+    /// </summary>
+    public Sprite[] throwableItemsSprites;
+    public Sprite[] typeOfPopulationSprites;
+
+    public AudioSource sound_melee;
+    public AudioSource sound_meleeKnive;
+    public AudioSource sound_meleeAxe;
+    public AudioSource sound_meleeGuitar;
+    public AudioSource[] sounds_katana;
+    public AudioSource sound_zombieCall;
+
+    /// <summary>
     /// Only the listed IDs switch on an effect. Any other ID, such as 3005 or 3006, shows no hit
     /// effect.
     /// </summary>
@@ -624,4 +746,1207 @@ public partial class CharacterGroup : MonoBehaviour
         characterWeapon.GetComponent<SpriteRenderer>().enabled = false;
         canAction = true;
     }
+
+    #region Item IDs used by the inventory helpers
+    const int ammoItemID = 100;
+    const int grenadeItemID = 101;
+    const int molotovItemID = 102;
+    const int proxMineItemID = 104;
+    const int encampmentItemID = 1000;
+    const int woodItemID = 1001;
+    const int constructionMaterialsItemID = 1002;
+    const int circuitsItemID = 1003;
+    const int mechanicPiecesItemID = 1004;
+    const int toolsItemID = 1005;
+    const int advancedToolsItemID = 1006;
+    const int advancedRadioTransmitterItemID = 1007;
+    const int militaryCodesItemID = 1008;
+    const int satelliteDishItemID = 1009;
+    const int zResearchInformationItemID = 1010;
+    const int firstAidKitItemID = 6001;
+    const int medicBagItemID = 6010;
+    const int butcherPerkID = 11;
+    const int politicianPerkID = 61;
+    /// <summary>
+    /// The hunger icon on the character cards appears at this level or below.
+    /// </summary>
+    const int hungerWarningLevel = 40;
+    #endregion
+
+    #region Characters
+    public List<CharacterStats> GetListOfCharacters()
+    {
+        return listOfCharacters;
+    }
+
+    /// <summary>
+    /// A new list of the characters with health above zero, so callers can shuffle it without
+    /// changing the group's order.
+    /// </summary>
+    public List<CharacterStats> ListOfAliveCharacters()
+    {
+        List<CharacterStats> aliveCharacters = new List<CharacterStats>();
+        for (int i = 0; i < listOfCharacters.Count; i++)
+        {
+            if (listOfCharacters[i].currentHealth > 0)
+            {
+                aliveCharacters.Add(listOfCharacters[i]);
+            }
+        }
+        return aliveCharacters;
+    }
+
+    public int GetNumberOfAliveCharacters()
+    {
+        return ListOfAliveCharacters().Count;
+    }
+
+    /// <summary>
+    /// Returns null when nobody is alive.
+    /// </summary>
+    public CharacterStats GetRandomAliveCharacter()
+    {
+        List<CharacterStats> aliveCharacters = ListOfAliveCharacters();
+        if (aliveCharacters.Count == 0)
+        {
+            return null;
+        }
+        return aliveCharacters.RandomItem();
+    }
+
+    /// <summary>
+    /// Index in listOfCharacters of a random character with health above zero, or -1 when nobody
+    /// is alive.
+    /// </summary>
+    public int ReturnRandomAliveCharIndex()
+    {
+        List<int> aliveIndices = new List<int>();
+        for (int i = 0; i < listOfCharacters.Count; i++)
+        {
+            if (listOfCharacters[i].currentHealth > 0)
+            {
+                aliveIndices.Add(i);
+            }
+        }
+        if (aliveIndices.Count == 0)
+        {
+            return -1;
+        }
+        return aliveIndices.RandomItem();
+    }
+
+    /// <summary>
+    /// Index of the character in listOfCharacters, or -1 when it is not in this group. Used to
+    /// map a character from a filtered copy back to its place in the group.
+    /// </summary>
+    int GetCorrectCharacterIndex(CharacterStats character)
+    {
+        return listOfCharacters.IndexOf(character);
+    }
+
+    /// <summary>
+    /// Index of the character with this characterID, or -1 when there is none.
+    /// </summary>
+    public int GetCharacterWithId(int characterID)
+    {
+        for (int i = 0; i < listOfCharacters.Count; i++)
+        {
+            if (listOfCharacters[i].characterID == characterID)
+            {
+                return i;
+            }
+        }
+        return -1;
+    }
+
+    public int GetIDOfFrontCharacter()
+    {
+        return listOfCharacters[currentIndexOfFrontCharacter].characterID;
+    }
+
+    public int GetTotalHealthOfAllGroupCombined()
+    {
+        int totalHealth = 0;
+        for (int i = 0; i < listOfCharacters.Count; i++)
+        {
+            if (listOfCharacters[i].currentHealth > 0)
+            {
+                totalHealth += listOfCharacters[i].currentHealth;
+            }
+        }
+        return totalHealth;
+    }
+
+    /// <summary>
+    /// Sum of one stat over the characters alive: 0 strength, 1 speed, 2 focus, 3 endurance, 4
+    /// intelligence. Any other number gives 0.
+    /// </summary>
+    public int GetTotalStat(int stat)
+    {
+        int total = 0;
+        List<CharacterStats> aliveCharacters = ListOfAliveCharacters();
+        for (int i = 0; i < aliveCharacters.Count; i++)
+        {
+            switch (stat)
+            {
+                case 0:
+                    total += aliveCharacters[i].GetStrengh();
+                    break;
+                case 1:
+                    total += aliveCharacters[i].GetSpeed();
+                    break;
+                case 2:
+                    total += aliveCharacters[i].GetFocus();
+                    break;
+                case 3:
+                    total += aliveCharacters[i].GetEndurance();
+                    break;
+                case 4:
+                    total += aliveCharacters[i].GetIntelligence();
+                    break;
+            }
+        }
+        return total;
+    }
+
+    public bool HasAtLeastOneCharWithIntelligence(int intelligence)
+    {
+        List<CharacterStats> aliveCharacters = ListOfAliveCharacters();
+        for (int i = 0; i < aliveCharacters.Count; i++)
+        {
+            if (aliveCharacters[i].GetIntelligence() >= intelligence)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public int GetGroupIntelligence()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool HasAnInfectedCharacter()
+    {
+        List<CharacterStats> aliveCharacters = ListOfAliveCharacters();
+        for (int i = 0; i < aliveCharacters.Count; i++)
+        {
+            if (aliveCharacters[i].IsCharacterInfected())
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public bool HasCharacterWithHunger()
+    {
+        return GetRandomCharacterWithHunger() != -1;
+    }
+
+    /// <summary>
+    /// Index of a random living character at the hunger warning level or below, or -1 when there is
+    /// none.
+    /// </summary>
+    public int GetRandomCharacterWithHunger()
+    {
+        List<int> hungryIndices = new List<int>();
+        for (int i = 0; i < listOfCharacters.Count; i++)
+        {
+            if (listOfCharacters[i].currentHealth > 0 && listOfCharacters[i].HungryLevel <= hungerWarningLevel)
+            {
+                hungryIndices.Add(i);
+            }
+        }
+        if (hungryIndices.Count == 0)
+        {
+            return -1;
+        }
+        return hungryIndices.RandomItem();
+    }
+
+    public bool HasButcherPerkSomeone()
+    {
+        return GetPosOfCharacterWithPerk(butcherPerkID) != -1;
+    }
+
+    public bool HasPolitician()
+    {
+        return GetPosOfCharacterWithPerk(politicianPerkID) != -1;
+    }
+
+    /// <summary>
+    /// Index of the first living politician, or -1 when there is none.
+    /// </summary>
+    public int GetPoliticianPos()
+    {
+        return GetPosOfCharacterWithPerk(politicianPerkID);
+    }
+
+    /// <summary>
+    /// Index of the first living character whose perk list holds this perk, or -1.
+    /// </summary>
+    int GetPosOfCharacterWithPerk(int perkID)
+    {
+        for (int i = 0; i < listOfCharacters.Count; i++)
+        {
+            if (listOfCharacters[i].currentHealth > 0 && listOfCharacters[i].GetPerkList().Contains(perkID))
+            {
+                return i;
+            }
+        }
+        return -1;
+    }
+
+    public bool HasAtLeastOneCharWithZImmunitySkill()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool HasDoctor()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool HasArchitect()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool HasPsychologist()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool HasPolice()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool HasPriest()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public int GetPriestPos()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool HasPhilosopher()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public int GetPhilosopherPos()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    bool CharacterIsFullPolice(CharacterStats character)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    bool CharacterIsFullMilitary(CharacterStats character)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void AddNewCharacterBasedWithID(int characterID, int typeOfCharacter = 0)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void AddNewAmputatedCharacterBasedWithID(int characterID)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void AddNewNPCSurvivor()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void GenerateSurvivorsForNPCSurvivorGroup(int difficultyOfGroup)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void CharactersTakeRandomDamage()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void InfectCharacter(int characterIndex, int bodyPart)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void CheckIfPersonNeedsToBeFeed(int characterIndex)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void MakePoliticianEat(int characterIndex)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SendEquipedItemsToInventory(CharacterStats character)
+    {
+        throw new System.NotImplementedException();
+    }
+    #endregion
+
+    #region Jobs
+    /// <summary>
+    /// Living characters with the building job on this building.
+    /// </summary>
+    public int GetNumberOfCharactersBuildBuilding(int buildingIndex)
+    {
+        int count = 0;
+        for (int i = 0; i < listOfCharacters.Count; i++)
+        {
+            if (listOfCharacters[i].currentHealth > 0 &&
+                listOfCharacters[i].currentJob == CharacterStats.Job.building &&
+                listOfCharacters[i].GetCurrentBuildingWorking() == buildingIndex)
+            {
+                count++;
+            }
+        }
+        return count;
+    }
+
+    /// <summary>
+    /// Living characters with the crafting job. GetNumberOfCraftingWorkersReal counts everyone
+    /// with the job, whatever their health.
+    /// </summary>
+    public int GetNumberOfCraftingWorkers()
+    {
+        return CountCharactersWithJob(CharacterStats.Job.crafting, true);
+    }
+
+    public int GetNumberOfCraftingWorkersReal()
+    {
+        return CountCharactersWithJob(CharacterStats.Job.crafting, false);
+    }
+
+    /// <summary>
+    /// Medicine is made with the producing job. Living characters only; the Real count takes
+    /// everyone with the job.
+    /// </summary>
+    public int GetNumberOfMedCraftingWorkers()
+    {
+        return CountCharactersWithJob(CharacterStats.Job.producing, true);
+    }
+
+    public int GetNumberOfMedCraftingWorkersReal()
+    {
+        return CountCharactersWithJob(CharacterStats.Job.producing, false);
+    }
+
+    public int GetNumberOfWatcherTower()
+    {
+        return CountCharactersWithJob(CharacterStats.Job.watching, false);
+    }
+
+    public int GetNumberOfSurvivorsRecovering()
+    {
+        return CountCharactersWithJob(CharacterStats.Job.resting, false);
+    }
+
+    int CountCharactersWithJob(CharacterStats.Job job, bool onlyAlive)
+    {
+        int count = 0;
+        for (int i = 0; i < listOfCharacters.Count; i++)
+        {
+            if (listOfCharacters[i].currentJob == job && (!onlyAlive || listOfCharacters[i].currentHealth > 0))
+            {
+                count++;
+            }
+        }
+        return count;
+    }
+
+    public int GetNumberOfFarmersNoSkill()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    /// <summary>
+    /// Everyone crafting goes back to no job.
+    /// </summary>
+    public void RemoveAllCraftingJob()
+    {
+        for (int i = 0; i < listOfCharacters.Count; i++)
+        {
+            if (listOfCharacters[i].currentJob == CharacterStats.Job.crafting)
+            {
+                listOfCharacters[i].currentJob = CharacterStats.Job.none;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Everyone producing medicine goes back to no job.
+    /// </summary>
+    public void RemoveAllCraftingMedJob()
+    {
+        for (int i = 0; i < listOfCharacters.Count; i++)
+        {
+            if (listOfCharacters[i].currentJob == CharacterStats.Job.producing)
+            {
+                listOfCharacters[i].currentJob = CharacterStats.Job.none;
+            }
+        }
+    }
+
+    public bool IsCharacterExploringCity(int characterIndex)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool IsCharacterExploringMilitaryBase(int characterIndex)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool IsCharacterExploringResearchCenter(int characterIndex)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool IsCharacterInPossibleEventLocations(int characterIndex)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void CollectWoodAccordingToNumberOfCharacters()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SetCollectingWood()
+    {
+        throw new System.NotImplementedException();
+    }
+    #endregion
+
+    #region Inventory
+    public List<Item> GetItemsInInventory()
+    {
+        return itemsInInventory;
+    }
+
+    /// <summary>
+    /// Number of items carried now.
+    /// </summary>
+    public int GetCurrentMaxCarryValue()
+    {
+        return itemsInInventory.Count;
+    }
+
+    /// <summary>
+    /// Sum of every character's carry value, dead ones included. The inventory panel blocks the
+    /// dead characters' share.
+    /// </summary>
+    public int GetMaxCarryValue()
+    {
+        int maxCarry = 0;
+        for (int i = 0; i < listOfCharacters.Count; i++)
+        {
+            maxCarry += listOfCharacters[i].GetCarryValueOfCharacter();
+        }
+        return maxCarry;
+    }
+
+    /// <summary>
+    /// "current/max", for example "7/12".
+    /// </summary>
+    public string GetCarryValuesFormattedString()
+    {
+        return GetCurrentMaxCarryValue() + "/" + GetMaxCarryValue();
+    }
+
+    public bool InventoryIsFull()
+    {
+        return GetCurrentMaxCarryValue() >= GetMaxCarryValue();
+    }
+
+    public void ClearInventory()
+    {
+        itemsInInventory.Clear();
+    }
+
+    public void SortInventoryBy(int typeOfItem)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    int CountItemsWithId(int itemID)
+    {
+        int count = 0;
+        for (int i = 0; i < itemsInInventory.Count; i++)
+        {
+            if (itemsInInventory[i].GetItemID() == itemID)
+            {
+                count++;
+            }
+        }
+        return count;
+    }
+
+    bool HasItemWithId(int itemID)
+    {
+        return CountItemsWithId(itemID) > 0;
+    }
+
+    /// <summary>
+    /// Removes the first item with this ID. Returns false when there is none.
+    /// </summary>
+    bool RemoveOneItemWithId(int itemID)
+    {
+        for (int i = 0; i < itemsInInventory.Count; i++)
+        {
+            if (itemsInInventory[i].GetItemID() == itemID)
+            {
+                itemsInInventory.RemoveAt(i);
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Removes every item with this ID.
+    /// </summary>
+    public void RemoveItemsWithId(int itemID)
+    {
+        itemsInInventory.RemoveAll(item => item.GetItemID() == itemID);
+    }
+
+    /// <summary>
+    /// Removes the items at these inventory indices. The indices refer to the inventory before any
+    /// removal; duplicates and indices out of range are ignored.
+    /// </summary>
+    public void RemoveItemsWithId(List<int> inventoryIndices)
+    {
+        List<int> sortedIndices = new List<int>(inventoryIndices);
+        sortedIndices.Sort();
+        int lastRemoved = -1;
+        for (int i = sortedIndices.Count - 1; i >= 0; i--)
+        {
+            int index = sortedIndices[i];
+            if (index == lastRemoved || index < 0 || index >= itemsInInventory.Count)
+            {
+                continue;
+            }
+            itemsInInventory.RemoveAt(index);
+            lastRemoved = index;
+        }
+    }
+
+    /// <summary>
+    /// True when every one of these inventory indices holds wood.
+    /// </summary>
+    public bool IndexAreJustWood(List<int> inventoryIndices)
+    {
+        for (int i = 0; i < inventoryIndices.Count; i++)
+        {
+            if (itemsInInventory[inventoryIndices[i]].GetItemID() != woodItemID)
+            {
+                return false;
+            }
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// Ammo (item 100) is a stack: a round is available while any stack has quantity left.
+    /// </summary>
+    public bool HasAtLeastOneAmmo()
+    {
+        for (int i = 0; i < itemsInInventory.Count; i++)
+        {
+            if (itemsInInventory[i].GetItemID() == ammoItemID && itemsInInventory[i].GetQuantity() > 0)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Takes one round from the first ammo stack with quantity left, and drops the stack once it
+    /// is empty.
+    /// </summary>
+    void Remove1Ammo()
+    {
+        for (int i = 0; i < itemsInInventory.Count; i++)
+        {
+            if (itemsInInventory[i].GetItemID() == ammoItemID && itemsInInventory[i].GetQuantity() > 0)
+            {
+                itemsInInventory[i].InsertQuantity(-1);
+                if (itemsInInventory[i].GetQuantity() <= 0)
+                {
+                    itemsInInventory.RemoveAt(i);
+                }
+                return;
+            }
+        }
+    }
+
+    public bool HasAnyThrowableItem()
+    {
+        return HasGrenades() || HasMolotov();
+    }
+
+    public bool HasGrenades()
+    {
+        return HasItemWithId(grenadeItemID);
+    }
+
+    public int GetNumberOfGrenades()
+    {
+        return CountItemsWithId(grenadeItemID);
+    }
+
+    public bool HasMolotov()
+    {
+        return HasItemWithId(molotovItemID);
+    }
+
+    public int GetNumberOfMolotov()
+    {
+        return CountItemsWithId(molotovItemID);
+    }
+
+    public bool HasAnyProxMine()
+    {
+        return HasItemWithId(proxMineItemID);
+    }
+
+    void Remove1ProxMine()
+    {
+        RemoveOneItemWithId(proxMineItemID);
+    }
+
+    public bool HasFirstAidKit()
+    {
+        return HasItemWithId(firstAidKitItemID);
+    }
+
+    public void RemoveFirstAidKit()
+    {
+        RemoveOneItemWithId(firstAidKitItemID);
+    }
+
+    public bool HasMedicBag()
+    {
+        return HasItemWithId(medicBagItemID);
+    }
+
+    /// <summary>
+    /// The doctor's bag is the medic bag, item 6010.
+    /// </summary>
+    bool HasDoctorBag()
+    {
+        return HasItemWithId(medicBagItemID);
+    }
+
+    public void RemoveAMedicBag()
+    {
+        RemoveOneItemWithId(medicBagItemID);
+    }
+
+    public bool HasTheResearchInformation()
+    {
+        return HasItemWithId(zResearchInformationItemID);
+    }
+
+    /// <summary>
+    /// Removes one survival tent (item 1000), the item that builds an encampment.
+    /// </summary>
+    public void RemoveEncampmentItemFromInventory()
+    {
+        RemoveOneItemWithId(encampmentItemID);
+    }
+
+    public int GetWoodInNumber()
+    {
+        return CountItemsWithId(woodItemID);
+    }
+
+    public int GetConstructionMaterialsNumber()
+    {
+        return CountItemsWithId(constructionMaterialsItemID);
+    }
+
+    public int GetToolsNumber()
+    {
+        return CountItemsWithId(toolsItemID);
+    }
+
+    public int GetMechanicPiecesNumber()
+    {
+        return CountItemsWithId(mechanicPiecesItemID);
+    }
+
+    public int GetCircuitsNumber()
+    {
+        return CountItemsWithId(circuitsItemID);
+    }
+
+    public int GetAdvancedToolsNumber()
+    {
+        return CountItemsWithId(advancedToolsItemID);
+    }
+
+    public bool HasAtLeastMaterials(int amount)
+    {
+        return GetConstructionMaterialsNumber() >= amount;
+    }
+
+    public bool HasAtLeastCircuits(int amount)
+    {
+        return GetCircuitsNumber() >= amount;
+    }
+
+    /// <summary>
+    /// Removes up to the given number of each resource, in the argument order Location uses:
+    /// wood, construction materials, tools, mechanic pieces, circuits, advanced tools.
+    /// </summary>
+    public void SpendResources(int wood, int materials, int tools, int mechanicPieces, int circuits, int advancedTools)
+    {
+        RemoveItemsWithIdUpTo(woodItemID, wood);
+        RemoveItemsWithIdUpTo(constructionMaterialsItemID, materials);
+        RemoveItemsWithIdUpTo(toolsItemID, tools);
+        RemoveItemsWithIdUpTo(mechanicPiecesItemID, mechanicPieces);
+        RemoveItemsWithIdUpTo(circuitsItemID, circuits);
+        RemoveItemsWithIdUpTo(advancedToolsItemID, advancedTools);
+    }
+
+    void RemoveItemsWithIdUpTo(int itemID, int amount)
+    {
+        for (int i = 0; i < amount; i++)
+        {
+            if (!RemoveOneItemWithId(itemID))
+            {
+                return;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Adds one new item with this ID, without checking for room.
+    /// </summary>
+    public void GiveItemToGroupAccordingToID(int itemID)
+    {
+        itemsInInventory.Add(new Item(itemID));
+    }
+
+    public void GiveAdvancedRadioTransmitter()
+    {
+        GiveItemToGroupAccordingToID(advancedRadioTransmitterItemID);
+    }
+
+    public void GiveMilitaryCodes()
+    {
+        GiveItemToGroupAccordingToID(militaryCodesItemID);
+    }
+
+    public void GiveSatelliteDish()
+    {
+        GiveItemToGroupAccordingToID(satelliteDishItemID);
+    }
+
+    public void GiveZResearchInformation()
+    {
+        GiveItemToGroupAccordingToID(zResearchInformationItemID);
+    }
+
+    public void GiveItemToGroupAccordingToLocation(int survivorNumber)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void GiveRandomItem()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void GiveRandomMeleeWeapon()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void GiveRandomCloth()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void GiveRandomAcessory()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void GiveRandomMedical()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void GiveRandomLimitedResources()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void GiveRandomFood()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    /// <summary>
+    /// Returns the ID of the food given.
+    /// </summary>
+    public int GiveRandomFarmedFood()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void GivePoliceArmoryWeapon()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void GiveMilitaryGradeWeapon()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void GiveRaidItems(int encampmentLevel)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void GiveRaidResources(int encampmentLevel)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void GetRandomResourcesFromRob()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void GetRandomSuppliesFromRob()
+    {
+        throw new System.NotImplementedException();
+    }
+    #endregion
+
+    #region Attack
+    /// <summary>
+    /// Living characters with a firearm equipped. Whether each may attack (isEnableToAttack) is
+    /// left to the caller.
+    /// </summary>
+    List<CharacterStats> GetListOfCharactersWithFirearmsEquiped()
+    {
+        List<CharacterStats> charactersWithFirearms = new List<CharacterStats>();
+        for (int i = 0; i < listOfCharacters.Count; i++)
+        {
+            if (listOfCharacters[i].currentHealth > 0 && listOfCharacters[i].EquipmentWeaponItem != null &&
+                listOfCharacters[i].EquipmentWeaponItem.IsFirearm())
+            {
+                charactersWithFirearms.Add(listOfCharacters[i]);
+            }
+        }
+        return charactersWithFirearms;
+    }
+
+    public bool HasCharactersWithFirearms()
+    {
+        return GetListOfCharactersWithFirearmsEquiped().Count > 0;
+    }
+
+    public bool HasAtLeast1FireArmCharacterEnable()
+    {
+        List<CharacterStats> charactersWithFirearms = GetListOfCharactersWithFirearmsEquiped();
+        for (int i = 0; i < charactersWithFirearms.Count; i++)
+        {
+            if (charactersWithFirearms[i].isEnableToAttack)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Sum of the minimum damage of the characters alive.
+    /// </summary>
+    public int GetMinTotalAttack()
+    {
+        int total = 0;
+        List<CharacterStats> aliveCharacters = ListOfAliveCharacters();
+        for (int i = 0; i < aliveCharacters.Count; i++)
+        {
+            total += aliveCharacters[i].GetMinDamage();
+        }
+        return total;
+    }
+
+    /// <summary>
+    /// Sum of the maximum damage of the characters alive.
+    /// </summary>
+    public int GetMaxTotalAttack()
+    {
+        int total = 0;
+        List<CharacterStats> aliveCharacters = ListOfAliveCharacters();
+        for (int i = 0; i < aliveCharacters.Count; i++)
+        {
+            total += aliveCharacters[i].GetMaxDamage();
+        }
+        return total;
+    }
+
+    /// <summary>
+    /// Sum of the minimum damage of the living characters with a firearm equipped.
+    /// </summary>
+    public int GetMinTotalFireArmAttack()
+    {
+        int total = 0;
+        List<CharacterStats> charactersWithFirearms = GetListOfCharactersWithFirearmsEquiped();
+        for (int i = 0; i < charactersWithFirearms.Count; i++)
+        {
+            total += charactersWithFirearms[i].GetMinDamage();
+        }
+        return total;
+    }
+
+    /// <summary>
+    /// Sum of the maximum damage of the living characters with a firearm equipped.
+    /// </summary>
+    public int GetMaxTotalFireArmAttack()
+    {
+        int total = 0;
+        List<CharacterStats> charactersWithFirearms = GetListOfCharactersWithFirearmsEquiped();
+        for (int i = 0; i < charactersWithFirearms.Count; i++)
+        {
+            total += charactersWithFirearms[i].GetMaxDamage();
+        }
+        return total;
+    }
+
+    public int GetPowerAttack()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    int GetAttackFromCharacterList(List<CharacterStats> attackingCharacters, int characterIndex)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    bool IsAFirearmAttack(List<CharacterStats> attackingCharacters, int characterIndex)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void AttackCharacterSurvivorGroup(GameObject targetCharacterGroup)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void ZombieGroupAttackEncampmentDefenses(GameObject encampment, GameObject attackingCharacterGroup)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    IEnumerator ZombieAttackAnimation(bool isMoveLeftOrRight, PointyHexPoint thisTarget)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    bool IsMoveLeftOrRight(PointyHexPoint pointA, PointyHexPoint pointB)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    Vector3 GetFirstBezierPoint(Vector3 startPoint, Vector3 endPoint, int heightFactor)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    Vector3 GetSecondBezierPoint(Vector3 startPoint, Vector3 endPoint, int heightFactor)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void SetSoundWeapon(Item itemWeapon)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void PlayZombieBruteAttackSound()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void PlayZombieDeathByFire()
+    {
+        throw new System.NotImplementedException();
+    }
+    #endregion
+
+    #region Turn, state and NPC gangs
+    public void SetActionPoints(int newActionPoints)
+    {
+        actionPoints = newActionPoints;
+    }
+
+    public void ResetActionPoints()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void AllowCanAction()
+    {
+        canAction = true;
+    }
+
+    public void SetGroupState(int groupState)
+    {
+        currentGroupState = groupState;
+    }
+
+    /// <summary>
+    /// Adds the change to the reputation. There is no clamp, so it can drop below 0.
+    /// </summary>
+    public void SetReputation(int reputationChange)
+    {
+        currentReputation += reputationChange;
+    }
+
+    public List<int> GetCurrentTradeDeals()
+    {
+        return currentTradeDeals;
+    }
+
+    public int GetTurnUntilNewDeal()
+    {
+        return turnsUntilNewDeal;
+    }
+
+    public void ResetHostileCounter(int turns)
+    {
+        hostileCounter = turns;
+    }
+
+    /// <summary>
+    /// Zero or less means the gang can talk again.
+    /// </summary>
+    public int GetCounterUntilCanTalkAgain()
+    {
+        return hostileCounter;
+    }
+
+    public bool HasPointToGo()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    bool hasAtLeastOneClearPointNearby()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void MoveZombieGroup(PointyHexPoint pointToGo)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void MoveNPCGroupTo(PointyHexPoint pointToGo)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void CreateCharacterGroup(List<CharacterStats> charactersOfNewGroup)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void DisableCharacterGroup()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void FadeOutCharacterGroup()
+    {
+        throw new System.NotImplementedException();
+    }
+    #endregion
+
+    #region Visuals, UI and sound
+    public void UpdateCharacterAfterMove()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void RefreshActionPointsUI()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SetSortingLayer(int sortingOrder)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SetLineOfSight()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SetSelectCharacter()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SetHitEffectOnPortraitsOfCharacters()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SetVolumeSounds(float volume)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void GrabFarmedFoodAnimation(int foodID)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void SetMineSetMessageOnChar()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SetNotificationAfterKillingZombieGroup(int typeOfItemGiven)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SetRandomExploringMessageEvent()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void SetRetreatMessage()
+    {
+        throw new System.NotImplementedException();
+    }
+    #endregion
 }

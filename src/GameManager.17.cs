@@ -1,16 +1,10 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using System.Linq;
-using DG.Tweening;
-using UnityEngine.Video;
 using Gamelogic;
 using UnityEngine.UI;
-using UnityEngine.Events;
 using TMPro;
-using UnityEngine.Profiling;
-using UnityEngine.Rendering;
 using UnityEngine.EventSystems;
-using UnityEngine.Networking;
 
 public partial class GameManager : MonoBehaviour
 {

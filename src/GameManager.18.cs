@@ -387,7 +387,7 @@ public partial class GameManager : MonoBehaviour
     {
         if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[
                 currentSlotIndexBeingDragged].GetTypeOfItem() ==
-            Item.TypeOfItem.isMeleeWeapon ||
+            Item.TypeOfItem.isMelee ||
             mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetItemsInInventory()[
                 currentSlotIndexBeingDragged].GetTypeOfItem() == Item.TypeOfItem.isFireArm)
             return true;

@@ -4,11 +4,7 @@ using System.Runtime.InteropServices.ComTypes;
 using System;
 using Random = UnityEngine.Random;
 using UnityEngine.UI;
-using DG.Tweening;
-using Steamworks;
 using static CharacterStats;
-using UnityEngine.Playables;
-using static AudioManager;
 
 public partial class GameManager : MonoBehaviour
 {

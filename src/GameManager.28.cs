@@ -3,7 +3,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using Assets.Scripts;
 using UnityEngine.SceneManagement;
 
 public partial class GameManager : MonoBehaviour

@@ -5,9 +5,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using UnityEngine.Assertions;
-using UnityEngine.Assertions.Comparers;
-using UnityEngine.Assertions.Must;
 using TMPro;
 
 public partial class GameManager : MonoBehaviour 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using SimpleJSON;
 using UnityEngine.SceneManagement;
 using TMPro;
 

@@ -1,11 +1,8 @@
-using HA2R2;
 
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityEngine.Audio;
 using TMPro;
-using I2.Loc;
 
 public partial class GameManager : MonoBehaviour
 {

@@ -40,7 +40,7 @@ public class ItemSplitJoin : MonoBehaviour, IPointerClickHandler
 		isLongHover = true;
 		// Passes false for inventory and backpack so the tooltip reads from the split/join groups
 		// using the two group flags.
-		gameManager.SetCorrectTooltip(firstInventory: false, base.gameObject, indexInTheInventory, isThisInventoryItem: false, isThisBackPackItem: false, isCurrentSelectedCharacterGroupItem, isDestinyCharacterGroupItem);
+		gameManager.SetCorrectTooltip(false, base.gameObject, indexInTheInventory, false, false, isCurrentSelectedCharacterGroupItem, isDestinyCharacterGroupItem);
 		gameManager.isMouseOverInventorySlot = true;
 		gameManager.numberOfEquipmentWithMouseOver = indexInTheInventory;
 	}

@@ -9,8 +9,6 @@ using TMPro;
 using UnityEngine.UI;
 using System;
 using Debug = UnityEngine.Debug;
-using Steamworks;
-using UnityStandardAssets.ImageEffects;
 
 
 public partial class MapGenerator : MonoBehaviour

@@ -8,6 +8,52 @@ using Gamelogic;
 
 public partial class MapGenerator : MonoBehaviour
 {
+    public GameManager gameManager;
+
+    // The hex map: one WalkableNodeCell per point.
+    public PointyHexGrid<WalkableNodeCell> grid;
+
+    // Every character group on the map (player, NPC survivors, zombies), active or waiting to be
+    // reused; locations and temp locations likewise, each a GameObject carrying the component.
+    public List<GameObject> listOfCharacterGroups = new List<GameObject>();
+    public List<GameObject> listOfLocations = new List<GameObject>();
+    public List<GameObject> listOfTempLocations = new List<GameObject>();
+
+    public GameObject selectedCharacterGroup;
+    public bool HasSelectedPlayerCharacterGroup;
+
+    // Offset from a cell's position to the position of a group standing on it.
+    public Vector3 characterVecCompensator;
+    // Tint of sprites that lie outside every player group's line of sight.
+    public Color outOfSightValue;
+    public Sprite[] roadsSprites;
+
+    // Starts at 1: the first click on next turn makes it 2.
+    int turnCounter = 1;
+    public int turnToSpawnBossBrute;
+    public int maxturnsEvacuationFinal1;
+    public int maxturnsEvacuationFinal2;
+    public int patrolMaxRange;
+
+    public bool alreadyPlaneEmergencyRadio;
+    public bool alreadyPlaneCrashEvent;
+    public int planePlaneCrashTimer;
+    int currentSuppliesActive;
+
+    bool hasFinishPlayerMove;
+    bool hasLose;
+    int currentRainLevel;
+
+    // "eventId;groupIndex;characterIndex" of the event in progress, kept for saving.
+    string infoOnEvent = "";
+    List<int> possibleEventsToHappenExploring = new List<int>();
+    List<int> possibleEventsMaxCharLimitHappenExploring = new List<int>();
+
+    // Test switches.
+    public bool testForEvents;
+    public bool isTestForPlaneEvent;
+    public bool hasInstantBuilding;
+
     #region FunctionsNPC
 
     /// <summary>
@@ -495,5 +541,849 @@ public partial class MapGenerator : MonoBehaviour
     }
 
     #endregion FunctionsNPC
+
+    #region MapQueries
+
+    public PointyHexGrid<WalkableNodeCell> GetGrid()
+    {
+        return grid;
+    }
+
+    public int GetTurnNumber()
+    {
+        return turnCounter;
+    }
+
+    public int GetCurrentRainLevel()
+    {
+        return currentRainLevel;
+    }
+
+    public bool HasLose()
+    {
+        return hasLose;
+    }
+
+    public float GetMaxTurnsEvacuationFInal1()
+    {
+        return maxturnsEvacuationFinal1;
+    }
+
+    public float GetMaxTurnsEvacuationFInal2()
+    {
+        return maxturnsEvacuationFinal2;
+    }
+
+    public void SetInfoOnevent(string info)
+    {
+        infoOnEvent = info;
+    }
+
+    public List<GameObject> GetListOfLocations()
+    {
+        return listOfLocations;
+    }
+
+    public List<GameObject> GetListOfCharactersGroup()
+    {
+        return listOfCharacterGroups;
+    }
+
+    /// <summary>
+    /// The position of a group in listOfCharacterGroups, or -1 when it is not there. Event infos
+    /// store it, so the save must keep the list in this order.
+    /// </summary>
+    public int GetIndexOfCharacterGroupForSaving(GameObject characterGroup)
+    {
+        return listOfCharacterGroups.IndexOf(characterGroup);
+    }
+
+    /// <summary>
+    /// The player's groups: active, of the survivor faction and controllable, in list order. A new
+    /// list on every call, so callers may shuffle it.
+    /// </summary>
+    public List<GameObject> ReturnListOfPlayerCharacterGroups()
+    {
+        List<GameObject> playerGroups = new List<GameObject>();
+        foreach (GameObject characterGroup in listOfCharacterGroups)
+        {
+            CharacterGroup group = characterGroup.GetComponent<CharacterGroup>();
+            if (group.isCharacterGroupActive && group.SupportFaction == CharacterGroup.Faction.survivor && group.IsControllable)
+            {
+                playerGroups.Add(characterGroup);
+            }
+        }
+        return playerGroups;
+    }
+
+    public List<GameObject> GetListOfPlayerGroups()
+    {
+        return ReturnListOfPlayerCharacterGroups();
+    }
+
+    public int GetTotalNumberOfPlayerGroups()
+    {
+        return ReturnListOfPlayerCharacterGroups().Count;
+    }
+
+    /// <summary>
+    /// Living characters (health above 0) in all player groups.
+    /// </summary>
+    public int GetTotalNumberOfPlayerSurvivors()
+    {
+        int total = 0;
+        foreach (GameObject playerGroup in ReturnListOfPlayerCharacterGroups())
+        {
+            foreach (CharacterStats character in playerGroup.GetComponent<CharacterGroup>().GetListOfCharacters())
+            {
+                if (character.currentHealth > 0)
+                {
+                    total++;
+                }
+            }
+        }
+        return total;
+    }
+
+    /// <summary>
+    /// False as soon as one player group has no action points left.
+    /// </summary>
+    public bool AllPLayerCharsWithActionPoints()
+    {
+        foreach (GameObject playerGroup in ReturnListOfPlayerCharacterGroups())
+        {
+            if (playerGroup.GetComponent<CharacterGroup>().actionPoints <= 0)
+            {
+                return false;
+            }
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// The active group standing on the point, or null when there is none.
+    /// </summary>
+    public GameObject ReturnCharacterGroupIn(PointyHexPoint point)
+    {
+        foreach (GameObject characterGroup in listOfCharacterGroups)
+        {
+            CharacterGroup group = characterGroup.GetComponent<CharacterGroup>();
+            if (group.isCharacterGroupActive && group.currentPositionCell.Equals(point))
+            {
+                return characterGroup;
+            }
+        }
+        return null;
+    }
+
+    public bool HasAnyCharacterGroup(PointyHexPoint point)
+    {
+        return ReturnCharacterGroupIn(point) != null;
+    }
+
+    public bool HasPlayerSurvivorGroup(PointyHexPoint point)
+    {
+        foreach (GameObject playerGroup in ReturnListOfPlayerCharacterGroups())
+        {
+            if (playerGroup.GetComponent<CharacterGroup>().currentPositionCell.Equals(point))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public bool HasNPCSurvivorGroup(PointyHexPoint point)
+    {
+        GameObject characterGroup = ReturnCharacterGroupIn(point);
+        return characterGroup != null && characterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.npcSurvivor;
+    }
+
+    /// <summary>
+    /// True when an active zombie group stands on one of the six cells around the point.
+    /// </summary>
+    public bool HasAnyZombieCharacterNextTo(PointyHexPoint point)
+    {
+        foreach (GameObject characterGroup in listOfCharacterGroups)
+        {
+            CharacterGroup group = characterGroup.GetComponent<CharacterGroup>();
+            if (group.isCharacterGroupActive && group.SupportFaction == CharacterGroup.Faction.zombie && group.currentPositionCell.DistanceFrom(point) == 1)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public bool HasAnyZombieCharacterNextTo(GameObject characterGroup)
+    {
+        return HasAnyZombieCharacterNextTo(characterGroup.GetComponent<CharacterGroup>().currentPositionCell);
+    }
+
+    /// <summary>
+    /// True while an active brute (zombie group of type 5) is on the map. A dying brute is already
+    /// inactive when it asks, so it does not count itself.
+    /// </summary>
+    public bool IsThereAnyOtherBrute()
+    {
+        foreach (GameObject characterGroup in listOfCharacterGroups)
+        {
+            CharacterGroup group = characterGroup.GetComponent<CharacterGroup>();
+            if (group.isCharacterGroupActive && group.SupportFaction == CharacterGroup.Faction.zombie && group.typeOfZombieGroupValue == 5)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// The number of hex steps between two points.
+    /// </summary>
+    public int RealDistanceFromPoints(PointyHexPoint from, PointyHexPoint to)
+    {
+        return from.DistanceFrom(to);
+    }
+
+    /// <summary>
+    /// A patrol group is out of range when it stands farther than patrolMaxRange from its patrol
+    /// centre, currentPositionToGo.
+    /// </summary>
+    private bool IsZombiePatrolOutOfLocationRange(GameObject thisCharacterNPC)
+    {
+        CharacterGroup group = thisCharacterNPC.GetComponent<CharacterGroup>();
+        return RealDistanceFromPoints(group.currentPositionCell, group.currentPositionToGo) > patrolMaxRange;
+    }
+
+    /// <summary>
+    /// The location on the point, or null when there is none.
+    /// </summary>
+    public GameObject GetLocationWithThePoint(PointyHexPoint point)
+    {
+        foreach (GameObject location in listOfLocations)
+        {
+            if (location.GetComponent<Location>().myPointyHexPoint.Equals(point))
+            {
+                return location;
+            }
+        }
+        return null;
+    }
+
+    public bool HasAnyLocation(PointyHexPoint point)
+    {
+        return GetLocationWithThePoint(point) != null;
+    }
+
+    /// <summary>
+    /// The temp location on the point, or null when there is none.
+    /// </summary>
+    public GameObject GetTempLocationWithThePoint(PointyHexPoint point)
+    {
+        foreach (GameObject tempLocation in listOfTempLocations)
+        {
+            if (tempLocation.GetComponent<TempLocation>().myPointyHexPoint.Equals(point))
+            {
+                return tempLocation;
+            }
+        }
+        return null;
+    }
+
+    public bool HasAnyTempLocation(PointyHexPoint point)
+    {
+        return GetTempLocationWithThePoint(point) != null;
+    }
+
+    /// <summary>
+    /// The index in listOfLocations of the location the selected group stands on, or -1.
+    /// </summary>
+    public int ReturnLocationIndex()
+    {
+        return listOfLocations.IndexOf(GetLocationWithThePoint(selectedCharacterGroup.GetComponent<CharacterGroup>().currentPositionCell));
+    }
+
+    /// <summary>
+    /// The type of the location the selected group stands on (0 city, 1 gas station, 2 town,
+    /// 3 research centre, 4 military base, 5 encampment, 6 power plant, 7 prison, 8 factory,
+    /// 9 gang encampment, 10 airport).
+    /// </summary>
+    public int ReturnTypeOfLocation()
+    {
+        return GetLocationWithThePoint(selectedCharacterGroup.GetComponent<CharacterGroup>().currentPositionCell).GetComponent<Location>().GetTypeOfLocation();
+    }
+
+    /// <summary>
+    /// The player's encampment, the first location of type 5, or null when none is built.
+    /// </summary>
+    public GameObject GetPlayerEncampment()
+    {
+        foreach (GameObject location in listOfLocations)
+        {
+            if (location.GetComponent<Location>().GetTypeOfLocation() == 5)
+            {
+                return location;
+            }
+        }
+        return null;
+    }
+
+    public bool HasPlayerBuiltAnEncampment()
+    {
+        return GetPlayerEncampment() != null;
+    }
+
+    public PointyHexPoint GetPlayerEncampmentPoint()
+    {
+        return GetPlayerEncampment().GetComponent<Location>().myPointyHexPoint;
+    }
+
+    public PointyHexPoint GetAirportPoint()
+    {
+        foreach (GameObject location in listOfLocations)
+        {
+            if (location.GetComponent<Location>().GetTypeOfLocation() == 10)
+            {
+                return location.GetComponent<Location>().myPointyHexPoint;
+            }
+        }
+        throw new System.InvalidOperationException("The map has no airport.");
+    }
+
+    public PointyHexPoint GetCityPoint()
+    {
+        foreach (GameObject location in listOfLocations)
+        {
+            if (location.GetComponent<Location>().GetTypeOfLocation() == 0)
+            {
+                return location.GetComponent<Location>().myPointyHexPoint;
+            }
+        }
+        throw new System.InvalidOperationException("The map has no city.");
+    }
+
+    public bool IsPointPlayerEncampment(PointyHexPoint point)
+    {
+        GameObject location = GetLocationWithThePoint(point);
+        return location != null && location.GetComponent<Location>().GetTypeOfLocation() == 5;
+    }
+
+    public bool IsCurrentPositionPlayerEncampment(PointyHexPoint point)
+    {
+        return IsPointPlayerEncampment(point);
+    }
+
+    public bool IsInLocationPlayerEncampment(GameObject characterGroup)
+    {
+        return IsPointPlayerEncampment(characterGroup.GetComponent<CharacterGroup>().currentPositionCell);
+    }
+
+    public bool IsInLocationAirport(GameObject characterGroup)
+    {
+        GameObject location = GetLocationWithThePoint(characterGroup.GetComponent<CharacterGroup>().currentPositionCell);
+        return location != null && location.GetComponent<Location>().GetTypeOfLocation() == 10;
+    }
+
+    public bool IsInLocationCity(GameObject characterGroup)
+    {
+        GameObject location = GetLocationWithThePoint(characterGroup.GetComponent<CharacterGroup>().currentPositionCell);
+        return location != null && location.GetComponent<Location>().GetTypeOfLocation() == 0;
+    }
+
+    public bool IsCharacterInNPCEncampment(GameObject characterGroup)
+    {
+        GameObject location = GetLocationWithThePoint(characterGroup.GetComponent<CharacterGroup>().currentPositionCell);
+        return location != null && location.GetComponent<Location>().GetTypeOfLocation() == 9;
+    }
+
+    public bool IsCharacterInLocationButNotPlayerEncampment(GameObject characterGroup)
+    {
+        GameObject location = GetLocationWithThePoint(characterGroup.GetComponent<CharacterGroup>().currentPositionCell);
+        return location != null && location.GetComponent<Location>().GetTypeOfLocation() != 5;
+    }
+
+    public bool IsCharacterInLocationButNotAnyEncampment(GameObject characterGroup)
+    {
+        GameObject location = GetLocationWithThePoint(characterGroup.GetComponent<CharacterGroup>().currentPositionCell);
+        return location != null && location.GetComponent<Location>().GetTypeOfLocation() != 5 && location.GetComponent<Location>().GetTypeOfLocation() != 9;
+    }
+
+    #endregion MapQueries
+
+    #region NotYetWritten
+
+    // Cell rules for A* and the NPC moves.
+    public bool IsCellAcessibleForZombie(WalkableNodeCell cell)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool IsCellAcessibleForNPCGroup(WalkableNodeCell cell)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool IsCellAccessible(WalkableNodeCell cell)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool IsCellRoad(WalkableNodeCell cell)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool IsCurrentPositionForest(GameObject characterGroup)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool IsCurrentPositionNormalGround(GameObject characterGroup)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool IsCurrentPositionNormalGroundCanBeForest(GameObject characterGroup)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool PositionIsNearAPlayerEncampment(GameObject characterGroup)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool PositionIsUpToDistanceToAPlayerEncampment(GameObject characterGroup, int distance)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public GameObject GetEncampmentNear(PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    // NPC behaviour: sight, adjacency, roads, patrols.
+    private bool IsSurvivorGroupNextToThisZombieGroup(GameObject thisCharacterNPC, out GameObject survivorCharacterNextToZombie)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    private bool IsPlayerInLineOfSightOfZombie(GameObject thisCharacterNPC, out GameObject survivorInZombieSight)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool IsSurvivorGroupSurroundedWithZombies(GameObject characterGroup)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool HasAnyZombieOrNPCSurvivorGroupOnSight(int range, GameObject characterGroup)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    private PointyHexPoint GetRandomRoadEndPointExcluding(PointyHexPoint excludedPoint)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    private bool NextPointOnTheRoadIsClear(PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    private bool GetPointNextToRoad(PointyHexPoint currentPoint, PointyHexPoint blockedPoint, out PointyHexPoint pointNextToRoad)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    private PointyHexPoint GetNearestRoadPointOf(PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    private PointyHexPoint ZombieGetNearestPointFromTo(PointyHexPoint zombiePoint, PointyHexPoint survivorPoint)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    private PointyHexPoint GetClearRandomPointForZombie(PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    private PointyHexPoint GetPatrolLocationRandomPoint(PointyHexPoint patrolCentre, int maxRange)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public PointyHexPoint GetRandomPointNearClear(PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    private PointyHexPoint GetPointNotInRangeOfPlayerGroup()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    private PointyHexPoint GetAnyPlayerCharPoint()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SetZombiesHeardNoiseTo(PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void TurnAllZombiesToAttackPlayerEncampment(PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    // Attacks and their range checks.
+    public bool HasNPCSurvivorAt2Range(GameObject characterGroup, PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool HasNPCSurvivorMoreThan2DistanceAndLessThanMax(GameObject characterGroup, PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool HasZombieAt2Range(GameObject characterGroup, PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool HasZombieMoreThan2DistanceAndLessThanMax(GameObject characterGroup, PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool SelectedGroupHasASniperOnTower()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool HasNPCSurvivorGroupIsHostile(GameObject characterGroup)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public bool HasNPCSurvivorWithThisID(int groupID)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void AttackEnemyCharacterZombie(GameObject attackingGroup, PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void AttackRangedEnemyCharacterZombie(GameObject attackingGroup, PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void AttackEnemyNPCSurvivor(GameObject attackingGroup, PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void AttackRangedEnemyNPCSurvivor(GameObject attackingGroup, PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void AttackEnemyCharacterWithThrowable(GameObject attackingGroup, PointyHexPoint point, bool isThrowable)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void AttackEnemyNPCCharacterWithThrowable(GameObject attackingGroup, PointyHexPoint point, bool isThrowable)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    // Selection, movement and the map's markers.
+    public void SelectThisGroup(GameObject characterGroup)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void DeselectAnyCharacterGroup()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void MovePlayerCharacterGroupTo(GameObject characterGroup, PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    IEnumerator MovePlayerGroupsWithPointToGo(List<GameObject> listOfPlayerGroups)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    bool HasPlayerSurvivorGroupWithPointToGo(List<GameObject> listOfPlayerGroups)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void HideAllAvailableMovePoints()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SetPossibleSplitJoinHexLocations()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void DisablePossibleSplitJoinHexLocations()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SetPossibleThrowItemPoints()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void EnableGrids()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void DisableGrids()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SetLineOfSightForPlayerGroups()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void ShowAllCharacterGroups()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void RemoveFog()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    // Jobs, characters and the camp.
+    public void RemoveAnyCharacterJob(GameObject characterGroup)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void RemoveAnyCharacterFromThisJob(GameObject characterGroup, int buildingIndex)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    int GetTotalCraftersWorkingHere(PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    int GetTotalCraftersMedWorkingHere(PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public int GetNumberOfFarmsWorkingHere(GameObject farmTempLocation)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void RemoveItemInInventoryOfDeathCharactersCarryWeight()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void RemoveDeadCharactersFromLists()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void RefreshCharacterStats()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public GameObject CreateCharacterGroupOrReUseAndReturn()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SetEncampment(PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SetPlayerCampByForce()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SetTempLocationType(int typeOfTempLocation, PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public GameObject GetTempLocationAvailableForQuest()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    // The turn, events, spawning and the end of the game.
+    public void ClickOn_NextTurn()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void DoNPCTurn()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    IEnumerator WaitNumberOfFramesAccordingToGroupsAndTimeMove()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void CheckForLose()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void CheckForRain()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void SetPossibleEvents()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void SetPossibleEventsWithMaxCharLimit()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void SetPlaneCrash()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void GeneratePlaneCrashForSurvivorsInRescuePlane()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void GenerateChopperCrashForSurvivorsInRescuePlane()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void GenerateSupplyCrate()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void CheckForZombieSpawn()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void CheckForZombieSpawnAfterCalllAbility(PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SpawnNumberOfZombies(int numberOfZombies, PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SpawnZombieExplorerHorde(int numberOfZombies, PointyHexPoint point)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void SpawnZombieAttackerHorde(PointyHexPoint spawnPoint, PointyHexPoint targetPoint, int numberOfZombies)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SpawnZombiesAroundAndPointToAttackAndDistance(PointyHexPoint targetPoint, int numberOfZombies, int distance)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SpawnZombieBossBrute()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SpawnZombieBossBrute(PointyHexPoint targetPoint)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    void SpawnNPCGroupAccordingToGroupID(PointyHexPoint point, int groupID)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    // Saving.
+    public void SaveTileObject(int numberInGrid)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SaveTileObjects()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SaveListOfCharacters()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SaveLocationsAndTempObjectsObjects()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SaveGameInfo()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SaveQuests()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    public void SaveRainState()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    #endregion NotYetWritten
 
 }

@@ -30,6 +30,12 @@ namespace Gamelogic
             var e = transform.localEulerAngles;
             transform.localEulerAngles = new Vector3(e.x, angle, e.z);
         }
+
+        public static void SetLocalRotationZ(this Transform transform, float angle)
+        {
+            var e = transform.localEulerAngles;
+            transform.localEulerAngles = new Vector3(e.x, e.y, angle);
+        }
     }
 }
 

@@ -77,6 +77,8 @@ namespace UnityEngine
     {
         /// <summary>Where saved files go; the host sets it with --data.</summary>
         public static string persistentDataPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "zombie-game");
+        /// <summary>Where the data files shipped with the game are read from.</summary>
+        public static string streamingAssetsPath = System.AppContext.BaseDirectory;
         public static bool isQuitting { get; private set; }
         public static void Quit() => isQuitting = true;
     }

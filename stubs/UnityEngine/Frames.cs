@@ -124,7 +124,8 @@ namespace UnityEngine
             {
                 if (c.Done) continue;
                 if (c.Owner == null) { running.Remove(c); continue; }
-                if (c.Waiting == null || !c.Waiting()) Step(c);
+                try { if (c.Waiting == null || !c.Waiting()) Step(c); }
+                catch (Exception e) { c.Done = true; running.Remove(c); Debug.LogException(e); }
             }
             Tick?.Invoke(Time.deltaTime);
         }

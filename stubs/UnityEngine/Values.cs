@@ -137,6 +137,9 @@ namespace UnityEngine
         /// <summary>Every line logged, in order; the host prints them.</summary>
         public static readonly List<string> Lines = new List<string>();
         public static void Log(object message) { Lines.Add(message?.ToString()); }
+        /// <summary>Exceptions that the player caught in messages and coroutines; the host prints them.</summary>
+        public static readonly List<Exception> Exceptions = new List<Exception>();
+        public static void LogException(Exception e) { Exceptions.Add(e); Log(e.GetType().Name + ": " + e.Message); }
         public static void LogError(object message) => Log(message);
         public static void LogWarning(object message) => Log(message);
     }

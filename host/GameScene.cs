@@ -1,0 +1,218 @@
+// The game scene as the Unity player would hold it: the root objects with the tags the code looks
+// up, their serialized references filled with blank objects, and commands passed to the handlers
+// that the scene's buttons and pointer events are bound to.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public class GameScene
+{
+    /// <summary>How many blank entries an array of scene references gets.</summary>
+    const int ArrayLength = 64;
+
+    public GameManager Manager { get; private set; }
+    public MapGenerator Generator { get; private set; }
+    readonly StringBuilder output = new StringBuilder();
+    string[] consoleSeen = new string[0];
+
+    public static GameScene Load(int? seed = null, string dataDir = null)
+    {
+        Frames.Reset();
+        if (seed.HasValue) UnityEngine.Random.InitState(seed.Value);
+        if (dataDir != null) Application.persistentDataPath = dataDir;
+        var scene = new GameScene();
+        var canvas = Root("Canvas", "canvas");
+        Root("ItemMover", "itemMover");
+        Root("Main Camera", "MainCamera");
+        var localization = Root("Localization", "Untagged").AddComponent<LocalizationManager>();
+        var manager = Root("GameManager", "manager");
+        var generator = Root("MapGenerator", "generator");
+        scene.Manager = manager.AddComponent<GameManager>();
+        scene.Generator = generator.AddComponent<MapGenerator>();
+        foreach (var component in new MonoBehaviour[] { localization, scene.Manager, scene.Generator })
+            FillReferences(component, canvas.transform);
+        scene.Guard(() =>
+        {
+            foreach (var root in new[] { localization.gameObject, manager, generator, canvas }) root.SetActive(true);
+            Frames.Step();
+        });
+        scene.Settle();
+        return scene;
+    }
+
+    static GameObject Root(string name, string tag)
+    {
+        var go = new GameObject(name) { tag = tag };
+        go.SetActive(false);
+        return go;
+    }
+
+    // Every null field that holds an engine object gets a blank one, as the scene would hold it.
+    static void FillReferences(MonoBehaviour component, Transform parent)
+    {
+        foreach (var field in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+        {
+            if (field.GetValue(component) != null) continue;
+            var type = field.FieldType;
+            if (type.IsArray && IsSceneObject(type.GetElementType()))
+            {
+                var array = Array.CreateInstance(type.GetElementType(), ArrayLength);
+                for (int i = 0; i < ArrayLength; i++) array.SetValue(Blank(type.GetElementType(), field.Name + i, parent), i);
+                field.SetValue(component, array);
+            }
+            else if (IsSceneObject(type) && !typeof(MonoBehaviour).IsAssignableFrom(type))
+                field.SetValue(component, Blank(type, field.Name, parent));
+        }
+    }
+
+    static bool IsSceneObject(Type type) => typeof(UnityEngine.Object).IsAssignableFrom(type);
+
+    static UnityEngine.Object Blank(Type type, string name, Transform parent)
+    {
+        if (type == typeof(Sprite) || type == typeof(AudioClip)) return (UnityEngine.Object)Activator.CreateInstance(type);
+        var go = new GameObject(name);
+        go.transform.SetParent(parent, false);
+        return type == typeof(GameObject) ? go : go.GetComponent(type);
+    }
+
+    /// <summary>Runs one command line and returns what it printed.</summary>
+    public string Run(string line)
+    {
+        var words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return "";
+        Guard(() => Execute(words[0], words.Skip(1).ToArray()));
+        Settle();
+        return TakeOutput();
+    }
+
+    public string TakeOutput()
+    {
+        var text = output.ToString();
+        output.Clear();
+        return text;
+    }
+
+    void Execute(string verb, string[] args)
+    {
+        switch (verb)
+        {
+            case "click": Send<IPointerClickHandler>(args[0], h => h.OnPointerClick(new PointerEventData())); return;
+            case "drop": Send<IDropHandler>(args[0], h => h.OnDrop(new PointerEventData())); return;
+            case "enter": Send<IPointerEnterHandler>(args[0], h => h.OnPointerEnter(new PointerEventData())); return;
+            case "exit": Send<IPointerExitHandler>(args[0], h => h.OnPointerExit(new PointerEventData())); return;
+            case "show": Show(Resolve(args[0])); return;
+        }
+        object target = Manager;
+        string name = verb;
+        int dot = verb.IndexOf('.');
+        if (dot > 0)
+        {
+            target = Component(verb.Substring(0, dot));
+            name = verb.Substring(dot + 1);
+        }
+        var method = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+            .FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length)
+            ?? throw new MissingMethodException(target.GetType().Name, name + " with " + args.Length + " arguments");
+        var values = method.GetParameters().Select((p, i) => Argument(args[i], p.ParameterType)).ToArray();
+        if (method.Invoke(target, values) is IEnumerator routine) ((MonoBehaviour)target).StartCoroutine(routine);
+    }
+
+    object Argument(string text, Type type)
+    {
+        if (type == typeof(GameObject)) return Resolve(text);
+        if (type == typeof(int)) return int.Parse(text, CultureInfo.InvariantCulture);
+        if (type == typeof(float)) return float.Parse(text, CultureInfo.InvariantCulture);
+        if (type == typeof(bool)) return bool.Parse(text);
+        return text;
+    }
+
+    MonoBehaviour Component(string typeName) => GameObject.FindGameObjectWithTag("generator")
+        .GetComponentsInChildren<MonoBehaviour>().Concat(AllBehaviours())
+        .FirstOrDefault(b => b.GetType().Name == typeName) ?? throw new ArgumentException("no " + typeName + " in the scene");
+
+    static IEnumerable<MonoBehaviour> AllBehaviours() => new[] { "manager", "generator", "canvas", "MainCamera" }
+        .Select(GameObject.FindGameObjectWithTag).Where(g => g != null).SelectMany(g => g.GetComponentsInChildren<MonoBehaviour>());
+
+    /// <summary>A field of GameManager, or Type.field, then child indices: InventoryUI/16/2.</summary>
+    public GameObject Resolve(string path)
+    {
+        var parts = path.Split('/');
+        object owner = Manager;
+        string field = parts[0];
+        int dot = field.IndexOf('.');
+        if (dot > 0) { owner = Component(field.Substring(0, dot)); field = field.Substring(dot + 1); }
+        var info = owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+            ?? throw new MissingFieldException(owner.GetType().Name, field);
+        var value = info.GetValue(owner);
+        var go = value as GameObject ?? (value as Component)?.gameObject ?? throw new ArgumentException(path + " is not a scene object");
+        Transform t = go.transform;
+        foreach (var index in parts.Skip(1)) t = t.GetChild(int.Parse(index));
+        return t.gameObject;
+    }
+
+    void Send<T>(string path, Action<T> send)
+    {
+        foreach (var handler in Resolve(path).GetComponentsInChildren<T>().Where(h => ((Component)(object)h).gameObject == Resolve(path)))
+            send(handler);
+    }
+
+    void Show(GameObject root)
+    {
+        foreach (var go in Tree(root).Where(g => g.activeInHierarchy))
+        {
+            foreach (var text in go.GetComponentsInChildren<Text>().Where(t => t.gameObject == go && t.text != ""))
+                output.AppendLine(Path(root, go) + ": " + text.text);
+            foreach (var text in go.GetComponentsInChildren<TextMeshPro>().Where(t => t.gameObject == go && t.text != ""))
+                output.AppendLine(Path(root, go) + ": " + text.text);
+        }
+    }
+
+    static IEnumerable<GameObject> Tree(GameObject go)
+    {
+        yield return go;
+        for (int i = 0; i < go.transform.childCount; i++)
+            foreach (var g in Tree(go.transform.GetChild(i).gameObject)) yield return g;
+    }
+
+    static string Path(GameObject root, GameObject go)
+    {
+        var indices = new List<string>();
+        for (Transform t = go.transform; t != root.transform; t = t.parent) indices.Insert(0, t.GetSiblingIndex().ToString());
+        return string.Join("/", new[] { root.name }.Concat(indices));
+    }
+
+    // Runs frames until nothing waits, then prints the console lines the game added.
+    void Settle()
+    {
+        Guard(() => Frames.RunUntilIdle(3000));
+        var text = Manager.ConsoleText == null ? "" : Manager.ConsoleText.GetComponent<Text>().text;
+        var lines = text.Split('\n');
+        int kept = Enumerable.Range(0, Math.Min(consoleSeen.Length, lines.Length) + 1).Reverse()
+            .First(k => consoleSeen.Skip(consoleSeen.Length - k).SequenceEqual(lines.Take(k)));
+        foreach (var added in lines.Skip(kept).Where(l => l != "")) output.AppendLine(added);
+        consoleSeen = lines;
+    }
+
+    // Runs the action; its exception, and those the player caught meanwhile, are printed.
+    void Guard(Action action)
+    {
+        try { action(); }
+        catch (Exception e) { Debug.Exceptions.Add(e); }
+        foreach (var caught in Debug.Exceptions)
+        {
+            var e = caught;
+            while (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
+            output.AppendLine("exception: " + e.GetType().Name + ": " + e.Message);
+            output.AppendLine(e.StackTrace);
+        }
+        Debug.Exceptions.Clear();
+    }
+}
