@@ -20,6 +20,10 @@ public class CharacterStats
     public int characterID;
     public string CharacterName;
     bool isFemale;
+
+    // No name list exists anywhere in the code; a new survivor takes one of these at random.
+    static readonly string[] maleNames = { "Adam", "Ben", "Carlos", "Daniel", "Eric", "Frank", "Hugo", "Ivan", "Jack", "Leo" };
+    static readonly string[] femaleNames = { "Alice", "Beth", "Clara", "Diana", "Emma", "Fiona", "Grace", "Helen", "Irene", "Julia" };
     /* #endregion */
 
     /* #region Stats */
@@ -34,6 +38,15 @@ public class CharacterStats
     /// Training progress of each stat. The training panel shows the value followed by "turns".
     /// </summary>
     int strengthLevel, speedLevel, focusLevel, enduranceLevel, intelligenceLevel;
+
+    // The code gives no training pace: every 10 turns of training raise the trained stat by 1.
+    const int turnsToRaiseAStat = 10;
+
+    /// <summary>
+    /// Each missing arm takes this much strength and each missing leg this much speed, as the stat
+    /// tooltips break it down. The tooltips do not count prosthetics, so neither does this.
+    /// </summary>
+    const int amputationPenalty = 2;
     /* #endregion */
 
     /* #region Health and body */
@@ -41,6 +54,12 @@ public class CharacterStats
     /// Never below 0 after GetHit, so callers count a kill when it is exactly 0.
     /// </summary>
     public int currentHealth;
+
+    /// <summary>
+    /// Health before endurance: GetMaxHealth adds 2 per point of endurance. For zombies, who have
+    /// no endurance, it is the whole health.
+    /// </summary>
+    int baseHealth;
 
     public bool HasLeftArm = true, HasRightArm = true, HasLeftLeg = true, HasRightLeg = true;
 
@@ -58,7 +77,15 @@ public class CharacterStats
     const int prostheticArmItemID = 5013;
     const int prostheticLegItemID = 5014;
 
+    /// <summary>
+    /// Turns left before a resting survivor heals again. MapGenerator heals at 1 or less and then
+    /// resets it; otherwise each IncreaseRecoveringLevel advances the recovery by one turn, so the
+    /// count goes down (twice a turn with concrete houses).
+    /// </summary>
     int recoveringLevel;
+
+    // The code gives no resting pace: after a heal the next one comes 3 turns later.
+    const int turnsToRecoverOneHP = 3;
     /* #endregion */
 
     /* #region Experience and perks */
@@ -71,6 +98,29 @@ public class CharacterStats
     /// read it by position (PerkScript) or by id (Contains).
     /// </summary>
     List<int> perkList = new List<int>();
+
+    /// <summary>
+    /// Set by UpdateCharactersXPofWork for a turn spent working, taken by IsXPwork.
+    /// </summary>
+    bool hasXPofWork;
+
+    /// <summary>
+    /// The perks the level-up picker offers, 0 to 18: SelectPerk and PerkScript take the option
+    /// number as the perk id. Perks 19 to 22 follow morale (SetMorale); 23 and the professions
+    /// (50 to 66) are given otherwise.
+    /// </summary>
+    const int lastLevelUpPerkID = 18;
+
+    // Perk ids whose rules this class applies (PerkScript's tooltips state them).
+    const int firearmMaxDamagePerkID = 0, firearmMinDamagePerkID = 1, firearmDamagePerkID = 2;
+    const int meleeMaxDamagePerkID = 4, meleeMinDamagePerkID = 5, meleeDamagePerkID = 6;
+    const int headUpPerkID = 8, smallBellyPerkID = 9, fistPerkID = 13;
+    const int scaredPerkID = 19, terrifiedPerkID = 20, encouragedPerkID = 21, confidentPerkID = 22;
+
+    /// <summary>
+    /// Professions are perks 50 to 66 (professionNameList0 to 16); 50 is the doctor.
+    /// </summary>
+    const int doctorPerkID = 50, lastProfessionPerkID = 66;
     /* #endregion */
 
     /* #region Equipment */
@@ -80,6 +130,12 @@ public class CharacterStats
     public Item EquipmentHelmetItem;
     public Item EquipmentUtilityItem1;
     public Item EquipmentUtilityItem2;
+
+    /// <summary>
+    /// Item numbers of the base melee weapons. Their upgrades keep the last two digits (2100 and
+    /// 2200 are knives, 2103 and 2203 axes, 2105 and 2205 katanas).
+    /// </summary>
+    const int knifeItemID = 2000, axeItemID = 2003, katanaItemID = 2005, guitarItemID = 2006;
     /* #endregion */
 
     /* #region Needs and mood */
@@ -110,6 +166,27 @@ public class CharacterStats
     int currentLocationZoneExploring = -1;
     int typeOfLocationExploring = -1;
     int indexOfCurrentLocation = -1;
+
+    /// <summary>
+    /// Zone types of the loot areas 0 to 3 for each location type, the loot types that
+    /// RefreshLocationExploreAreasAndQuests shows on them. The action area is the runway cleaning,
+    /// zone type 19 (LocationActionZones.cleaning). Types 5 and 9, the encampments, have no areas.
+    /// </summary>
+    static readonly int[][] zoneTypesOfLocation =
+    {
+        new[] { 0, 1, 2, 3 },   // 0 city
+        new[] { 4 },            // 1 gas station
+        new[] { 5, 6, 3 },      // 2 town
+        new[] { 9, 10 },        // 3 research center
+        new[] { 7, 8 },         // 4 military base
+        new int[0],             // 5 the player's encampment
+        new[] { 11, 12 },       // 6 power plant
+        new[] { 13, 14 },       // 7 prison
+        new[] { 15, 16 },       // 8 factory
+        new int[0],             // 9 a gang's encampment
+        new[] { 17, 18 }        // 10 airport
+    };
+    const int actionZone = 4;
 
     /// <summary>
     /// The last exploring assignment, kept so PressLastLayoutExplore can restore it.
@@ -144,20 +221,63 @@ public class CharacterStats
 
     /// <summary>
     /// Zombies: kind 0 is a common horde zombie; kinds 1, 2 and 3 are the brute for game difficulty
-    /// 0, 1 and 2.
+    /// 0, 1 and 2. A zombie has only health and strength, and starts at full health.
     /// </summary>
     public CharacterStats(int kind)
     {
-        throw new System.NotImplementedException();
+        if (kind == 0)
+        {
+            // 6 health: the fights let a hit of 6 or more kill the front zombie and spill over.
+            baseHealth = 6;
+            BaseStrength = 2;
+        }
+        else
+        {
+            // The code gives no numbers: the brute has 200, 300 or 400 health and 10, 15 or 20
+            // strength.
+            baseHealth = 100 + 100 * kind;
+            BaseStrength = 5 + 5 * kind;
+        }
+        currentHealth = GetMaxHealth();
     }
 
     /// <summary>
     /// A survivor made for the given game difficulty (0 to 2). isEvilCharacter is true for the
-    /// members raider groups gain.
+    /// members of NPC gangs, raiders included. The survivor starts at level 1, full health and
+    /// full hunger (400), with a random gender and name; the player's survivors also get one
+    /// random profession perk (50 to 66). characterID stays 0, a valid portrait index: the group
+    /// that takes a player's survivor in gives it its ID.
     /// </summary>
     public CharacterStats(int difficulty, bool isEvilCharacter)
     {
-        throw new System.NotImplementedException();
+        isFemale = Random.Range(0, 2) == 0;
+        if (isFemale)
+        {
+            CharacterName = femaleNames[Random.Range(0, femaleNames.Length)];
+        }
+        else
+        {
+            CharacterName = maleNames[Random.Range(0, maleNames.Length)];
+        }
+
+        // The code gives no starting stats: each rolls 1 to 5, the best roll lowered by the
+        // difficulty for the player's survivors and raised by it for the gangs'.
+        int bestRoll = isEvilCharacter ? 5 + difficulty : 5 - difficulty;
+        BaseStrength = Random.Range(1, bestRoll + 1);
+        BaseSpeed = Random.Range(1, bestRoll + 1);
+        BaseFocus = Random.Range(1, bestRoll + 1);
+        BaseEndurance = Random.Range(1, bestRoll + 1);
+        BaseIntelligence = Random.Range(1, bestRoll + 1);
+
+        baseHealth = 10;
+        currentHealth = GetMaxHealth();
+        HungryLevel = 400;
+        currentLevel = 1;
+
+        if (!isEvilCharacter)
+        {
+            perkList.Add(Random.Range(doctorPerkID, lastProfessionPerkID + 1));
+        }
     }
 
     /* #region Identity */
@@ -173,14 +293,22 @@ public class CharacterStats
     /* #endregion */
 
     /* #region Stats */
+    /// <summary>
+    /// Base and bonus, minus 2 for each missing arm, never below 0.
+    /// </summary>
     public int GetStrengh()
     {
-        return BaseStrength + BonusStrength;
+        int missingArms = (HasLeftArm ? 0 : 1) + (HasRightArm ? 0 : 1);
+        return Mathf.Max(0, BaseStrength + BonusStrength - amputationPenalty * missingArms);
     }
 
+    /// <summary>
+    /// Base and bonus, minus 2 for each missing leg, never below 0.
+    /// </summary>
     public int GetSpeed()
     {
-        return BaseSpeed + BonusSpeed;
+        int missingLegs = (HasLeftLeg ? 0 : 1) + (HasRightLeg ? 0 : 1);
+        return Mathf.Max(0, BaseSpeed + BonusSpeed - amputationPenalty * missingLegs);
     }
 
     public int GetFocus()
@@ -297,16 +425,43 @@ public class CharacterStats
         }
     }
 
+    /// <summary>
+    /// Sets the bonus values to the sum of the stat bonuses of everything equipped, then keeps
+    /// health within the maximum, which endurance may have lowered.
+    /// </summary>
     public void RefreshStats()
     {
-        throw new System.NotImplementedException();
+        BonusStrength = 0;
+        BonusSpeed = 0;
+        BonusFocus = 0;
+        BonusEndurance = 0;
+        BonusIntelligence = 0;
+        Item[] equipment = { EquipmentWeaponItem, EquipmentWeaponSecondaryItem, EquipmentClothItem, EquipmentHelmetItem, EquipmentUtilityItem1, EquipmentUtilityItem2 };
+        for (int i = 0; i < equipment.Length; i++)
+        {
+            if (equipment[i] != null)
+            {
+                BonusStrength += equipment[i].GetStrenghBonus();
+                BonusSpeed += equipment[i].GetSpeedBonus();
+                BonusFocus += equipment[i].GetFocusBonus();
+                BonusEndurance += equipment[i].GetEnduranceBonus();
+                BonusIntelligence += equipment[i].GetIntelligenceBonus();
+            }
+        }
+        if (currentHealth > GetMaxHealth())
+        {
+            currentHealth = GetMaxHealth();
+        }
     }
     /* #endregion */
 
     /* #region Health and body */
+    /// <summary>
+    /// Base health plus 2 per point of endurance; the code gives no formula.
+    /// </summary>
     public int GetMaxHealth()
     {
-        throw new System.NotImplementedException();
+        return baseHealth + 2 * GetEndurance();
     }
 
     /// <summary>
@@ -336,9 +491,37 @@ public class CharacterStats
         return InfectedInTheHead || InfectedInTheTorso || InfectedInTheLeftArm || InfectedInTheRightArm || InfectedInTheLeftLeg || InfectedInTheRightLeg;
     }
 
+    /// <summary>
+    /// Every infected arm or leg is lost, taking its infection with it. The amputation event only
+    /// opens for infections outside the head and torso, so it cures the character: with no
+    /// infection left the turn count starts again. A head or torso infection stays as it is.
+    /// </summary>
     public void AmputateInfectedLimb()
     {
-        throw new System.NotImplementedException();
+        if (InfectedInTheLeftArm)
+        {
+            HasLeftArm = false;
+            InfectedInTheLeftArm = false;
+        }
+        if (InfectedInTheRightArm)
+        {
+            HasRightArm = false;
+            InfectedInTheRightArm = false;
+        }
+        if (InfectedInTheLeftLeg)
+        {
+            HasLeftLeg = false;
+            InfectedInTheLeftLeg = false;
+        }
+        if (InfectedInTheRightLeg)
+        {
+            HasRightLeg = false;
+            InfectedInTheRightLeg = false;
+        }
+        if (!IsCharacterInfected())
+        {
+            TurnsInfected = 0;
+        }
     }
 
     /// <summary>
@@ -364,36 +547,67 @@ public class CharacterStats
         return recoveringLevel;
     }
 
+    /// <summary>
+    /// One more turn of rest: one turn fewer before the next heal, never below 0.
+    /// </summary>
     public void IncreaseRecoveringLevel()
     {
-        throw new System.NotImplementedException();
+        if (recoveringLevel > 0)
+        {
+            recoveringLevel--;
+        }
     }
 
     public void ResetRecoveryLevel()
     {
-        throw new System.NotImplementedException();
+        recoveringLevel = turnsToRecoverOneHP;
     }
     /* #endregion */
 
     /* #region Experience and perks */
+    /// <summary>
+    /// Each level takes GetXPFactor plus 10 per current level, the bar's maximum. Reaching it
+    /// spends that XP and gives a level and one level point; one gain can give several levels.
+    /// </summary>
     public void IncreaseXP(int amount)
     {
-        throw new System.NotImplementedException();
+        xp += amount;
+        while (xp >= GetXPFactor() + currentLevel * 10)
+        {
+            xp -= GetXPFactor() + currentLevel * 10;
+            currentLevel++;
+            unspendedLevelPoint++;
+        }
     }
 
+    /// <summary>
+    /// The XP of a level before the 10 per level; the code gives no value, so it is a fixed 50.
+    /// </summary>
     public int GetXPFactor()
     {
-        throw new System.NotImplementedException();
+        return 50;
     }
 
+    /// <summary>
+    /// True once after a turn spent working, so UpdateCharacterGroup gives 1 XP for it once.
+    /// </summary>
     public bool IsXPwork()
     {
-        throw new System.NotImplementedException();
+        bool earned = hasXPofWork;
+        hasXPofWork = false;
+        return earned;
     }
 
+    /// <summary>
+    /// Called each turn: a living character with a job, resting aside, has earned the XP of work
+    /// that IsXPwork hands out.
+    /// </summary>
     public void UpdateCharactersXPofWork()
     {
-        throw new System.NotImplementedException();
+        if (currentHealth > 0 && currentJob != Job.none && currentJob != Job.resting)
+        {
+            hasXPofWork = true;
+        }
     }
 
     /// <summary>
@@ -404,36 +618,128 @@ public class CharacterStats
         return perkList;
     }
 
+    /// <summary>
+    /// True when the character holds every perk of the level-up picker, 0 to 18.
+    /// </summary>
     public bool ContainsAllAvailablePerksFromLevelUp()
     {
-        throw new System.NotImplementedException();
+        for (int perk = 0; perk <= lastLevelUpPerkID; perk++)
+        {
+            if (!perkList.Contains(perk))
+            {
+                return false;
+            }
+        }
+        return true;
+    }
+
+    void SetPerk(int perk, bool hasIt)
+    {
+        if (hasIt && !perkList.Contains(perk))
+        {
+            perkList.Add(perk);
+        }
+        if (!hasIt)
+        {
+            perkList.Remove(perk);
+        }
     }
     /* #endregion */
 
     /* #region Damage and weapon */
+    /// <summary>
+    /// Any value from GetMinDamage to GetMaxDamage, both included.
+    /// </summary>
     public int GetRandomAttackDamage()
     {
-        throw new System.NotImplementedException();
+        return Random.Range(GetMinDamage(), GetMaxDamage() + 1);
     }
 
+    /// <summary>
+    /// The weapon's minimum, the stats and the perks that add to both ends (the parts the damage
+    /// tooltip lists), the perks that add to the minimum only (+2 firearm, +4 melee) and 4 for a
+    /// mod in slot 1. Unarmed it is the stats and the fist perk alone.
+    /// </summary>
     public int GetMinDamage()
     {
-        throw new System.NotImplementedException();
+        int damage = GetStatDamage() + GetPerkDamage();
+        if (GetTypeOfWeapon() == 1)
+        {
+            damage += EquipmentWeaponItem.GetMinAttackBonus();
+            if (perkList.Contains(meleeMinDamagePerkID))
+            {
+                damage += 4;
+            }
+        }
+        if (GetTypeOfWeapon() == 2)
+        {
+            damage += EquipmentWeaponItem.GetMinAttackBonus();
+            if (perkList.Contains(firearmMinDamagePerkID))
+            {
+                damage += 2;
+            }
+        }
+        if (GetTypeOfWeapon() != 0 && EquipmentWeaponItem.GetMods()[1] == 1)
+        {
+            damage += 4;
+        }
+        return damage;
     }
 
+    /// <summary>
+    /// As GetMinDamage with the weapon's maximum, the perks that add to the maximum only (+4
+    /// firearm, +4 melee) and 4 for a mod in slot 0.
+    /// </summary>
     public int GetMaxDamage()
     {
-        throw new System.NotImplementedException();
+        int damage = GetStatDamage() + GetPerkDamage();
+        if (GetTypeOfWeapon() == 1)
+        {
+            damage += EquipmentWeaponItem.GetMaxAttackBonus();
+            if (perkList.Contains(meleeMaxDamagePerkID))
+            {
+                damage += 4;
+            }
+        }
+        if (GetTypeOfWeapon() == 2)
+        {
+            damage += EquipmentWeaponItem.GetMaxAttackBonus();
+            if (perkList.Contains(firearmMaxDamagePerkID))
+            {
+                damage += 4;
+            }
+        }
+        if (GetTypeOfWeapon() != 0 && EquipmentWeaponItem.GetMods()[0] == 1)
+        {
+            damage += 4;
+        }
+        return damage;
     }
 
+    /// <summary>
+    /// Strength, with any weapon or none: the unarmed tooltip shows strength as the stats' part,
+    /// and no caller ties another stat to damage.
+    /// </summary>
     public int GetStatDamage()
     {
-        throw new System.NotImplementedException();
+        return GetStrengh();
     }
 
+    /// <summary>
+    /// The perk damage added to both ends of the range: 2 for perk 2 with a firearm or perk 6 with
+    /// a melee weapon, 3 for perk 13 unarmed.
+    /// </summary>
     public int GetPerkDamage()
     {
-        throw new System.NotImplementedException();
+        switch (GetTypeOfWeapon())
+        {
+            case 1:
+                return perkList.Contains(meleeDamagePerkID) ? 2 : 0;
+            case 2:
+                return perkList.Contains(firearmDamagePerkID) ? 2 : 0;
+            default:
+                return perkList.Contains(fistPerkID) ? 3 : 0;
+        }
     }
 
     /// <summary>
@@ -458,44 +764,123 @@ public class CharacterStats
 
     public bool EquippedWithKnive()
     {
-        throw new System.NotImplementedException();
+        return EquippedWithMeleeLike(knifeItemID);
     }
 
     public bool EquippedWithAxe()
     {
-        throw new System.NotImplementedException();
+        return EquippedWithMeleeLike(axeItemID);
     }
 
     public bool EquippedWithKatana()
     {
-        throw new System.NotImplementedException();
+        return EquippedWithMeleeLike(katanaItemID);
     }
 
     public bool EquippedWithGuitar()
     {
-        throw new System.NotImplementedException();
+        return EquippedWithMeleeLike(guitarItemID);
+    }
+
+    /// <summary>
+    /// True when the main weapon is this base melee weapon or one of its upgrades.
+    /// </summary>
+    bool EquippedWithMeleeLike(int baseItemID)
+    {
+        return EquipmentWeaponItem != null && EquipmentWeaponItem.IsMelee()
+            && EquipmentWeaponItem.GetItemID() % 100 == baseItemID % 100;
     }
     /* #endregion */
 
     /* #region Needs and mood */
+    /// <summary>
+    /// One turn of hunger: HungryLevel drops by 2, 4 or 6 for difficulty 0, 1 or 2 (the code gives
+    /// no amounts), by half with perk 9, and never below 0.
+    /// </summary>
     public void IncreaseHunger(int gameDifficulty)
     {
-        throw new System.NotImplementedException();
+        int hunger = 2 * (gameDifficulty + 1);
+        if (perkList.Contains(smallBellyPerkID))
+        {
+            hunger /= 2;
+        }
+        HungryLevel = Mathf.Max(0, HungryLevel - hunger);
     }
 
     /// <summary>
-    /// Adds moraleChange (negative to lower it), keeping morale within -100 to 100.
+    /// Adds moraleChange (negative to lower it), keeping morale within -100 to 100. Perk 8 halves
+    /// a loss and doubles a gain. The morale perks then follow the panel's morale bands: 19 at -20
+    /// or less, 20 as well at -60 or less, 21 above 20, 22 as well at 60 or more.
     /// </summary>
     public void SetMorale(int moraleChange)
     {
+        if (perkList.Contains(headUpPerkID))
+        {
+            moraleChange = moraleChange < 0 ? moraleChange / 2 : moraleChange * 2;
+        }
         morale = Mathf.Clamp(morale + moraleChange, -100, 100);
+        SetPerk(scaredPerkID, morale <= -20);
+        SetPerk(terrifiedPerkID, morale <= -60);
+        SetPerk(encouragedPerkID, morale > 20);
+        SetPerk(confidentPerkID, morale >= 60);
     }
     /* #endregion */
 
     /* #region Jobs and exploring */
+    /// <summary>
+    /// The character's own turn for a living character: a doctor counts a turn towards a medical
+    /// bag, and a trainee trains the stat in currentBuildingWorking. Training stops once the stat
+    /// is full, as the training drop zone refuses a full stat.
+    /// </summary>
     public void UpdateCharacter()
     {
-        throw new System.NotImplementedException();
+        if (currentHealth <= 0)
+        {
+            return;
+        }
+        if (perkList.Contains(doctorPerkID))
+        {
+            doctorTimer++;
+        }
+        if (currentJob == Job.training)
+        {
+            if (!IsCharacterFullInStat(currentBuildingWorking))
+            {
+                switch (currentBuildingWorking)
+                {
+                    case 0:
+                        TrainOneTurn(ref strengthLevel, ref BaseStrength);
+                        break;
+                    case 1:
+                        TrainOneTurn(ref speedLevel, ref BaseSpeed);
+                        break;
+                    case 2:
+                        TrainOneTurn(ref focusLevel, ref BaseFocus);
+                        break;
+                    case 3:
+                        TrainOneTurn(ref enduranceLevel, ref BaseEndurance);
+                        break;
+                    case 4:
+                        TrainOneTurn(ref intelligenceLevel, ref BaseIntelligence);
+                        break;
+                }
+            }
+            if (IsCharacterFullInStat(currentBuildingWorking))
+            {
+                currentJob = Job.none;
+                currentBuildingWorking = -1;
+            }
+        }
+    }
+
+    static void TrainOneTurn(ref int turnsTrained, ref int baseStat)
+    {
+        turnsTrained++;
+        if (turnsTrained >= turnsToRaiseAStat)
+        {
+            turnsTrained = 0;
+            baseStat++;
+        }
     }
 
     public void SetCurrentBuildingWorking(int building)
@@ -528,19 +913,40 @@ public class CharacterStats
         indexOfCurrentLocation = locationIndex;
     }
 
+    /// <summary>
+    /// The zone type of the area being explored (see zoneTypesOfLocation): 19, cleaning, for the
+    /// action area, -1 when not exploring or for an area the location type does not have.
+    /// </summary>
     public int GetLocationZoneType()
     {
-        throw new System.NotImplementedException();
+        if (currentLocationZoneExploring == actionZone)
+        {
+            return (int)LocationActionZones.LocationActionZones.cleaning;
+        }
+        if (typeOfLocationExploring < 0 || typeOfLocationExploring >= zoneTypesOfLocation.Length
+            || currentLocationZoneExploring < 0 || currentLocationZoneExploring >= zoneTypesOfLocation[typeOfLocationExploring].Length)
+        {
+            return -1;
+        }
+        return zoneTypesOfLocation[typeOfLocationExploring][currentLocationZoneExploring];
     }
 
+    /// <summary>
+    /// True while exploring one of the location's loot areas, which can yield items; false for the
+    /// action area and when not exploring.
+    /// </summary>
     public bool IsAExploringLocationArea()
     {
-        throw new System.NotImplementedException();
+        return currentLocationZoneExploring != actionZone && GetLocationZoneType() != -1;
     }
 
+    /// <summary>
+    /// Percent chance of finding an item in a turn of exploring, before perk 3's 10. The code
+    /// gives no rule: 5 per point of focus.
+    /// </summary>
     public int TotalLootingOdd()
     {
-        throw new System.NotImplementedException();
+        return 5 * GetFocus();
     }
     /* #endregion */
 
@@ -601,8 +1007,11 @@ public class CharacterStats
     }
     /* #endregion */
 
+    /// <summary>
+    /// Inventory slots the character adds to the group; the code gives no rule: 5 plus strength.
+    /// </summary>
     public int GetCarryValueOfCharacter()
     {
-        throw new System.NotImplementedException();
+        return 5 + GetStrengh();
     }
 }
