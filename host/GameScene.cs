@@ -8,6 +8,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -15,8 +16,8 @@ using UnityEngine.UI;
 
 public class GameScene
 {
-    /// <summary>How many blank entries an array of scene references gets.</summary>
-    const int ArrayLength = 64;
+    /// <summary>The popups and overlays that the scene holds hidden until the game shows them.</summary>
+    static readonly Regex HiddenAtLoad = new Regex("Panel|^Tut|Tooltip|Confirmation|InventoryUI|BattleResume|BlackFader|AttackDialog|ConfirmAction|Animation|Hourglass|InputCodeField|MaximizeConsole|Pointer|savingGameText|EncampmentExtensionManager");
 
     public GameManager Manager { get; private set; }
     public MapGenerator Generator { get; private set; }
@@ -29,19 +30,19 @@ public class GameScene
         if (seed.HasValue) UnityEngine.Random.InitState(seed.Value);
         if (dataDir != null) Application.persistentDataPath = dataDir;
         var scene = new GameScene();
-        var canvas = Root("Canvas", "canvas");
-        Root("ItemMover", "itemMover");
-        Root("Main Camera", "MainCamera");
+        var roots = new[] { Root("Canvas", "canvas"), Root("ItemMover", "itemMover"), Root("Main Camera", "MainCamera") };
         var localization = Root("Localization", "Untagged").AddComponent<LocalizationManager>();
         var manager = Root("GameManager", "manager");
         var generator = Root("MapGenerator", "generator");
         scene.Manager = manager.AddComponent<GameManager>();
         scene.Generator = generator.AddComponent<MapGenerator>();
         foreach (var component in new MonoBehaviour[] { localization, scene.Manager, scene.Generator })
-            FillReferences(component, canvas.transform);
+            SceneLayout.Fill(component);
+        foreach (var field in typeof(GameManager).GetFields().Where(f => f.FieldType == typeof(GameObject) && HiddenAtLoad.IsMatch(f.Name)))
+            ((GameObject)field.GetValue(scene.Manager)).SetActive(false);
         scene.Guard(() =>
         {
-            foreach (var root in new[] { localization.gameObject, manager, generator, canvas }) root.SetActive(true);
+            SceneLayout.Open(roots.Concat(new[] { localization.gameObject, manager, generator }).ToArray());
             Frames.Step();
         });
         scene.Settle();
@@ -53,34 +54,6 @@ public class GameScene
         var go = new GameObject(name) { tag = tag };
         go.SetActive(false);
         return go;
-    }
-
-    // Every null field that holds an engine object gets a blank one, as the scene would hold it.
-    static void FillReferences(MonoBehaviour component, Transform parent)
-    {
-        foreach (var field in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-        {
-            if (field.GetValue(component) != null) continue;
-            var type = field.FieldType;
-            if (type.IsArray && IsSceneObject(type.GetElementType()))
-            {
-                var array = Array.CreateInstance(type.GetElementType(), ArrayLength);
-                for (int i = 0; i < ArrayLength; i++) array.SetValue(Blank(type.GetElementType(), field.Name + i, parent), i);
-                field.SetValue(component, array);
-            }
-            else if (IsSceneObject(type) && !typeof(MonoBehaviour).IsAssignableFrom(type))
-                field.SetValue(component, Blank(type, field.Name, parent));
-        }
-    }
-
-    static bool IsSceneObject(Type type) => typeof(UnityEngine.Object).IsAssignableFrom(type);
-
-    static UnityEngine.Object Blank(Type type, string name, Transform parent)
-    {
-        if (type == typeof(Sprite) || type == typeof(AudioClip)) return (UnityEngine.Object)Activator.CreateInstance(type);
-        var go = new GameObject(name);
-        go.transform.SetParent(parent, false);
-        return type == typeof(GameObject) ? go : go.GetComponent(type);
     }
 
     /// <summary>Runs one command line and returns what it printed.</summary>

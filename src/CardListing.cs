@@ -5,16 +5,19 @@ using UnityEngine;
 /// </summary>
 public class CardListing : MonoBehaviour
 {
+    // The flashing sign (WarningSign) over the card.
+    public GameObject warningSign;
+
     /// <summary>
     /// Shows the card's warning (the character is infected).
     /// </summary>
     public void SetWarning()
     {
-        throw new System.NotImplementedException();
+        warningSign.SetActive(true);
     }
 
     public void DisableWarning()
     {
-        throw new System.NotImplementedException();
+        warningSign.SetActive(false);
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Gamelogic;
 using Gamelogic.Grids;
+using TMPro;
 
 public partial class CharacterGroup : MonoBehaviour
 {
@@ -49,6 +50,8 @@ public partial class CharacterGroup : MonoBehaviour
 
     public GameManager gameManager;
     public MapGenerator mapGenerator;
+    // How far, in cells, a group sees around it.
+    public int sightRange = 3;
 
     public Faction SupportFaction;
     public GroupBehavior CharacterGroupBehavior;
@@ -132,6 +135,12 @@ public partial class CharacterGroup : MonoBehaviour
     /// Only the listed IDs switch on an effect. Any other ID, such as 3005 or 3006, shows no hit
     /// effect.
     /// </summary>
+    void Awake()
+    {
+        gameManager = GameObject.FindGameObjectWithTag("manager").GetComponent<GameManager>();
+        mapGenerator = GameObject.FindGameObjectWithTag("generator").GetComponent<MapGenerator>();
+    }
+
     void SetFireArmHit(int weaponID)
     {
         // The hundreds digit separates the variants (plain 30xx, silenced 31xx, dual 32xx). All
@@ -1054,9 +1063,20 @@ public partial class CharacterGroup : MonoBehaviour
         throw new System.NotImplementedException();
     }
 
+    /// <summary>
+    /// A new survivor for this group; the ID picks the survivor's portrait and pieces sprites.
+    /// Type 1 is the badly hurt survivor of the plane crash (event 103), who joins with a fifth of
+    /// the health.
+    /// </summary>
     public void AddNewCharacterBasedWithID(int characterID, int typeOfCharacter = 0)
     {
-        throw new System.NotImplementedException();
+        CharacterStats character = new CharacterStats(gameManager.GetGameDifficulty(), false);
+        character.characterID = characterID;
+        if (typeOfCharacter == 1)
+        {
+            character.currentHealth = character.GetMaxHealth() / 5;
+        }
+        listOfCharacters.Add(character);
     }
 
     public void AddNewAmputatedCharacterBasedWithID(int characterID)
@@ -1069,9 +1089,17 @@ public partial class CharacterGroup : MonoBehaviour
         throw new System.NotImplementedException();
     }
 
+    /// <summary>
+    /// A gang starts with three to six members made at its difficulty.
+    /// </summary>
     void GenerateSurvivorsForNPCSurvivorGroup(int difficultyOfGroup)
     {
-        throw new System.NotImplementedException();
+        listOfCharacters.Clear();
+        int members = Random.Range(3, 7);
+        for (int i = 0; i < members; i++)
+        {
+            listOfCharacters.Add(new CharacterStats(difficultyOfGroup, true));
+        }
     }
 
     public void CharactersTakeRandomDamage()
@@ -1739,9 +1767,12 @@ public partial class CharacterGroup : MonoBehaviour
         return total;
     }
 
+    /// <summary>
+    /// The group's attack as its panel shows it: halfway between its least and its most damage.
+    /// </summary>
     public int GetPowerAttack()
     {
-        throw new System.NotImplementedException();
+        return (GetMinTotalAttack() + GetMaxTotalAttack()) / 2;
     }
 
     int GetAttackFromCharacterList(List<CharacterStats> attackingCharacters, int characterIndex)
@@ -1852,9 +1883,12 @@ public partial class CharacterGroup : MonoBehaviour
         return hostileCounter;
     }
 
+    /// <summary>
+    /// The group is on its way to a cell it has not reached yet.
+    /// </summary>
     public bool HasPointToGo()
     {
-        throw new System.NotImplementedException();
+        return !currentPositionToGo.Equals(currentPositionCell);
     }
 
     bool hasAtLeastOneClearPointNearby()
@@ -1889,29 +1923,72 @@ public partial class CharacterGroup : MonoBehaviour
     #endregion
 
     #region Visuals, UI and sound
+    /// <summary>
+    /// Shows the weapon of the character in front (a zombie group shows none) and the group's
+    /// panel over it.
+    /// </summary>
     public void UpdateCharacterAfterMove()
     {
-        throw new System.NotImplementedException();
+        if (SupportFaction == Faction.zombie || ListOfAliveCharacters().Count == 0)
+        {
+            characterWeapon.SetActive(false);
+            return;
+        }
+        CharacterStats front = listOfCharacters[IsControllable && currentIndexOfFrontCharacter < listOfCharacters.Count ? currentIndexOfFrontCharacter : 0];
+        characterWeapon.SetActive(true);
+        switch (front.GetTypeOfWeapon())
+        {
+            case 1:
+                characterWeapon.GetComponent<SpriteRenderer>().sprite = gameManager.meleeWeaponsInGameSprites[GetIndexAccordingToWeaponID(front.EquipmentWeaponItem.GetItemID())];
+                break;
+            case 2:
+                characterWeapon.GetComponent<SpriteRenderer>().sprite = gameManager.firearmWeaponsInGameSprites[GetIndexAccordingToWeaponID(front.EquipmentWeaponItem.GetItemID())];
+                break;
+            default:
+                characterWeapon.GetComponent<SpriteRenderer>().sprite = gameManager.unarmedInGameSprites[0];
+                break;
+        }
     }
 
+    /// <summary>
+    /// Writes the action points left on the player group's own panel on the map.
+    /// </summary>
     public void RefreshActionPointsUI()
     {
-        throw new System.NotImplementedException();
+        characterGroupPlayerInfoUI.transform.GetChild(0).GetComponent<TextMeshPro>().text = actionPoints + "";
     }
 
+    /// <summary>
+    /// Draws the group over the hex it stands on: shadow, base, body, then weapon.
+    /// </summary>
     public void SetSortingLayer(int sortingOrder)
     {
-        throw new System.NotImplementedException();
+        characterShadow.GetComponent<SpriteRenderer>().sortingOrder = sortingOrder + 1;
+        characterBase.GetComponent<SpriteRenderer>().sortingOrder = sortingOrder + 2;
+        characterSprite.GetComponent<SpriteRenderer>().sortingOrder = sortingOrder + 3;
+        characterWeapon.GetComponent<SpriteRenderer>().sortingOrder = sortingOrder + 4;
     }
 
+    /// <summary>
+    /// Clears the fog from the cells within sightRange of the group.
+    /// </summary>
     public void SetLineOfSight()
     {
-        throw new System.NotImplementedException();
+        foreach (PointyHexPoint point in mapGenerator.GetGrid().Points)
+        {
+            if (point.DistanceFrom(currentPositionCell) <= sightRange)
+            {
+                mapGenerator.GetGrid()[point].fogHex.SetActive(false);
+            }
+        }
     }
 
+    /// <summary>
+    /// Marks the group on the map as the selected one.
+    /// </summary>
     public void SetSelectCharacter()
     {
-        throw new System.NotImplementedException();
+        characterGroupSelection.SetActive(true);
     }
 
     public void SetHitEffectOnPortraitsOfCharacters()
@@ -1921,7 +1998,14 @@ public partial class CharacterGroup : MonoBehaviour
 
     public void SetVolumeSounds(float volume)
     {
-        throw new System.NotImplementedException();
+        foreach (AudioSource sound in new[] { sound_melee, sound_meleeKnive, sound_meleeAxe, sound_meleeGuitar, sound_zombieCall })
+        {
+            sound.volume = volume;
+        }
+        foreach (AudioSource sound in sounds_katana)
+        {
+            sound.volume = volume;
+        }
     }
 
     public void GrabFarmedFoodAnimation(int foodID)

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 
 /// <summary>
@@ -16,6 +17,22 @@ public class LocalizationManager : MonoBehaviour
         if (instance == null)
         {
             instance = this;
+        }
+        LoadLocalizedText("localization.txt");
+    }
+
+    /// <summary>
+    /// Reads the texts from a file of key=text lines shipped with the game.
+    /// </summary>
+    void LoadLocalizedText(string fileName)
+    {
+        foreach (string line in File.ReadAllLines(Path.Combine(Application.streamingAssetsPath, fileName)))
+        {
+            int separator = line.IndexOf('=');
+            if (separator > 0)
+            {
+                localizedText[line.Substring(0, separator)] = line.Substring(separator + 1).Replace("\\n", "\n");
+            }
         }
     }
 

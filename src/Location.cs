@@ -110,6 +110,16 @@ public class Location : MonoBehaviour
         return typeOfLocation;
     }
 
+    /// <summary>
+    /// The map sets the type when it places the location: 0 city, 1 gas station, 2 town, 3
+    /// research center, 4 military base, 5 the player's encampment, 6 power plant, 7 prison, 8
+    /// factory, 9 a gang's encampment, 10 airport.
+    /// </summary>
+    public void SetTypeOfLocation(int typeToSet)
+    {
+        typeOfLocation = typeToSet;
+    }
+
     public List<Item> GetItemsInInventory()
     {
         return itemsInInventory;
@@ -194,6 +204,11 @@ public class Location : MonoBehaviour
     public int GetGroupNameAndFlagIDAssociated()
     {
         return groupNameAndFlagIDAssociated;
+    }
+
+    public void SetGroupNameAndFlagIDAssociated(int groupID)
+    {
+        groupNameAndFlagIDAssociated = groupID;
     }
 
     public bool IsNPCEncampmentOwnersDeath()

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using Gamelogic.Grids;
 using UnityEngine;
 using UnityEngine.UI;
@@ -19,13 +20,14 @@ public partial class MapGenerator : MonoBehaviour
     public List<GameObject> listOfLocations = new List<GameObject>();
     public List<GameObject> listOfTempLocations = new List<GameObject>();
 
+    [System.NonSerialized]
     public GameObject selectedCharacterGroup;
     public bool HasSelectedPlayerCharacterGroup;
 
     // Offset from a cell's position to the position of a group standing on it.
     public Vector3 characterVecCompensator;
     // Tint of sprites that lie outside every player group's line of sight.
-    public Color outOfSightValue;
+    public Color outOfSightValue = new Color(0.45f, 0.45f, 0.45f, 1f);
     public Sprite[] roadsSprites;
 
     // Starts at 1: the first click on next turn makes it 2.
@@ -49,10 +51,153 @@ public partial class MapGenerator : MonoBehaviour
     List<int> possibleEventsToHappenExploring = new List<int>();
     List<int> possibleEventsMaxCharLimitHappenExploring = new List<int>();
 
+    // What the scene holds for the map: the prefabs of a hex cell, a location, a temp location and
+    // a group, the map's size in cells and a cell's size in world units.
+    public GameObject cellPrefab, locationPrefab, tempLocationPrefab, characterGroupPrefab;
+    public int mapWidth = 24, mapHeight = 18;
+    public Vector2 cellSize = new Vector2(100, 86);
+
     // Test switches.
     public bool testForEvents;
     public bool isTestForPlaneEvent;
     public bool hasInstantBuilding;
+
+    #region Start
+
+    void Awake()
+    {
+        gameManager = GameObject.FindGameObjectWithTag("manager").GetComponent<GameManager>();
+    }
+
+    void Start()
+    {
+        GenerateMap();
+    }
+
+    /// <summary>
+    /// Lays out the map: a rectangle of hex cells crossed by a road along the middle row and a road
+    /// down the middle column, the locations on the roads, temp locations in the open, then the
+    /// player's first group beside the city, the zombie hordes and the gangs at their camps.
+    /// </summary>
+    void GenerateMap()
+    {
+        grid = PointyHexGrid<WalkableNodeCell>.Rectangle(mapWidth, mapHeight);
+        foreach (PointyHexPoint point in grid.Points.OrderBy(p => p.Y).ThenBy(p => p.X).ToList())
+        {
+            WalkableNodeCell cell = Instantiate(cellPrefab, new Vector3((point.X + point.Y / 2f) * cellSize.x, point.Y * cellSize.y, 0), Quaternion.identity).GetComponent<WalkableNodeCell>();
+            cell.transform.SetParent(transform);
+            cell.numberInGrid = transform.childCount - 1;
+            // Rows further up the screen draw behind the rows below them.
+            cell.hexObject.GetComponent<SpriteRenderer>().sortingOrder = (mapHeight - point.Y) * 10;
+            cell.road.SetActive(false);
+            grid[point] = cell;
+        }
+        int middleRow = mapHeight / 2, middleColumn = mapWidth / 2;
+        foreach (PointyHexPoint point in grid.Points.Where(p => p.Y == middleRow))
+        {
+            SetRoad(point, 0);
+        }
+        for (int y = 0; y < mapHeight; y++)
+        {
+            SetRoad(new PointyHexPoint(middleColumn - y / 2, y), 1);
+        }
+
+        // The city stands at the crossing and the airport at the road's east end; the other types
+        // follow each other along both roads, four cells apart.
+        PointyHexPoint city = new PointyHexPoint(middleColumn - middleRow / 2, middleRow);
+        PlaceLocation(city, 0);
+        PlaceLocation(new PointyHexPoint(mapWidth - 1 - middleRow / 2, middleRow), 10);
+        int[] otherTypes = { 1, 2, 3, 4, 6, 7, 8 };
+        List<PointyHexPoint> roadPoints = grid.Points.Where(p => IsCellRoad(grid[p]) && !grid[p].IsLocation && p.DistanceFrom(city) % 4 == 0)
+            .OrderBy(p => p.DistanceFrom(city)).ToList();
+        for (int i = 0; i < otherTypes.Length && i < roadPoints.Count; i++)
+        {
+            PlaceLocation(roadPoints[i], otherTypes[i]);
+        }
+
+        // Gangs camp off the roads, in two opposite corners, each with its group beside the camp.
+        foreach (PointyHexPoint camp in new[] { new PointyHexPoint(2, 2), new PointyHexPoint(mapWidth - 3 - (mapHeight - 3) / 2, mapHeight - 3) })
+        {
+            Location location = PlaceLocation(camp, 9);
+            location.SetGroupNameAndFlagIDAssociated(gameManager.GeneratePossibleNPCGroupNamesAndFlagID());
+            SpawnNPCGroupAccordingToGroupID(camp, location.GetGroupNameAndFlagIDAssociated());
+        }
+
+        List<PointyHexPoint> open = grid.Points.Where(p => !IsCellRoad(grid[p]) && !grid[p].IsLocation).ToList();
+        open.Shuffle();
+        for (int i = 0; i < 12; i++)
+        {
+            TempLocation tempLocation = Instantiate(tempLocationPrefab, grid[open[i]].transform.position, Quaternion.identity).GetComponent<TempLocation>();
+            tempLocation.myPointyHexPoint = open[i];
+            tempLocation.locationPosition = grid[open[i]].numberInGrid;
+            grid[open[i]].IsLocation = true;
+            tempLocation.SetTypeOfTempLocation(i % 5);
+            tempLocation.SetSortingOrder(grid[open[i]].hexObject.GetComponent<SpriteRenderer>().sortingOrder + 1);
+            listOfTempLocations.Add(tempLocation.gameObject);
+        }
+
+        // Trees grow on a fifth of the open ground that is left.
+        foreach (PointyHexPoint point in open.Skip(12))
+        {
+            grid[point].hexVegetation.SetActive(Random.Range(0, 5) == 0);
+        }
+
+        GameObject playerGroup = PlaceCharacterGroup(city + PointyHexPoint.West);
+        playerGroup.GetComponent<CharacterGroup>().SetFirstSurvivorPlayerGroup();
+        for (int i = 0; i < 3; i++)
+        {
+            playerGroup.GetComponent<CharacterGroup>().AddNewCharacterBasedWithID(gameManager.GeneratePossiblePlayerCharacterID());
+        }
+        playerGroup.GetComponent<CharacterGroup>().UpdateCharacterSprite();
+
+        // Hordes of each kind wander in from the edges of the map.
+        for (int typeOfGroup = 0; typeOfGroup < 5; typeOfGroup++)
+        {
+            PointyHexPoint point = open.Skip(12).First(p => !IsCharacterGroupOn(p) && p.DistanceFrom(city) > 6);
+            PlaceCharacterGroup(point).GetComponent<CharacterGroup>().SetTypeOfZombieGroup(typeOfGroup, 0);
+        }
+
+        gameManager.SelectNextPlayerGroup();
+        SetLineOfSightForPlayerGroups();
+    }
+
+    void SetRoad(PointyHexPoint point, int roadSprite)
+    {
+        grid[point].road.SetActive(true);
+        grid[point].road.GetComponent<SpriteRenderer>().sprite = roadsSprites[roadSprite];
+    }
+
+    Location PlaceLocation(PointyHexPoint point, int typeOfLocation)
+    {
+        Location location = Instantiate(locationPrefab, grid[point].transform.position, Quaternion.identity).GetComponent<Location>();
+        location.SetTypeOfLocation(typeOfLocation);
+        location.myPointyHexPoint = point;
+        location.locationPosition = grid[point].numberInGrid;
+        grid[point].IsLocation = true;
+        listOfLocations.Add(location.gameObject);
+        return location;
+    }
+
+    bool IsCharacterGroupOn(PointyHexPoint point)
+    {
+        return ReturnCharacterGroupIn(point) != null;
+    }
+
+    /// <summary>
+    /// A group from CreateCharacterGroupOrReUseAndReturn, standing on the point.
+    /// </summary>
+    GameObject PlaceCharacterGroup(PointyHexPoint point)
+    {
+        GameObject characterGroup = CreateCharacterGroupOrReUseAndReturn();
+        characterGroup.GetComponent<CharacterGroup>().currentPositionCell = point;
+        characterGroup.GetComponent<CharacterGroup>().currentPositionToGo = point;
+        characterGroup.transform.position = grid[point].transform.position + characterVecCompensator;
+        characterGroup.GetComponent<CharacterGroup>().SetSortingLayer(grid[point].hexObject.GetComponent<SpriteRenderer>().sortingOrder);
+        grid[point].IsOcupied = true;
+        return characterGroup;
+    }
+
+    #endregion
 
     #region FunctionsNPC
 
@@ -930,37 +1075,55 @@ public partial class MapGenerator : MonoBehaviour
 
     public bool IsCellRoad(WalkableNodeCell cell)
     {
-        throw new System.NotImplementedException();
+        return cell.road.activeSelf;
     }
 
+    /// <summary>
+    /// A cell with trees on it, where wood can be collected.
+    /// </summary>
     public bool IsCurrentPositionForest(GameObject characterGroup)
     {
-        throw new System.NotImplementedException();
+        return IsCurrentPositionNormalGroundCanBeForest(characterGroup) && grid[characterGroup.GetComponent<CharacterGroup>().currentPositionCell].hexVegetation.activeSelf;
     }
 
+    /// <summary>
+    /// Open ground with no trees, where a camp can be built.
+    /// </summary>
     public bool IsCurrentPositionNormalGround(GameObject characterGroup)
     {
-        throw new System.NotImplementedException();
+        return IsCurrentPositionNormalGroundCanBeForest(characterGroup) && !grid[characterGroup.GetComponent<CharacterGroup>().currentPositionCell].hexVegetation.activeSelf;
     }
 
+    /// <summary>
+    /// Neither road nor location: open ground, with or without trees.
+    /// </summary>
     public bool IsCurrentPositionNormalGroundCanBeForest(GameObject characterGroup)
     {
-        throw new System.NotImplementedException();
+        WalkableNodeCell cell = grid[characterGroup.GetComponent<CharacterGroup>().currentPositionCell];
+        return !IsCellRoad(cell) && !cell.IsLocation;
     }
 
+    /// <summary>
+    /// The group stands next to the player's camp.
+    /// </summary>
     public bool PositionIsNearAPlayerEncampment(GameObject characterGroup)
     {
-        throw new System.NotImplementedException();
+        return PositionIsUpToDistanceToAPlayerEncampment(characterGroup, 1);
     }
 
     public bool PositionIsUpToDistanceToAPlayerEncampment(GameObject characterGroup, int distance)
     {
-        throw new System.NotImplementedException();
+        GameObject encampment = GetPlayerEncampment();
+        return encampment != null && encampment.GetComponent<Location>().myPointyHexPoint.DistanceFrom(characterGroup.GetComponent<CharacterGroup>().currentPositionCell) <= distance;
     }
 
+    /// <summary>
+    /// The player's camp, when it is within two cells of the point; null otherwise.
+    /// </summary>
     public GameObject GetEncampmentNear(PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        GameObject encampment = GetPlayerEncampment();
+        return encampment != null && encampment.GetComponent<Location>().myPointyHexPoint.DistanceFrom(point) <= 2 ? encampment : null;
     }
 
     // NPC behaviour: sight, adjacency, roads, patrols.
@@ -974,9 +1137,12 @@ public partial class MapGenerator : MonoBehaviour
         throw new System.NotImplementedException();
     }
 
+    /// <summary>
+    /// Every cell around the group holds a zombie group.
+    /// </summary>
     public bool IsSurvivorGroupSurroundedWithZombies(GameObject characterGroup)
     {
-        throw new System.NotImplementedException();
+        return grid.GetNeighbors(characterGroup.GetComponent<CharacterGroup>().currentPositionCell).All(p => ReturnCharacterGroupIn(p) != null && ReturnCharacterGroupIn(p).GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.zombie);
     }
 
     public bool HasAnyZombieOrNPCSurvivorGroupOnSight(int range, GameObject characterGroup)
@@ -1118,7 +1284,12 @@ public partial class MapGenerator : MonoBehaviour
 
     public void DeselectAnyCharacterGroup()
     {
-        throw new System.NotImplementedException();
+        foreach (GameObject characterGroup in listOfCharacterGroups)
+        {
+            characterGroup.GetComponent<CharacterGroup>().characterGroupSelection.SetActive(false);
+        }
+        selectedCharacterGroup = null;
+        HasSelectedPlayerCharacterGroup = false;
     }
 
     public void MovePlayerCharacterGroupTo(GameObject characterGroup, PointyHexPoint point)
@@ -1138,7 +1309,10 @@ public partial class MapGenerator : MonoBehaviour
 
     public void HideAllAvailableMovePoints()
     {
-        throw new System.NotImplementedException();
+        foreach (PointyHexPoint point in grid.Points)
+        {
+            grid[point].possibleActionHex.SetActive(false);
+        }
     }
 
     public void SetPossibleSplitJoinHexLocations()
@@ -1146,9 +1320,12 @@ public partial class MapGenerator : MonoBehaviour
         throw new System.NotImplementedException();
     }
 
+    /// <summary>
+    /// Takes the split/join and throw markers off every cell.
+    /// </summary>
     public void DisablePossibleSplitJoinHexLocations()
     {
-        throw new System.NotImplementedException();
+        HideAllAvailableMovePoints();
     }
 
     public void SetPossibleThrowItemPoints()
@@ -1166,9 +1343,50 @@ public partial class MapGenerator : MonoBehaviour
         throw new System.NotImplementedException();
     }
 
+    /// <summary>
+    /// Each player group clears the fog around it. Cells, locations and the other groups within
+    /// sight of a player group are shown as they are; the cells and locations beyond it take the
+    /// outOfSightValue tint, and the groups beyond it are hidden.
+    /// </summary>
     public void SetLineOfSightForPlayerGroups()
     {
-        throw new System.NotImplementedException();
+        List<GameObject> playerGroups = ReturnListOfPlayerCharacterGroups();
+        foreach (GameObject playerGroup in playerGroups)
+        {
+            playerGroup.GetComponent<CharacterGroup>().SetLineOfSight();
+        }
+        foreach (PointyHexPoint point in grid.Points)
+        {
+            grid[point].hexObject.GetComponent<SpriteRenderer>().color = IsInSightOfPlayer(point, playerGroups) ? Color.white : outOfSightValue;
+        }
+        foreach (GameObject tempLocation in listOfTempLocations)
+        {
+            if (IsInSightOfPlayer(tempLocation.GetComponent<TempLocation>().myPointyHexPoint, playerGroups))
+            {
+                tempLocation.GetComponent<TempLocation>().LocationInSight();
+            }
+            else
+            {
+                tempLocation.GetComponent<TempLocation>().LocationOutOfSight();
+            }
+        }
+        foreach (GameObject characterGroup in listOfCharacterGroups)
+        {
+            CharacterGroup group = characterGroup.GetComponent<CharacterGroup>();
+            if (group.isCharacterGroupActive && !playerGroups.Contains(characterGroup))
+            {
+                bool isInSight = IsInSightOfPlayer(group.currentPositionCell, playerGroups);
+                foreach (GameObject part in new[] { group.characterBase, group.characterSprite, group.characterShadow, group.characterWeapon })
+                {
+                    part.SetActive(isInSight);
+                }
+            }
+        }
+    }
+
+    bool IsInSightOfPlayer(PointyHexPoint point, List<GameObject> playerGroups)
+    {
+        return playerGroups.Any(g => g.GetComponent<CharacterGroup>().currentPositionCell.DistanceFrom(point) <= g.GetComponent<CharacterGroup>().sightRange);
     }
 
     public void ShowAllCharacterGroups()
@@ -1222,9 +1440,23 @@ public partial class MapGenerator : MonoBehaviour
         throw new System.NotImplementedException();
     }
 
+    /// <summary>
+    /// A group ready to be set up: one that is no longer in use, or else a new one from the prefab.
+    /// </summary>
     public GameObject CreateCharacterGroupOrReUseAndReturn()
     {
-        throw new System.NotImplementedException();
+        GameObject characterGroup = listOfCharacterGroups.FirstOrDefault(g => !g.GetComponent<CharacterGroup>().isCharacterGroupActive);
+        if (characterGroup == null)
+        {
+            characterGroup = Instantiate(characterGroupPrefab, Vector3.zero, Quaternion.identity);
+            listOfCharacterGroups.Add(characterGroup);
+        }
+        characterGroup.SetActive(true);
+        CharacterGroup group = characterGroup.GetComponent<CharacterGroup>();
+        group.isCharacterGroupActive = true;
+        group.GetListOfCharacters().Clear();
+        group.GetItemsInInventory().Clear();
+        return characterGroup;
     }
 
     public void SetEncampment(PointyHexPoint point)
@@ -1250,7 +1482,7 @@ public partial class MapGenerator : MonoBehaviour
     // The turn, events, spawning and the end of the game.
     public void ClickOn_NextTurn()
     {
-        throw new System.NotImplementedException();
+        StartCoroutine(OnNextTurnClick());
     }
 
     void DoNPCTurn()
@@ -1343,9 +1575,15 @@ public partial class MapGenerator : MonoBehaviour
         throw new System.NotImplementedException();
     }
 
+    /// <summary>
+    /// The gang whose name and flag the ID gives, made at the game's difficulty on the point (its
+    /// camp), which becomes its home.
+    /// </summary>
     void SpawnNPCGroupAccordingToGroupID(PointyHexPoint point, int groupID)
     {
-        throw new System.NotImplementedException();
+        GameObject npcGroup = PlaceCharacterGroup(point);
+        npcGroup.GetComponent<CharacterGroup>().SetTypeOfSurvivorGroup(0, gameManager.GetGameDifficulty(), true, groupID);
+        npcGroup.GetComponent<CharacterGroup>().currentHomePoint = point;
     }
 
     // Saving.

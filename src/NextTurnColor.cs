@@ -1,17 +1,15 @@
-using UnityEngine;
-
 /// <summary>
 /// Makes the next turn button blink while a player group has no action points left.
 /// </summary>
-public class NextTurnColor : MonoBehaviour
+public class NextTurnColor : ColorFlash
 {
     public void StartBlink()
     {
-        throw new System.NotImplementedException();
+        StartFlashingColor();
     }
 
     public void StopBlink()
     {
-        throw new System.NotImplementedException();
+        StopFlashingColor();
     }
 }

@@ -15,6 +15,8 @@ public class WalkableNodeCell : MonoBehaviour
     public GameObject grass4;
     public GameObject fogHex;
     public GameObject TargetHexPosition;
+    // Marks the cell as one the selected group can move to, split or join on, or throw at.
+    public GameObject possibleActionHex;
 
     public GameObject proxMine;
     public GameObject GrenadeExplosionEffect;

@@ -56,7 +56,12 @@ namespace UnityEngine
         /// <summary>Whether anything besides coroutines (the tweens) still waits for frames.</summary>
         internal static Func<bool> Tweening = () => false;
 
-        internal static void Register(MonoBehaviour b) { if (!behaviours.Contains(b)) behaviours.Add(b); }
+        internal static void Register(MonoBehaviour b)
+        {
+            if (b.registered) return;
+            b.registered = true;
+            behaviours.Add(b);
+        }
 
         internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
         {
@@ -113,7 +118,8 @@ namespace UnityEngine
             Time.deltaTime = dt * Time.timeScale;
             Time.time += Time.deltaTime;
             Time.unscaledTime += dt;
-            behaviours.RemoveAll(b => b == null);
+            // A behaviour stays on the list until it has started, and after that only if it updates.
+            behaviours.RemoveAll(b => b == null || (b.started && !b.Updates));
             foreach (var b in behaviours.ToList())
             {
                 if (!b.isActiveAndEnabled) continue;
