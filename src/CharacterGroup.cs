@@ -96,6 +96,10 @@ public partial class CharacterGroup : MonoBehaviour
     public List<int> currentTradeDeals = new List<int>();
     public int turnsUntilNewDeal;
     /// <summary>
+    /// Health of each character when the portraits were last checked, to tell who was hurt since.
+    /// </summary>
+    Dictionary<CharacterStats, int> healthOnPortraits = new Dictionary<CharacterStats, int>();
+    /// <summary>
     /// Turns until an NPC gang talks to the player again. ResetHostileCounter sets it.
     /// </summary>
     public int hostileCounter;
@@ -130,17 +134,24 @@ public partial class CharacterGroup : MonoBehaviour
     public AudioSource sound_meleeGuitar;
     public AudioSource[] sounds_katana;
     public AudioSource sound_zombieCall;
-
     /// <summary>
-    /// Only the listed IDs switch on an effect. Any other ID, such as 3005 or 3006, shows no hit
-    /// effect.
+    /// Shots by firearm, in the order of GetIndexAccordingToWeaponID (0 pistol to 6 sniper).
     /// </summary>
+    public AudioSource[] sounds_firearms;
+    public AudioSource sound_silencedShot;
+    public AudioSource sound_zombieBruteAttack;
+    public AudioSource sound_zombieDeathByFire;
+
     void Awake()
     {
         gameManager = GameObject.FindGameObjectWithTag("manager").GetComponent<GameManager>();
         mapGenerator = GameObject.FindGameObjectWithTag("generator").GetComponent<MapGenerator>();
     }
 
+    /// <summary>
+    /// Only the listed IDs switch on an effect. Any other ID, such as 3005 or 3006, shows no hit
+    /// effect.
+    /// </summary>
     void SetFireArmHit(int weaponID)
     {
         // The hundreds digit separates the variants (plain 30xx, silenced 31xx, dual 32xx). All
@@ -775,11 +786,65 @@ public partial class CharacterGroup : MonoBehaviour
     const int firstAidKitItemID = 6001;
     const int medicBagItemID = 6010;
     const int butcherPerkID = 11;
+    const int evasionPerkID = 7;
+    const int drugAddictPerkID = 14;
+    const int virusExpertPerkID = 18;
+    const int immuneToVirusPerkID = 23;
+    /// <summary>
+    /// Profession perks, 50 to 66 in the order of professionNameList0 to 16.
+    /// </summary>
+    const int doctorPerkID = 50;
+    const int policePerkID = 51;
+    const int soldierPerkID = 52;
+    const int priestPerkID = 53;
+    const int philosopherPerkID = 54;
+    const int psychologistPerkID = 55;
     const int politicianPerkID = 61;
+    const int farmerPerkID = 62;
+    /// <summary>
+    /// The architect takes profession 65, professionNameList15.
+    /// </summary>
+    const int architectPerkID = 65;
+    const int painkillerItemID = 6003;
+    const int policeVestItemID = 4003;
+    const int militaryHelmetItemID = 5003;
+    /// <summary>
+    /// Player groups start each turn with this many action points, as the gangs do.
+    /// </summary>
+    const int actionPointsPerTurn = 2;
+    /// <summary>
+    /// Auto feeding gives food once hunger leaves the normal band (above 200).
+    /// </summary>
+    const int hungryLevel = 200;
+    const int fullHungerLevel = 400;
+    /// <summary>
+    /// A common zombie's health: a defence that kills a number of zombies deals a brute that many
+    /// times this.
+    /// </summary>
+    const int zombieHealth = 6;
     /// <summary>
     /// The hunger icon on the character cards appears at this level or below.
     /// </summary>
     const int hungerWarningLevel = 40;
+
+    const int firstAccessoryItemID = 5000;
+    const int lastAccessoryItemID = 5028;
+    /// <summary>
+    /// Kinds of items, as the loot notices number them.
+    /// </summary>
+    const int meleeKind = 0, clothKind = 1, accessoryKind = 2, medicalKind = 3, resourceKind = 4, foodKind = 5, firearmKind = 6;
+    static readonly int[] meleeWeaponItemIDs = { 2000, 2001, 2002, 2003, 2004, 2005, 2006 };
+    static readonly int[] clothItemIDs = { 4000, 4001, 4002, 4003, 4004, 4005, 4006, 4007, 4008, 4009, 4010 };
+    static readonly int[] medicalItemIDs = { 6001, 6002, 6003 };
+    /// <summary>
+    /// The resources other than wood, which groups chop themselves.
+    /// </summary>
+    static readonly int[] limitedResourceItemIDs = { 1002, 1003, 1004, 1005, 1006 };
+    static readonly int[] resourceItemIDs = { 1001, 1002, 1003, 1004, 1005, 1006 };
+    static readonly int[] cannedFoodItemIDs = { 6000, 6004, 6005 };
+    static readonly int[] farmedFoodItemIDs = { 6006, 6007, 6008, 6009 };
+    static readonly int[] policeArmoryWeaponItemIDs = { 3000, 3001, 3002 };
+    static readonly int[] militaryGradeWeaponItemIDs = { 3003, 3004, 3005 };
     #endregion
 
     #region Characters
@@ -931,9 +996,19 @@ public partial class CharacterGroup : MonoBehaviour
         return false;
     }
 
+    /// <summary>
+    /// The intelligence of the smartest living character, who leads the group's intelligence
+    /// checks (a roll of 0 to 9 under it succeeds). 0 when nobody is alive.
+    /// </summary>
     public int GetGroupIntelligence()
     {
-        throw new System.NotImplementedException();
+        int intelligence = 0;
+        List<CharacterStats> aliveCharacters = ListOfAliveCharacters();
+        for (int i = 0; i < aliveCharacters.Count; i++)
+        {
+            intelligence = Mathf.Max(intelligence, aliveCharacters[i].GetIntelligence());
+        }
+        return intelligence;
     }
 
     public bool HasAnInfectedCharacter()
@@ -1008,59 +1083,72 @@ public partial class CharacterGroup : MonoBehaviour
         return -1;
     }
 
+    /// <summary>
+    /// A living virus expert (perk 18), who knows how to make the Z virus immunity.
+    /// </summary>
     public bool HasAtLeastOneCharWithZImmunitySkill()
     {
-        throw new System.NotImplementedException();
+        return GetPosOfCharacterWithPerk(virusExpertPerkID) != -1;
     }
 
     public bool HasDoctor()
     {
-        throw new System.NotImplementedException();
+        return GetPosOfCharacterWithPerk(doctorPerkID) != -1;
     }
 
     public bool HasArchitect()
     {
-        throw new System.NotImplementedException();
+        return GetPosOfCharacterWithPerk(architectPerkID) != -1;
     }
 
     public bool HasPsychologist()
     {
-        throw new System.NotImplementedException();
+        return GetPosOfCharacterWithPerk(psychologistPerkID) != -1;
     }
 
     public bool HasPolice()
     {
-        throw new System.NotImplementedException();
+        return GetPosOfCharacterWithPerk(policePerkID) != -1;
     }
 
     public bool HasPriest()
     {
-        throw new System.NotImplementedException();
+        return GetPosOfCharacterWithPerk(priestPerkID) != -1;
     }
 
     public int GetPriestPos()
     {
-        throw new System.NotImplementedException();
+        return GetPosOfCharacterWithPerk(priestPerkID);
     }
 
     public bool HasPhilosopher()
     {
-        throw new System.NotImplementedException();
+        return GetPosOfCharacterWithPerk(philosopherPerkID) != -1;
     }
 
     public int GetPhilosopherPos()
     {
-        throw new System.NotImplementedException();
+        return GetPosOfCharacterWithPerk(philosopherPerkID);
     }
 
+    /// <summary>
+    /// A police officer in the police vest (4003, or its upgrades 4103 and 4203). The code gives no
+    /// rule for a full uniform, so profession and vest make it.
+    /// </summary>
     bool CharacterIsFullPolice(CharacterStats character)
     {
-        throw new System.NotImplementedException();
+        return character.GetPerkList().Contains(policePerkID) &&
+            character.EquipmentClothItem != null && character.EquipmentClothItem.GetItemID() % 100 == policeVestItemID % 100 &&
+            character.EquipmentClothItem.GetItemID() / 1000 == policeVestItemID / 1000;
     }
 
+    /// <summary>
+    /// A soldier in the military helmet (5003): as for the police, profession and uniform.
+    /// </summary>
     bool CharacterIsFullMilitary(CharacterStats character)
     {
-        throw new System.NotImplementedException();
+        return character.GetPerkList().Contains(soldierPerkID) &&
+            character.EquipmentHelmetItem != null && character.EquipmentHelmetItem.GetItemID() == militaryHelmetItemID;
     }
 
     /// <summary>
@@ -1079,14 +1167,36 @@ public partial class CharacterGroup : MonoBehaviour
         listOfCharacters.Add(character);
     }
 
+    /// <summary>
+    /// The stranger saved by an amputation joins without one arm or leg, picked at random.
+    /// </summary>
     public void AddNewAmputatedCharacterBasedWithID(int characterID)
     {
-        throw new System.NotImplementedException();
+        AddNewCharacterBasedWithID(characterID);
+        CharacterStats character = listOfCharacters[listOfCharacters.Count - 1];
+        switch (Random.Range(0, 4))
+        {
+            case 0:
+                character.HasLeftArm = false;
+                break;
+            case 1:
+                character.HasRightArm = false;
+                break;
+            case 2:
+                character.HasLeftLeg = false;
+                break;
+            default:
+                character.HasRightLeg = false;
+                break;
+        }
     }
 
+    /// <summary>
+    /// One more gang member, made at the game's difficulty.
+    /// </summary>
     public void AddNewNPCSurvivor()
     {
-        throw new System.NotImplementedException();
+        listOfCharacters.Add(new CharacterStats(gameManager.GetGameDifficulty(), true));
     }
 
     /// <summary>
@@ -1102,29 +1212,126 @@ public partial class CharacterGroup : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Every living character takes 1 to 4 damage; the code gives no amounts.
+    /// </summary>
     public void CharactersTakeRandomDamage()
     {
-        throw new System.NotImplementedException();
+        for (int i = 0; i < listOfCharacters.Count; i++)
+        {
+            if (listOfCharacters[i].currentHealth > 0)
+            {
+                listOfCharacters[i].GetHit(Random.Range(1, 5));
+            }
+        }
     }
 
+    /// <summary>
+    /// A bite on a body part: 0 head, 1 torso, 2 left arm, 3 right arm, 4 left leg, 5 right leg, the
+    /// order of the injection panel's buttons. A character immune to the virus (perk 23) is only
+    /// told so. The infection's turn count is left as it is, so a second bite does not reset it.
+    /// </summary>
     public void InfectCharacter(int characterIndex, int bodyPart)
     {
-        throw new System.NotImplementedException();
+        CharacterStats character = listOfCharacters[characterIndex];
+        if (character.GetPerkList().Contains(immuneToVirusPerkID))
+        {
+            gameManager.SetMessageisImuneToVirus(characterIndex, character);
+            return;
+        }
+        switch (bodyPart)
+        {
+            case 0:
+                character.InfectedInTheHead = true;
+                break;
+            case 1:
+                character.InfectedInTheTorso = true;
+                break;
+            case 2:
+                character.InfectedInTheLeftArm = true;
+                break;
+            case 3:
+                character.InfectedInTheRightArm = true;
+                break;
+            case 4:
+                character.InfectedInTheLeftLeg = true;
+                break;
+            case 5:
+                character.InfectedInTheRightLeg = true;
+                break;
+        }
+        characterWarningSign.SetActive(true);
+        gameManager.SetMessageWasInfected(characterIndex, character);
+        gameManager.SetNotificationWasInfected(gameObject, character.CharacterName, character.GetIsFemale(), characterIndex);
+        gameManager.GetSoundWhenBittenByZombie();
     }
 
+    /// <summary>
+    /// Auto feeding: a living character out of the normal hunger band eats one food item of the
+    /// inventory, if there is any.
+    /// </summary>
     public void CheckIfPersonNeedsToBeFeed(int characterIndex)
     {
-        throw new System.NotImplementedException();
+        CharacterStats character = listOfCharacters[characterIndex];
+        if (character.currentHealth > 0 && character.HungryLevel <= hungryLevel)
+        {
+            EatFood(character);
+        }
     }
 
+    /// <summary>
+    /// The politician helps himself to the group's food, hungry or not, and says so.
+    /// </summary>
     public void MakePoliticianEat(int characterIndex)
     {
-        throw new System.NotImplementedException();
+        if (EatFood(listOfCharacters[characterIndex]))
+        {
+            gameManager.SetPoliticianEatSpeech(characterIndex);
+        }
     }
 
+    /// <summary>
+    /// Everything the character wears goes to the group's inventory, room or not.
+    /// </summary>
     public void SendEquipedItemsToInventory(CharacterStats character)
     {
-        throw new System.NotImplementedException();
+        Item[] equipment = { character.EquipmentWeaponItem, character.EquipmentWeaponSecondaryItem, character.EquipmentClothItem,
+            character.EquipmentHelmetItem, character.EquipmentUtilityItem1, character.EquipmentUtilityItem2 };
+        for (int i = 0; i < equipment.Length; i++)
+        {
+            if (equipment[i] != null)
+            {
+                itemsInInventory.Add(equipment[i]);
+            }
+        }
+        character.EquipmentWeaponItem = null;
+        character.EquipmentWeaponSecondaryItem = null;
+        character.EquipmentClothItem = null;
+        character.EquipmentHelmetItem = null;
+        character.EquipmentUtilityItem1 = null;
+        character.EquipmentUtilityItem2 = null;
+        character.RefreshStats();
+    }
+
+    /// <summary>
+    /// The character eats the first food item of the inventory and is full again; false when there
+    /// is no food. The code gives no amount per food, so one item fills the character.
+    /// </summary>
+    bool EatFood(CharacterStats character)
+    {
+        for (int i = 0; i < itemsInInventory.Count; i++)
+        {
+            if (itemsInInventory[i].IsFood())
+            {
+                int foodID = itemsInInventory[i].GetItemID();
+                itemsInInventory.RemoveAt(i);
+                character.HungryLevel = fullHungerLevel;
+                gameManager.SetMessageItemConsumed(foodID);
+                gameManager.SetConsumeItemSound(foodID);
+                return true;
+            }
+        }
+        return false;
     }
     #endregion
 
@@ -1198,9 +1405,21 @@ public partial class CharacterGroup : MonoBehaviour
         return count;
     }
 
+    /// <summary>
+    /// Characters on the farms who are not farmers by profession (perk 62). Farmers by profession
+    /// take no slot of the four.
+    /// </summary>
     public int GetNumberOfFarmersNoSkill()
     {
-        throw new System.NotImplementedException();
+        int count = 0;
+        for (int i = 0; i < listOfCharacters.Count; i++)
+        {
+            if (listOfCharacters[i].currentJob == CharacterStats.Job.farming && !listOfCharacters[i].GetPerkList().Contains(farmerPerkID))
+            {
+                count++;
+            }
+        }
+        return count;
     }
 
     /// <summary>
@@ -1233,32 +1452,80 @@ public partial class CharacterGroup : MonoBehaviour
 
     public bool IsCharacterExploringCity(int characterIndex)
     {
-        throw new System.NotImplementedException();
+        return IsCharacterExploringLocationOfType(characterIndex, 0);
     }
 
     public bool IsCharacterExploringMilitaryBase(int characterIndex)
     {
-        throw new System.NotImplementedException();
+        return IsCharacterExploringLocationOfType(characterIndex, 4);
     }
 
     public bool IsCharacterExploringResearchCenter(int characterIndex)
     {
-        throw new System.NotImplementedException();
+        return IsCharacterExploringLocationOfType(characterIndex, 3);
     }
 
+    /// <summary>
+    /// Exploring events happen in the locations that are not encampments, the player's or a gang's.
+    /// </summary>
     public bool IsCharacterInPossibleEventLocations(int characterIndex)
     {
-        throw new System.NotImplementedException();
+        return listOfCharacters[characterIndex].currentJob == CharacterStats.Job.exploring &&
+            mapGenerator.IsCharacterInLocationButNotAnyEncampment(gameObject);
     }
 
+    /// <summary>
+    /// The character explores the location of this type the group stands on.
+    /// </summary>
+    bool IsCharacterExploringLocationOfType(int characterIndex, int typeOfLocation)
+    {
+        GameObject location = mapGenerator.GetLocationWithThePoint(currentPositionCell);
+        return listOfCharacters[characterIndex].currentJob == CharacterStats.Job.exploring &&
+            location != null && location.GetComponent<Location>().GetTypeOfLocation() == typeOfLocation;
+    }
+
+    /// <summary>
+    /// A turn of chopping: one wood for each living lumberer, as long as there is room.
+    /// </summary>
     public void CollectWoodAccordingToNumberOfCharacters()
     {
-        throw new System.NotImplementedException();
+        int lumberers = 0;
+        for (int i = 0; i < listOfCharacters.Count; i++)
+        {
+            if (listOfCharacters[i].currentHealth > 0 && listOfCharacters[i].currentJob == CharacterStats.Job.lumberer)
+            {
+                lumberers++;
+            }
+        }
+        int woodCollected = 0;
+        while (woodCollected < lumberers && !InventoryIsFull())
+        {
+            GiveItemToGroupAccordingToID(woodItemID);
+            woodCollected++;
+        }
+        if (woodCollected > 0)
+        {
+            gameManager.SetMessageCollectNumberOfWood(woodCollected);
+        }
     }
 
+    /// <summary>
+    /// The group starts chopping: every living character becomes a lumberer and the axe shows.
+    /// Starting costs one action point, which the button asks for, as building a camp does.
+    /// </summary>
     public void SetCollectingWood()
     {
-        throw new System.NotImplementedException();
+        isChoppingWood = true;
+        for (int i = 0; i < listOfCharacters.Count; i++)
+        {
+            if (listOfCharacters[i].currentHealth > 0)
+            {
+                listOfCharacters[i].currentJob = CharacterStats.Job.lumberer;
+            }
+        }
+        characterWoodAxe.SetActive(true);
+        SetActionPoints(actionPoints - 1);
+        RefreshActionPointsUI();
     }
     #endregion
 
@@ -1308,9 +1575,29 @@ public partial class CharacterGroup : MonoBehaviour
         itemsInInventory.Clear();
     }
 
+    /// <summary>
+    /// Puts the items of this kind (an Item.TypeOfItem as a number) first. The other items follow,
+    /// each part in the order it had.
+    /// </summary>
     public void SortInventoryBy(int typeOfItem)
     {
-        throw new System.NotImplementedException();
+        List<Item> sortedItems = new List<Item>();
+        for (int i = 0; i < itemsInInventory.Count; i++)
+        {
+            if ((int)itemsInInventory[i].GetTypeOfItem() == typeOfItem)
+            {
+                sortedItems.Add(itemsInInventory[i]);
+            }
+        }
+        for (int i = 0; i < itemsInInventory.Count; i++)
+        {
+            if ((int)itemsInInventory[i].GetTypeOfItem() != typeOfItem)
+            {
+                sortedItems.Add(itemsInInventory[i]);
+            }
+        }
+        itemsInInventory.Clear();
+        itemsInInventory.AddRange(sortedItems);
     }
 
     int CountItemsWithId(int itemID)
@@ -1595,44 +1882,73 @@ public partial class CharacterGroup : MonoBehaviour
         GiveItemToGroupAccordingToID(zResearchInformationItemID);
     }
 
+    /// <summary>
+    /// An item found by this character where the group stands, of a kind the location gives (see
+    /// GetKindsOfItemsOfLocation), with the notice of the find.
+    /// </summary>
     public void GiveItemToGroupAccordingToLocation(int survivorNumber)
     {
-        throw new System.NotImplementedException();
+        int[] kinds = GetKindsOfItemsOfLocation(mapGenerator.GetLocationWithThePoint(currentPositionCell));
+        int kind = kinds[Random.Range(0, kinds.Length)];
+        GiveRandomItemOfKind(kind);
+        gameManager.SetNotificationFoundNewItem(gameObject, survivorNumber, listOfCharacters[survivorNumber].CharacterName, kind);
+        if ((kind == meleeKind || kind == firearmKind) && mapGenerator.selectedCharacterGroup == gameObject)
+        {
+            gameManager.SetCharacterTalkFoundWeapon(survivorNumber);
+        }
+
+        // Perk 14: with a find there may also be a painkiller, one time in four (the perk gives no
+        // odds), when there is room.
+        if (listOfCharacters[survivorNumber].GetPerkList().Contains(drugAddictPerkID) && Random.Range(0, 4) == 0 && !InventoryIsFull())
+        {
+            GiveItemToGroupAccordingToID(painkillerItemID);
+        }
     }
 
+    /// <summary>
+    /// An item of any of the six kinds a horde may carry: melee weapon, cloth, accessory, medical,
+    /// resource or food.
+    /// </summary>
     public void GiveRandomItem()
     {
-        throw new System.NotImplementedException();
+        GiveRandomItemOfKind(Random.Range(meleeKind, foodKind + 1));
     }
 
     public void GiveRandomMeleeWeapon()
     {
-        throw new System.NotImplementedException();
+        GiveItemToGroupAccordingToID(meleeWeaponItemIDs.RandomItem());
     }
 
     public void GiveRandomCloth()
     {
-        throw new System.NotImplementedException();
+        GiveItemToGroupAccordingToID(clothItemIDs.RandomItem());
     }
 
+    /// <summary>
+    /// Any item of the 5000s: accessories and helmets.
+    /// </summary>
     public void GiveRandomAcessory()
     {
-        throw new System.NotImplementedException();
+        GiveItemToGroupAccordingToID(Random.Range(firstAccessoryItemID, lastAccessoryItemID + 1));
     }
 
+    /// <summary>
+    /// A first aid kit, adrenaline or painkiller. The doctor's bag and the Z virus items are made,
+    /// not found.
+    /// </summary>
     public void GiveRandomMedical()
     {
-        throw new System.NotImplementedException();
+        GiveItemToGroupAccordingToID(medicalItemIDs.RandomItem());
     }
 
     public void GiveRandomLimitedResources()
     {
-        throw new System.NotImplementedException();
+        GiveItemToGroupAccordingToID(limitedResourceItemIDs.RandomItem());
     }
 
     public void GiveRandomFood()
     {
-        throw new System.NotImplementedException();
+        GiveItemToGroupAccordingToID(cannedFoodItemIDs.RandomItem());
     }
 
     /// <summary>
@@ -1640,37 +1956,145 @@ public partial class CharacterGroup : MonoBehaviour
     /// </summary>
     public int GiveRandomFarmedFood()
     {
-        throw new System.NotImplementedException();
+        int foodID = farmedFoodItemIDs.RandomItem();
+        GiveItemToGroupAccordingToID(foodID);
+        return foodID;
     }
 
+    /// <summary>
+    /// A pistol, machine gun or shotgun.
+    /// </summary>
     public void GivePoliceArmoryWeapon()
     {
-        throw new System.NotImplementedException();
+        GiveItemToGroupAccordingToID(policeArmoryWeaponItemIDs.RandomItem());
     }
 
+    /// <summary>
+    /// An assault rifle, AK-47 or sniper rifle, with the notice of the find.
+    /// </summary>
     public void GiveMilitaryGradeWeapon()
     {
-        throw new System.NotImplementedException();
+        GiveItemToGroupAccordingToID(militaryGradeWeaponItemIDs.RandomItem());
+        gameManager.SetNotificationGroupFoundMilitaryGradeWeapon(gameObject, firearmKind);
     }
 
+    /// <summary>
+    /// The loot of a raided gang camp: one item for each level the camp had and one more, as long
+    /// as there is room.
+    /// </summary>
     public void GiveRaidItems(int encampmentLevel)
     {
-        throw new System.NotImplementedException();
+        for (int i = 0; i < encampmentLevel + 1 && !InventoryIsFull(); i++)
+        {
+            GiveRandomItem();
+        }
     }
 
+    /// <summary>
+    /// Two resources for each level the raided camp had and two more, as long as there is room.
+    /// </summary>
     public void GiveRaidResources(int encampmentLevel)
     {
-        throw new System.NotImplementedException();
+        for (int i = 0; i < 2 * (encampmentLevel + 1) && !InventoryIsFull(); i++)
+        {
+            GiveItemToGroupAccordingToID(resourceItemIDs.RandomItem());
+        }
     }
 
+    /// <summary>
+    /// Two to four resources taken from a gang, as long as there is room.
+    /// </summary>
     public void GetRandomResourcesFromRob()
     {
-        throw new System.NotImplementedException();
+        int resources = Random.Range(2, 5);
+        for (int i = 0; i < resources && !InventoryIsFull(); i++)
+        {
+            GiveItemToGroupAccordingToID(resourceItemIDs.RandomItem());
+        }
     }
 
+    /// <summary>
+    /// Two to four supplies taken from a gang (food, medicine or ammo), as long as there is room.
+    /// </summary>
     public void GetRandomSuppliesFromRob()
     {
-        throw new System.NotImplementedException();
+        int supplies = Random.Range(2, 5);
+        for (int i = 0; i < supplies && !InventoryIsFull(); i++)
+        {
+            switch (Random.Range(0, 3))
+            {
+                case 0:
+                    GiveRandomFood();
+                    break;
+                case 1:
+                    GiveRandomMedical();
+                    break;
+                default:
+                    GiveItemToGroupAccordingToID(ammoItemID);
+                    break;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Gives one item of a kind: the item types of the loot notices, 0 melee weapon, 1 cloth,
+    /// 2 accessory, 3 medical, 4 resource, 5 food, 6 firearm.
+    /// </summary>
+    void GiveRandomItemOfKind(int kind)
+    {
+        switch (kind)
+        {
+            case meleeKind:
+                GiveRandomMeleeWeapon();
+                break;
+            case clothKind:
+                GiveRandomCloth();
+                break;
+            case accessoryKind:
+                GiveRandomAcessory();
+                break;
+            case medicalKind:
+                GiveRandomMedical();
+                break;
+            case resourceKind:
+                GiveRandomLimitedResources();
+                break;
+            case foodKind:
+                GiveRandomFood();
+                break;
+            case firearmKind:
+                GivePoliceArmoryWeapon();
+                break;
+        }
+    }
+
+    /// <summary>
+    /// The kinds of items a location gives, by its type; the code gives no table, so each place
+    /// gives what it would hold. A city, an airport or no location gives any of the six common
+    /// kinds.
+    /// </summary>
+    int[] GetKindsOfItemsOfLocation(GameObject location)
+    {
+        int typeOfLocation = location == null ? -1 : location.GetComponent<Location>().GetTypeOfLocation();
+        switch (typeOfLocation)
+        {
+            case 1: //gas station
+                return new[] { resourceKind, foodKind };
+            case 2: //town
+                return new[] { clothKind, accessoryKind, foodKind };
+            case 3: //research center
+                return new[] { medicalKind, resourceKind };
+            case 4: //military base
+                return new[] { firearmKind, clothKind, medicalKind };
+            case 6: //power plant
+                return new[] { resourceKind };
+            case 7: //prison
+                return new[] { meleeKind, clothKind };
+            case 8: //factory
+                return new[] { resourceKind, meleeKind };
+            default:
+                return new[] { meleeKind, clothKind, accessoryKind, medicalKind, resourceKind, foodKind };
+        }
     }
     #endregion
 
@@ -1775,59 +2199,285 @@ public partial class CharacterGroup : MonoBehaviour
         return (GetMinTotalAttack() + GetMaxTotalAttack()) / 2;
     }
 
+    /// <summary>
+    /// The damage roll of one attacker. A character with a firearm and no ammo left in the group
+    /// fights bare-handed, with strength alone, and the player is told; a shot from a loud firearm
+    /// makes noise.
+    /// </summary>
     int GetAttackFromCharacterList(List<CharacterStats> attackingCharacters, int characterIndex)
     {
-        throw new System.NotImplementedException();
+        CharacterStats character = attackingCharacters[characterIndex];
+        bool hasNoAmmo = character.GetTypeOfWeapon() == 2 && !HasAtLeastOneAmmo();
+        if (IsControllable && GetCorrectCharacterIndex(character) == currentIndexOfFrontCharacter)
+        {
+            frontCharacterDidNotHadAmmo = hasNoAmmo;
+        }
+        if (hasNoAmmo)
+        {
+            if (IsControllable)
+            {
+                gameManager.SetMessageCharacterHadNoAmmoMadeMelee(character);
+            }
+            return character.GetStatDamage();
+        }
+        if (IsAFirearmAttack(attackingCharacters, characterIndex) && character.EquipmentWeaponItem.IsLoudFirearm())
+        {
+            hasMadeNoise = true;
+        }
+        return character.GetRandomAttackDamage();
     }
 
+    /// <summary>
+    /// A shot: the character has a firearm and the group has ammo for it.
+    /// </summary>
     bool IsAFirearmAttack(List<CharacterStats> attackingCharacters, int characterIndex)
     {
-        throw new System.NotImplementedException();
+        return attackingCharacters[characterIndex].GetTypeOfWeapon() == 2 && HasAtLeastOneAmmo();
     }
 
+    /// <summary>
+    /// A zombie group's attack on the survivor group next to it, the player's or a gang. While the
+    /// player's encampment there has defences, they take the attack. Otherwise each living survivor
+    /// takes one zombie's blow (a brute strikes one survivor) unless the survivor dodges, by speed in
+    /// percent plus 5 with perk 7; one blow of a horde in ten that lands on the player's survivors
+    /// bites and infects. The survivors left standing then fight back. The code gives no odds, so
+    /// these are chosen.
+    /// </summary>
     public void AttackCharacterSurvivorGroup(GameObject targetCharacterGroup)
     {
-        throw new System.NotImplementedException();
+        CharacterGroup target = targetCharacterGroup.GetComponent<CharacterGroup>();
+        // The attack starts here, so the sound that brought the zombies in is cleared.
+        hasHeardSound = false;
+
+        GameObject location = mapGenerator.GetLocationWithThePoint(target.currentPositionCell);
+        if (location != null && location.GetComponent<Location>().GetTypeOfLocation() == 5 &&
+            location.GetComponent<Location>().GetDefensePoints() > 0)
+        {
+            ZombieGroupAttackEncampmentDefenses(location, gameObject);
+            return;
+        }
+
+        bool isMoveLeftOrRight = IsMoveLeftOrRight(currentPositionCell, target.currentPositionCell);
+        characterSprite.GetComponent<SpriteRenderer>().flipX = isMoveLeftOrRight;
+        characterWeapon.GetComponent<SpriteRenderer>().flipX = isMoveLeftOrRight;
+        SetZombieWeapon();
+        StartCoroutine(ZombieAttackAnimation(isMoveLeftOrRight, target.currentPositionCell));
+        if (typeOfZombieGroupValue == 5 && characterSprite.activeSelf)
+        {
+            PlayZombieBruteAttackSound();
+        }
+
+        List<CharacterStats> survivorsAttacked = target.ListOfAliveCharacters();
+        if (typeOfZombieGroupValue == 5 && survivorsAttacked.Count > 0)
+        {
+            survivorsAttacked = new List<CharacterStats> { survivorsAttacked.RandomItem() };
+        }
+        for (int i = 0; i < survivorsAttacked.Count && listOfCharacters.Count > 0; i++)
+        {
+            CharacterStats survivor = survivorsAttacked[i];
+            int dodgeChance = survivor.GetSpeed() + (survivor.GetPerkList().Contains(evasionPerkID) ? 5 : 0);
+            if (Random.Range(0, 100) < dodgeChance)
+            {
+                continue;
+            }
+            survivor.GetHit(listOfCharacters[i % listOfCharacters.Count].GetRandomAttackDamage());
+            if (!target.IsControllable)
+            {
+                continue;
+            }
+            int survivorIndex = target.GetCorrectCharacterIndex(survivor);
+            if (survivor.currentHealth <= 0)
+            {
+                gameManager.SetMessageCharacterKilled(survivorIndex, survivor, 0);
+                if (survivor.GetIsFemale())
+                {
+                    gameManager.GetRandomFemaleDeathSound();
+                }
+                else
+                {
+                    gameManager.GetRandomMaleDeathSound();
+                }
+                gameManager.PlaySurvivorDeadSadSong();
+                if (gameManager.GetHasAutoUnequip())
+                {
+                    target.SendEquipedItemsToInventory(survivor);
+                }
+            }
+            else if (typeOfZombieGroupValue != 5 && Random.Range(0, 10) == 0)
+            {
+                target.InfectCharacter(survivorIndex, Random.Range(0, 6));
+            }
+        }
+        target.GetHitByZombieMelee(gameObject);
+
+        // The survivors left standing fight back.
+        if (target.IsControllable)
+        {
+            int result = target.SetSurvivorAttackZombie(gameObject);
+            if (typeOfZombieGroupValue == 5)
+            {
+                gameManager.SetDamageDoneToBruteZombieDefendind(result);
+            }
+            else
+            {
+                gameManager.SetKilledZombiesDefendingConsoleMessage(result);
+            }
+        }
+        else
+        {
+            target.SetNPCSurvivorAttackZombie(gameObject);
+        }
+
+        target.UpdateCharacterGroup(0);
+        // Attack type 4: zombies that die attacking leave no loot to the selected group.
+        UpdateCharacterGroup(4);
+        if (mapGenerator.selectedCharacterGroup == targetCharacterGroup)
+        {
+            gameManager.ShowAndRefreshCharacterGroupInfo(targetCharacterGroup);
+        }
     }
 
+    /// <summary>
+    /// Zombies against the standing defences of the player's encampment: the spiked wall, the
+    /// electric fence and the traps each kill one to three of them, and the rest wear the walls
+    /// down. The code gives no numbers, so these are chosen.
+    /// </summary>
     void ZombieGroupAttackEncampmentDefenses(GameObject encampment, GameObject attackingCharacterGroup)
     {
-        throw new System.NotImplementedException();
+        Location camp = encampment.GetComponent<Location>();
+        CharacterGroup horde = attackingCharacterGroup.GetComponent<CharacterGroup>();
+        // The defences that kill, in the numbering of the defence messages: 0 the spiked wall,
+        // 1 the electric fence while it is on, 2 the traps.
+        Location.PossibleBuildingsForEncampment[] killingDefences =
+        {
+            Location.PossibleBuildingsForEncampment.Gate, Location.PossibleBuildingsForEncampment.ElectricFence,
+            Location.PossibleBuildingsForEncampment.Traps
+        };
+        int zombiesKilled = 0;
+        for (int typeOfDefense = 0; typeOfDefense < killingDefences.Length; typeOfDefense++)
+        {
+            if (!camp.GetHasThisBuilding((int)killingDefences[typeOfDefense]) || (typeOfDefense == 1 && !camp.isEletricFenceOn) ||
+                horde.listOfCharacters.Count == 0)
+            {
+                continue;
+            }
+            if (typeOfDefense == 1)
+            {
+                gameManager.electricFence_Sound.Play();
+            }
+            // Each defence kills one to three zombies; a brute takes the health of as many.
+            int kills = Random.Range(1, 4);
+            if (horde.typeOfZombieGroupValue == 5)
+            {
+                horde.listOfCharacters[0].GetHit(kills * zombieHealth);
+                gameManager.SetMessageZombieBruteTookDamage(kills * zombieHealth, typeOfDefense);
+                if (horde.listOfCharacters[0].currentHealth <= 0)
+                {
+                    horde.listOfCharacters.RemoveAt(0);
+                    zombiesKilled++;
+                    camp.AddDefenseKills((int)killingDefences[typeOfDefense], 1);
+                }
+            }
+            else
+            {
+                kills = Mathf.Min(kills, horde.listOfCharacters.Count);
+                horde.listOfCharacters.RemoveRange(0, kills);
+                zombiesKilled += kills;
+                camp.AddDefenseKills((int)killingDefences[typeOfDefense], kills);
+                gameManager.SetMessageZombiesKilledByDefence(kills, typeOfDefense);
+            }
+        }
+        gameManager.AddCountToTotalZombiesKilled(zombiesKilled);
+
+        // The zombies left wear down the buildings that give the defence, one point of condition
+        // each (a brute ten).
+        int wear = horde.typeOfZombieGroupValue == 5 ? 10 * horde.listOfCharacters.Count : horde.listOfCharacters.Count;
+        Location.PossibleBuildingsForEncampment[] walls =
+        {
+            Location.PossibleBuildingsForEncampment.Walls, Location.PossibleBuildingsForEncampment.Gate,
+            Location.PossibleBuildingsForEncampment.WireFence
+        };
+        for (int i = 0; i < walls.Length; i++)
+        {
+            if (camp.GetHasThisBuilding((int)walls[i]))
+            {
+                camp.SetCurrentBuildingCondition((int)walls[i], wear);
+            }
+        }
+        camp.RefreshEncampmentBuildings();
+
+        bool isMoveLeftOrRight = horde.IsMoveLeftOrRight(horde.currentPositionCell, camp.myPointyHexPoint);
+        horde.characterSprite.GetComponent<SpriteRenderer>().flipX = isMoveLeftOrRight;
+        horde.characterWeapon.GetComponent<SpriteRenderer>().flipX = isMoveLeftOrRight;
+        horde.SetZombieWeapon();
+        horde.StartCoroutine(horde.ZombieAttackAnimation(isMoveLeftOrRight, camp.myPointyHexPoint));
+        // Attack type 4: zombies killed by defences leave no loot.
+        horde.UpdateCharacterGroup(4);
     }
 
     IEnumerator ZombieAttackAnimation(bool isMoveLeftOrRight, PointyHexPoint thisTarget)
     {
-        throw new System.NotImplementedException();
+        // The zombie's hand shows on the target's side and swipes at it, as a survivor's weapon
+        // does.
+        characterWeapon.transform.localPosition = isMoveLeftOrRight ? new Vector3(-25.7f, 2.9f, 0f) : new Vector3(25.7f, 2.9f, 0f);
+        characterWeapon.transform.localScale = new Vector3(1, 1, 1);
+        characterWeapon.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+        characterWeapon.GetComponent<SpriteRenderer>().enabled = true;
+        characterWeapon.SetActive(true);
+        characterWeapon.transform.localRotation = Quaternion.AngleAxis(0, Vector3.zero);
+        LeanTween.rotateLocal(characterWeapon, new Vector3(0, 0, isMoveLeftOrRight ? 60 : -60), 0.25f).setLoopPingPong(1);
+        characterSprite.transform.localRotation = Quaternion.AngleAxis(0, Vector3.zero);
+        LeanTween.rotateLocal(characterSprite, new Vector3(0, 0, isMoveLeftOrRight ? 4 : -4), 0.2f).setLoopPingPong(1);
+        yield return new WaitUntil(() => !LeanTween.isTweening(characterWeapon));
+        yield return new WaitForSecondsRealtime(0.1f);
+        characterWeapon.GetComponent<SpriteRenderer>().enabled = false;
     }
 
+    /// <summary>
+    /// True when pointB lies to the left of pointA on screen: a group facing it flips its sprite.
+    /// </summary>
     bool IsMoveLeftOrRight(PointyHexPoint pointA, PointyHexPoint pointB)
     {
-        throw new System.NotImplementedException();
+        return mapGenerator.GetGrid()[pointB].transform.position.x < mapGenerator.GetGrid()[pointA].transform.position.x;
     }
 
+    /// <summary>
+    /// The control points of a thrown item's arc: a third and two thirds of the way, lifted by a
+    /// tenth of the throw's length for each unit of heightFactor.
+    /// </summary>
     Vector3 GetFirstBezierPoint(Vector3 startPoint, Vector3 endPoint, int heightFactor)
     {
-        throw new System.NotImplementedException();
+        return Vector3.Lerp(startPoint, endPoint, 1f / 3f) + new Vector3(0, Vector3.Distance(startPoint, endPoint) * heightFactor / 10f, 0);
     }
 
     Vector3 GetSecondBezierPoint(Vector3 startPoint, Vector3 endPoint, int heightFactor)
     {
-        throw new System.NotImplementedException();
+        return Vector3.Lerp(startPoint, endPoint, 2f / 3f) + new Vector3(0, Vector3.Distance(startPoint, endPoint) * heightFactor / 10f, 0);
     }
 
+    /// <summary>
+    /// A silenced firearm makes the silenced shot; any other plays its base weapon's shot.
+    /// </summary>
     void SetSoundWeapon(Item itemWeapon)
     {
-        throw new System.NotImplementedException();
+        if (itemWeapon.GetIsSilenced())
+        {
+            sound_silencedShot.Play();
+        }
+        else
+        {
+            sounds_firearms[GetIndexAccordingToWeaponID(itemWeapon.GetItemID() % 100 + 3000)].Play();
+        }
     }
 
     void PlayZombieBruteAttackSound()
     {
-        throw new System.NotImplementedException();
+        sound_zombieBruteAttack.Play();
     }
 
     void PlayZombieDeathByFire()
     {
-        throw new System.NotImplementedException();
+        sound_zombieDeathByFire.Play();
     }
     #endregion
 
@@ -1839,7 +2489,8 @@ public partial class CharacterGroup : MonoBehaviour
 
     public void ResetActionPoints()
     {
-        throw new System.NotImplementedException();
+        SetActionPoints(actionPointsPerTurn);
+        RefreshActionPointsUI();
     }
 
     public void AllowCanAction()
@@ -1891,41 +2542,137 @@ public partial class CharacterGroup : MonoBehaviour
         return !currentPositionToGo.Equals(currentPositionCell);
     }
 
+    /// <summary>
+    /// A cell next to the group where a zombie can stand.
+    /// </summary>
     bool hasAtLeastOneClearPointNearby()
     {
-        throw new System.NotImplementedException();
+        foreach (PointyHexPoint neighbor in mapGenerator.GetGrid().GetNeighbors(currentPositionCell))
+        {
+            if (mapGenerator.IsCellAcessibleForZombie(mapGenerator.GetGrid()[neighbor]))
+            {
+                return true;
+            }
+        }
+        return false;
     }
 
+    /// <summary>
+    /// One step of a zombie group. currentPositionToGo, the horde's goal, is left as it is.
+    /// </summary>
     public void MoveZombieGroup(PointyHexPoint pointToGo)
     {
-        throw new System.NotImplementedException();
+        MoveGroupToCell(pointToGo);
     }
 
+    /// <summary>
+    /// One step of a gang; its weapon shows as it walks.
+    /// </summary>
     public void MoveNPCGroupTo(PointyHexPoint pointToGo)
     {
-        throw new System.NotImplementedException();
+        MoveGroupToCell(pointToGo);
+        UpdateCharacterAfterMove();
     }
 
+    /// <summary>
+    /// Walks the group to the cell: the old cell is freed and the new one taken, the group faces
+    /// the way it goes and draws over the new hex.
+    /// </summary>
+    void MoveGroupToCell(PointyHexPoint pointToGo)
+    {
+        if (pointToGo.Equals(currentPositionCell))
+        {
+            return;
+        }
+        bool isMoveLeftOrRight = IsMoveLeftOrRight(currentPositionCell, pointToGo);
+        characterSprite.GetComponent<SpriteRenderer>().flipX = isMoveLeftOrRight;
+        characterWeapon.GetComponent<SpriteRenderer>().flipX = isMoveLeftOrRight;
+
+        mapGenerator.GetGrid()[currentPositionCell].IsOcupied = false;
+        currentPositionCell = pointToGo;
+        mapGenerator.GetGrid()[currentPositionCell].IsOcupied = true;
+        SetSortingLayer(mapGenerator.GetGrid()[currentPositionCell].hexObject.GetComponent<SpriteRenderer>().sortingOrder);
+
+        Vector3 targetPosition = mapGenerator.GetGrid()[currentPositionCell].transform.position + mapGenerator.characterVecCompensator;
+        LeanTween.cancel(gameObject);
+        // A path of four points, a Bezier curve as LeanTween takes it, here a straight line.
+        LeanTween.move(gameObject, new[] { transform.position, transform.position, targetPosition, targetPosition }, 0.3f);
+    }
+
+    /// <summary>
+    /// Makes this (new or reused) group a player group of these characters, as a split leaves them.
+    /// The caller places it.
+    /// </summary>
     public void CreateCharacterGroup(List<CharacterStats> charactersOfNewGroup)
     {
-        throw new System.NotImplementedException();
+        SetFirstSurvivorPlayerGroup();
+        CharacterGroupBehavior = GroupBehavior.explorer;
+        isCharacterGroupActive = true;
+        listOfCharacters = new List<CharacterStats>(charactersOfNewGroup);
+        currentIndexOfFrontCharacter = 0;
+        typeOfZombieGroupValue = 0;
+        numberOfZombies = 0;
+        isChoppingWood = false;
+        isGuardMode = false;
+        hasHeardSound = false;
+        hasMadeNoise = false;
+        canAction = true;
+        characterWoodAxe.SetActive(false);
+        characterBase.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+        characterSprite.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+        characterShadow.GetComponent<SpriteRenderer>().color = new Color(0, 0, 0, 0.5f);
+        characterGroupInfoUI.SetActive(false);
+        characterBossUI.SetActive(false);
+        characterNpcSurvivorUI.SetActive(false);
+        characterGroupPlayerInfoUI.SetActive(true);
+        UpdateCharacterSprite();
     }
 
+    /// <summary>
+    /// Takes the group off the map at once, freeing its cell, ready to be reused.
+    /// </summary>
     public void DisableCharacterGroup()
     {
-        throw new System.NotImplementedException();
+        isCharacterGroupActive = false;
+        mapGenerator.GetGrid()[currentPositionCell].IsOcupied = false;
+        characterGroupSelection.SetActive(false);
+        gameObject.SetActive(false);
     }
 
+    /// <summary>
+    /// A group with nobody left fades away and is put aside to be reused; the caller has freed its
+    /// cell.
+    /// </summary>
     void FadeOutCharacterGroup()
     {
-        throw new System.NotImplementedException();
+        isCharacterGroupActive = false;
+        foreach (GameObject part in new[] { characterSprite, characterBase, characterShadow })
+        {
+            LeanTween.alpha(part, 0, 0.5f);
+        }
+        characterWeapon.SetActive(false);
+        characterWoodAxe.SetActive(false);
+        characterGroupSelection.SetActive(false);
+        StartCoroutine(DisableAfterFade());
+    }
+
+    /// <summary>
+    /// Hides the faded group, unless it was reused meanwhile.
+    /// </summary>
+    IEnumerator DisableAfterFade()
+    {
+        yield return new WaitUntil(() => !LeanTween.isTweening(characterSprite));
+        if (!isCharacterGroupActive)
+        {
+            gameObject.SetActive(false);
+        }
     }
     #endregion
 
     #region Visuals, UI and sound
     /// <summary>
-    /// Shows the weapon of the character in front (a zombie group shows none) and the group's
-    /// panel over it.
+    /// Shows the weapon of the character in front; a zombie group, or one with nobody alive, shows
+    /// none.
     /// </summary>
     public void UpdateCharacterAfterMove()
     {
@@ -1991,14 +2738,30 @@ public partial class CharacterGroup : MonoBehaviour
         characterGroupSelection.SetActive(true);
     }
 
+    /// <summary>
+    /// Shakes the portrait on the card of each character who lost health since the portraits were
+    /// last checked, at the end of the previous turn. The cards show the selected group.
+    /// </summary>
     public void SetHitEffectOnPortraitsOfCharacters()
     {
-        throw new System.NotImplementedException();
+        for (int i = 0; i < listOfCharacters.Count; i++)
+        {
+            CharacterStats character = listOfCharacters[i];
+            if (healthOnPortraits.TryGetValue(character, out int health) && character.currentHealth < health)
+            {
+                GameObject portrait = gameManager.characterGroupListingList[i].transform.GetChild(1).gameObject;
+                LeanTween.cancel(portrait);
+                portrait.transform.localRotation = Quaternion.AngleAxis(0, Vector3.zero);
+                LeanTween.rotateLocal(portrait, new Vector3(0, 0, 8), 0.1f).setLoopPingPong(2);
+            }
+            healthOnPortraits[character] = character.currentHealth;
+        }
     }
 
     public void SetVolumeSounds(float volume)
     {
-        foreach (AudioSource sound in new[] { sound_melee, sound_meleeKnive, sound_meleeAxe, sound_meleeGuitar, sound_zombieCall })
+        foreach (AudioSource sound in new[] { sound_melee, sound_meleeKnive, sound_meleeAxe, sound_meleeGuitar, sound_zombieCall,
+            sound_silencedShot, sound_zombieBruteAttack, sound_zombieDeathByFire })
         {
             sound.volume = volume;
         }
@@ -2006,31 +2769,139 @@ public partial class CharacterGroup : MonoBehaviour
         {
             sound.volume = volume;
         }
+        foreach (AudioSource sound in sounds_firearms)
+        {
+            sound.volume = volume;
+        }
     }
 
+    /// <summary>
+    /// The harvested food's name rises over the group.
+    /// </summary>
     public void GrabFarmedFoodAnimation(int foodID)
     {
-        throw new System.NotImplementedException();
+        ShowTextOverGroup("+1 " + new Item(foodID).GetItemName(gameManager.GetLanguage()), new Color(0.4f, 0.68f, 0.16f, 1));
     }
 
     void SetMineSetMessageOnChar()
     {
-        throw new System.NotImplementedException();
+        gameManager.putMineSound.Play();
+        // Spanish and Portuguese say it alike.
+        string mineSet = gameManager.GetLanguage() == 1 || gameManager.GetLanguage() == 2 ? "Mina colocada" : "Mine set";
+        ShowTextOverGroup(mineSet, new Color(1, 1, 1, 1));
     }
 
+    /// <summary>
+    /// The notice of the loot a killed horde carried; its item types are the loot roll's, 0 melee
+    /// weapon to 5 food.
+    /// </summary>
     public void SetNotificationAfterKillingZombieGroup(int typeOfItemGiven)
     {
-        throw new System.NotImplementedException();
+        gameManager.SetNotificationGroupFoundItem(gameObject, typeOfItemGiven);
     }
 
+    /// <summary>
+    /// A small happening of the turn to a random living character, with the effect its message
+    /// tells: the sodas, wine and chocolate, or a lone zombie met on the way.
+    /// </summary>
     public void SetRandomExploringMessageEvent()
     {
-        throw new System.NotImplementedException();
+        int characterIndex = ReturnRandomAliveCharIndex();
+        if (characterIndex == -1)
+        {
+            return;
+        }
+        CharacterStats character = listOfCharacters[characterIndex];
+        switch (Random.Range(0, 7))
+        {
+            case 0:
+                gameManager.SetMessageExploringEventSneakZombie(character);
+                break;
+            case 1:
+                gameManager.SetMessageExploringEventKillZombie(TakeFlavourZombieDamage(character), character);
+                break;
+            case 2:
+                gameManager.SetMessageExploringEventsSipCheapSoda(character);
+                break;
+            case 3:
+                RestoreHP(characterIndex, 1);
+                gameManager.SetMessageExploringEventsSipPremiumSoda(character);
+                break;
+            case 4:
+                SetMorale(1, characterIndex);
+                gameManager.SetMessageExploringEventsSipWine(character);
+                break;
+            case 5:
+                SetMorale(3, characterIndex);
+                gameManager.SetMessageExploringEventChocolateBar(character);
+                break;
+            default:
+                gameManager.SetMessageExploringEventsOpenCloset(TakeFlavourZombieDamage(character), character);
+                break;
+        }
+    }
+
+    /// <summary>
+    /// A lone zombie killed on the way costs 1 to 3 health, but never the last point: these small
+    /// events kill nobody. Returns the health lost.
+    /// </summary>
+    int TakeFlavourZombieDamage(CharacterStats character)
+    {
+        int damage = Mathf.Min(Random.Range(1, 4), character.currentHealth - 1);
+        character.GetHit(damage);
+        character.IncreaseTotalZombieKills();
+        gameManager.AddCountToTotalZombiesKilled(1);
+        return damage;
     }
 
     void SetRetreatMessage()
     {
-        throw new System.NotImplementedException();
+        string retreat = "Retreat!";
+        switch (gameManager.GetLanguage())
+        {
+            case 1:
+                retreat = "¡Retirada!";
+                break;
+            case 2:
+                retreat = "Recuar!";
+                break;
+        }
+        ShowTextOverGroup(retreat, new Color(1, 1, 1, 1));
+    }
+
+    /// <summary>
+    /// A short text over the group that fades away, as SetKillOnThisChar shows the kills.
+    /// </summary>
+    void ShowTextOverGroup(string text, Color color)
+    {
+        StopCoroutine("FadeDamageTextOut");
+        LeanTween.cancel(characterTextDamage);
+        characterTextDamage.GetComponent<TextMeshPro>().text = text;
+        characterTextDamage.GetComponent<TextMeshPro>().color = color;
+        characterTextDamage.transform.localPosition = new Vector3(Random.Range(-30, 30), 50, 0);
+        characterTextDamage.SetActive(true);
+        StartCoroutine("FadeDamageTextOut");
+    }
+
+    /// <summary>
+    /// The text over the group rises for a second and is hidden.
+    /// </summary>
+    IEnumerator FadeDamageTextOut()
+    {
+        Vector3 start = characterTextDamage.transform.position;
+        Vector3 end = start + new Vector3(0, 30, 0);
+        LeanTween.move(characterTextDamage, new[] { start, start, end, end }, 1f);
+        yield return new WaitUntil(() => !LeanTween.isTweening(characterTextDamage));
+        characterTextDamage.SetActive(false);
+    }
+
+    /// <summary>
+    /// After the red flash of a zombie's blow the sprite takes its own colour again.
+    /// </summary>
+    IEnumerator ColorToNormal()
+    {
+        yield return new WaitUntil(() => !LeanTween.isTweening(characterSprite));
+        characterSprite.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
     }
     #endregion
 }
