@@ -32,10 +32,12 @@ public partial class MapGenerator : MonoBehaviour
 
     // Starts at 1: the first click on next turn makes it 2.
     int turnCounter = 1;
-    public int turnToSpawnBossBrute;
-    public int maxturnsEvacuationFinal1;
-    public int maxturnsEvacuationFinal2;
-    public int patrolMaxRange;
+    // The brute comes every 50 turns; each evacuation countdown lasts 10 turns; a patrol keeps
+    // within 3 cells of its centre.
+    public int turnToSpawnBossBrute = 50;
+    public int maxturnsEvacuationFinal1 = 10;
+    public int maxturnsEvacuationFinal2 = 10;
+    public int patrolMaxRange = 3;
 
     public bool alreadyPlaneEmergencyRadio;
     public bool alreadyPlaneCrashEvent;
@@ -127,13 +129,7 @@ public partial class MapGenerator : MonoBehaviour
         open.Shuffle();
         for (int i = 0; i < 12; i++)
         {
-            TempLocation tempLocation = Instantiate(tempLocationPrefab, grid[open[i]].transform.position, Quaternion.identity).GetComponent<TempLocation>();
-            tempLocation.myPointyHexPoint = open[i];
-            tempLocation.locationPosition = grid[open[i]].numberInGrid;
-            grid[open[i]].IsLocation = true;
-            tempLocation.SetTypeOfTempLocation(i % 5);
-            tempLocation.SetSortingOrder(grid[open[i]].hexObject.GetComponent<SpriteRenderer>().sortingOrder + 1);
-            listOfTempLocations.Add(tempLocation.gameObject);
+            PlaceTempLocation(open[i], i % 5);
         }
 
         // Trees grow on a fifth of the open ground that is left.
@@ -149,12 +145,13 @@ public partial class MapGenerator : MonoBehaviour
             playerGroup.GetComponent<CharacterGroup>().AddNewCharacterBasedWithID(gameManager.GeneratePossiblePlayerCharacterID());
         }
         playerGroup.GetComponent<CharacterGroup>().UpdateCharacterSprite();
+        playerGroup.GetComponent<CharacterGroup>().ResetActionPoints();
 
         // Hordes of each kind wander in from the edges of the map.
         for (int typeOfGroup = 0; typeOfGroup < 5; typeOfGroup++)
         {
             PointyHexPoint point = open.Skip(12).First(p => !IsCharacterGroupOn(p) && p.DistanceFrom(city) > 6);
-            PlaceCharacterGroup(point).GetComponent<CharacterGroup>().SetTypeOfZombieGroup(typeOfGroup, 0);
+            PlaceZombieGroup(point, typeOfGroup, 0);
         }
 
         gameManager.SelectNextPlayerGroup();
@@ -178,6 +175,22 @@ public partial class MapGenerator : MonoBehaviour
         return location;
     }
 
+    /// <summary>
+    /// A temp location of the type on the point. Its sorting order comes first: the crash sites
+    /// and towns take theirs from it.
+    /// </summary>
+    TempLocation PlaceTempLocation(PointyHexPoint point, int typeOfTempLocation)
+    {
+        TempLocation tempLocation = Instantiate(tempLocationPrefab, grid[point].transform.position, Quaternion.identity).GetComponent<TempLocation>();
+        tempLocation.myPointyHexPoint = point;
+        tempLocation.locationPosition = grid[point].numberInGrid;
+        grid[point].IsLocation = true;
+        tempLocation.SetSortingOrder(grid[point].hexObject.GetComponent<SpriteRenderer>().sortingOrder + 1);
+        tempLocation.SetTypeOfTempLocation(typeOfTempLocation);
+        listOfTempLocations.Add(tempLocation.gameObject);
+        return tempLocation;
+    }
+
     bool IsCharacterGroupOn(PointyHexPoint point)
     {
         return ReturnCharacterGroupIn(point) != null;
@@ -195,6 +208,33 @@ public partial class MapGenerator : MonoBehaviour
         characterGroup.GetComponent<CharacterGroup>().SetSortingLayer(grid[point].hexObject.GetComponent<SpriteRenderer>().sortingOrder);
         grid[point].IsOcupied = true;
         return characterGroup;
+    }
+
+    /// <summary>
+    /// A zombie group of the kind (a size of 0 is rolled) on the point, with the goal its behaviour
+    /// follows: a road end for one that migrates, a location to patrol around for a patrol, a player
+    /// group for an attacker; explorers wander with none. Out of the player's sight it is hidden.
+    /// </summary>
+    GameObject PlaceZombieGroup(PointyHexPoint point, int typeOfGroup, int numberOfZombies)
+    {
+        GameObject zombieGroup = PlaceCharacterGroup(point);
+        CharacterGroup group = zombieGroup.GetComponent<CharacterGroup>();
+        group.SetTypeOfZombieGroup(typeOfGroup, numberOfZombies);
+        group.hasHeardSound = false;
+        switch (group.CharacterGroupBehavior)
+        {
+            case CharacterGroup.GroupBehavior.migration:
+                group.currentPositionToGo = GetRandomRoadEndPointExcluding(point);
+                break;
+            case CharacterGroup.GroupBehavior.patrol:
+                group.currentPositionToGo = listOfLocations.RandomItem().GetComponent<Location>().myPointyHexPoint;
+                break;
+            case CharacterGroup.GroupBehavior.attacker:
+                group.currentPositionToGo = GetAnyPlayerCharPoint();
+                break;
+        }
+        SetLineOfSightForPlayerGroups();
+        return zombieGroup;
     }
 
     #endregion
@@ -1055,22 +1095,35 @@ public partial class MapGenerator : MonoBehaviour
 
     #endregion MapQueries
 
-    #region NotYetWritten
+    #region MapRules
 
     // Cell rules for A* and the NPC moves.
+    /// <summary>
+    /// Zombies walk into any cell no group holds, except the player's encampment: they attack it
+    /// from the cells around it.
+    /// </summary>
     public bool IsCellAcessibleForZombie(WalkableNodeCell cell)
     {
-        throw new System.NotImplementedException();
+        return !cell.IsOcupied && !IsPlayerEncampmentCell(cell);
     }
 
     public bool IsCellAcessibleForNPCGroup(WalkableNodeCell cell)
     {
-        throw new System.NotImplementedException();
+        return !cell.IsOcupied;
     }
 
+    /// <summary>
+    /// A cell no group stands on.
+    /// </summary>
     public bool IsCellAccessible(WalkableNodeCell cell)
     {
-        throw new System.NotImplementedException();
+        return !cell.IsOcupied;
+    }
+
+    bool IsPlayerEncampmentCell(WalkableNodeCell cell)
+    {
+        GameObject encampment = GetPlayerEncampment();
+        return encampment != null && encampment.GetComponent<Location>().locationPosition == cell.numberInGrid;
     }
 
     public bool IsCellRoad(WalkableNodeCell cell)
@@ -1127,14 +1180,42 @@ public partial class MapGenerator : MonoBehaviour
     }
 
     // NPC behaviour: sight, adjacency, roads, patrols.
+    /// <summary>
+    /// A survivor group, the player's or a gang, on one of the six cells around the zombie group;
+    /// when there are several, one of them at random.
+    /// </summary>
     private bool IsSurvivorGroupNextToThisZombieGroup(GameObject thisCharacterNPC, out GameObject survivorCharacterNextToZombie)
     {
-        throw new System.NotImplementedException();
+        List<GameObject> survivorGroups = new List<GameObject>();
+        foreach (PointyHexPoint neighbor in grid.GetNeighbors(thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell))
+        {
+            GameObject characterGroup = ReturnCharacterGroupIn(neighbor);
+            if (characterGroup != null && characterGroup.GetComponent<CharacterGroup>().SupportFaction != CharacterGroup.Faction.zombie)
+            {
+                survivorGroups.Add(characterGroup);
+            }
+        }
+        survivorCharacterNextToZombie = survivorGroups.Count > 0 ? survivorGroups.RandomItem() : null;
+        return survivorCharacterNextToZombie != null;
     }
 
+    /// <summary>
+    /// The nearest player group within the zombie group's sight range.
+    /// </summary>
     private bool IsPlayerInLineOfSightOfZombie(GameObject thisCharacterNPC, out GameObject survivorInZombieSight)
     {
-        throw new System.NotImplementedException();
+        CharacterGroup zombieGroup = thisCharacterNPC.GetComponent<CharacterGroup>();
+        survivorInZombieSight = null;
+        foreach (GameObject playerGroup in ReturnListOfPlayerCharacterGroups())
+        {
+            int distance = RealDistanceFromPoints(zombieGroup.currentPositionCell, playerGroup.GetComponent<CharacterGroup>().currentPositionCell);
+            if (distance <= zombieGroup.sightRange && (survivorInZombieSight == null ||
+                distance < RealDistanceFromPoints(zombieGroup.currentPositionCell, survivorInZombieSight.GetComponent<CharacterGroup>().currentPositionCell)))
+            {
+                survivorInZombieSight = playerGroup;
+            }
+        }
+        return survivorInZombieSight != null;
     }
 
     /// <summary>
@@ -1145,141 +1226,396 @@ public partial class MapGenerator : MonoBehaviour
         return grid.GetNeighbors(characterGroup.GetComponent<CharacterGroup>().currentPositionCell).All(p => ReturnCharacterGroupIn(p) != null && ReturnCharacterGroupIn(p).GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.zombie);
     }
 
+    /// <summary>
+    /// A zombie group or a gang stands within range cells of the group.
+    /// </summary>
     public bool HasAnyZombieOrNPCSurvivorGroupOnSight(int range, GameObject characterGroup)
     {
-        throw new System.NotImplementedException();
+        foreach (GameObject otherGroup in listOfCharacterGroups)
+        {
+            CharacterGroup group = otherGroup.GetComponent<CharacterGroup>();
+            if (group.isCharacterGroupActive && (group.SupportFaction == CharacterGroup.Faction.zombie || group.SupportFaction == CharacterGroup.Faction.npcSurvivor) &&
+                RealDistanceFromPoints(group.currentPositionCell, characterGroup.GetComponent<CharacterGroup>().currentPositionCell) <= range)
+            {
+                return true;
+            }
+        }
+        return false;
     }
 
+    /// <summary>
+    /// The road's ends are its cells with at most one road cell beside them, where it leaves the
+    /// map; one of them at random, other than the excluded point.
+    /// </summary>
     private PointyHexPoint GetRandomRoadEndPointExcluding(PointyHexPoint excludedPoint)
     {
-        throw new System.NotImplementedException();
+        List<PointyHexPoint> roadEnds = grid.Points.Where(p => IsCellRoad(grid[p]) && !p.Equals(excludedPoint) &&
+            grid.GetNeighbors(p).Count(n => IsCellRoad(grid[n])) <= 1).ToList();
+        return roadEnds.Count > 0 ? roadEnds.RandomItem() : excludedPoint;
     }
 
     private bool NextPointOnTheRoadIsClear(PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        return IsCellAcessibleForZombie(grid[point]);
     }
 
+    /// <summary>
+    /// A way round a blocked road cell: a free cell next to both the group and the blocked cell
+    /// that is a road or lies beside one; one of them at random.
+    /// </summary>
     private bool GetPointNextToRoad(PointyHexPoint currentPoint, PointyHexPoint blockedPoint, out PointyHexPoint pointNextToRoad)
     {
-        throw new System.NotImplementedException();
+        List<PointyHexPoint> candidates = grid.GetNeighbors(blockedPoint).Where(p => p.DistanceFrom(currentPoint) == 1 && IsCellAcessibleForZombie(grid[p]) &&
+            (IsCellRoad(grid[p]) || grid.GetNeighbors(p).Any(n => IsCellRoad(grid[n])))).ToList();
+        pointNextToRoad = candidates.Count > 0 ? candidates.RandomItem() : currentPoint;
+        return candidates.Count > 0;
     }
 
+    /// <summary>
+    /// The road cell fewest steps away from the point.
+    /// </summary>
     private PointyHexPoint GetNearestRoadPointOf(PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        return grid.Points.Where(p => IsCellRoad(grid[p])).OrderBy(p => p.DistanceFrom(point)).First();
     }
 
+    /// <summary>
+    /// The free cell beside the survivor that is nearest to the zombie group, or the zombie's own
+    /// cell when it already stands beside the survivor or no cell there is free.
+    /// </summary>
     private PointyHexPoint ZombieGetNearestPointFromTo(PointyHexPoint zombiePoint, PointyHexPoint survivorPoint)
     {
-        throw new System.NotImplementedException();
+        if (zombiePoint.DistanceFrom(survivorPoint) <= 1)
+        {
+            return zombiePoint;
+        }
+        List<PointyHexPoint> freeCells = grid.GetNeighbors(survivorPoint).Where(p => IsCellAcessibleForZombie(grid[p])).ToList();
+        return freeCells.Count > 0 ? freeCells.OrderBy(p => p.DistanceFrom(zombiePoint)).First() : zombiePoint;
     }
 
+    /// <summary>
+    /// A free cell beside the point, at random, for a group that moves one cell with no path; the
+    /// point itself when every cell around it is taken.
+    /// </summary>
     private PointyHexPoint GetClearRandomPointForZombie(PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        List<PointyHexPoint> freeCells = grid.GetNeighbors(point).Where(p => IsCellAcessibleForZombie(grid[p])).ToList();
+        return freeCells.Count > 0 ? freeCells.RandomItem() : point;
     }
 
+    /// <summary>
+    /// A cell within maxRange of the patrol centre that a zombie can enter, at random; the centre
+    /// when there is none.
+    /// </summary>
     private PointyHexPoint GetPatrolLocationRandomPoint(PointyHexPoint patrolCentre, int maxRange)
     {
-        throw new System.NotImplementedException();
+        List<PointyHexPoint> cells = grid.Points.Where(p => p.DistanceFrom(patrolCentre) <= maxRange && IsCellAcessibleForZombie(grid[p])).ToList();
+        return cells.Count > 0 ? cells.RandomItem() : patrolCentre;
     }
 
+    /// <summary>
+    /// A cell beside the point where a zombie can stand, at random, as hasAtLeastOneClearPointNearby
+    /// finds one; the point itself when there is none.
+    /// </summary>
     public PointyHexPoint GetRandomPointNearClear(PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        return GetClearRandomPointForZombie(point);
     }
 
+    /// <summary>
+    /// A free cell out of every player group's sight, at random, where hordes come in unseen; any
+    /// free cell when the players see the whole map.
+    /// </summary>
     private PointyHexPoint GetPointNotInRangeOfPlayerGroup()
     {
-        throw new System.NotImplementedException();
+        List<GameObject> playerGroups = ReturnListOfPlayerCharacterGroups();
+        List<PointyHexPoint> freeCells = grid.Points.Where(p => IsCellAcessibleForZombie(grid[p])).ToList();
+        List<PointyHexPoint> unseenCells = freeCells.Where(p => !IsInSightOfPlayer(p, playerGroups)).ToList();
+        return unseenCells.Count > 0 ? unseenCells.RandomItem() : freeCells.RandomItem();
     }
 
+    /// <summary>
+    /// The cell of one of the player's groups, at random.
+    /// </summary>
     private PointyHexPoint GetAnyPlayerCharPoint()
     {
-        throw new System.NotImplementedException();
+        return ReturnListOfPlayerCharacterGroups().RandomItem().GetComponent<CharacterGroup>().currentPositionCell;
     }
 
+    /// <summary>
+    /// Zombie groups within twice their sight range hear the noise and go to it; the code gives no
+    /// hearing range.
+    /// </summary>
     public void SetZombiesHeardNoiseTo(PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        foreach (GameObject characterGroup in listOfCharacterGroups)
+        {
+            CharacterGroup group = characterGroup.GetComponent<CharacterGroup>();
+            if (group.isCharacterGroupActive && group.SupportFaction == CharacterGroup.Faction.zombie && RealDistanceFromPoints(group.currentPositionCell, point) <= group.sightRange * 2)
+            {
+                group.hasHeardSound = true;
+                group.pointWithSound = point;
+            }
+        }
     }
 
+    /// <summary>
+    /// Every zombie group on the map becomes an attacker with the point as its target.
+    /// </summary>
     public void TurnAllZombiesToAttackPlayerEncampment(PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        foreach (GameObject characterGroup in listOfCharacterGroups)
+        {
+            CharacterGroup group = characterGroup.GetComponent<CharacterGroup>();
+            if (group.isCharacterGroupActive && group.SupportFaction == CharacterGroup.Faction.zombie)
+            {
+                group.CharacterGroupBehavior = CharacterGroup.GroupBehavior.attacker;
+                group.currentPositionToGo = point;
+            }
+        }
     }
 
-    // Attacks and their range checks.
+    // Attacks and their range checks. A shot reaches two cells, or as far as the group sees from a
+    // watchtower.
     public bool HasNPCSurvivorAt2Range(GameObject characterGroup, PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        return HasNPCSurvivorGroup(point) && RealDistanceFromPoints(characterGroup.GetComponent<CharacterGroup>().currentPositionCell, point) == 2;
     }
 
     public bool HasNPCSurvivorMoreThan2DistanceAndLessThanMax(GameObject characterGroup, PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        return HasNPCSurvivorGroup(point) && IsBeyond2AndInSight(characterGroup, point);
     }
 
     public bool HasZombieAt2Range(GameObject characterGroup, PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        return HasZombieGroup(point) && RealDistanceFromPoints(characterGroup.GetComponent<CharacterGroup>().currentPositionCell, point) == 2;
     }
 
     public bool HasZombieMoreThan2DistanceAndLessThanMax(GameObject characterGroup, PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        return HasZombieGroup(point) && IsBeyond2AndInSight(characterGroup, point);
     }
 
+    bool HasZombieGroup(PointyHexPoint point)
+    {
+        GameObject characterGroup = ReturnCharacterGroupIn(point);
+        return characterGroup != null && characterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.zombie;
+    }
+
+    /// <summary>
+    /// The maximum is the group's sight range: it shoots as far as it sees.
+    /// </summary>
+    bool IsBeyond2AndInSight(GameObject characterGroup, PointyHexPoint point)
+    {
+        int distance = RealDistanceFromPoints(characterGroup.GetComponent<CharacterGroup>().currentPositionCell, point);
+        return distance > 2 && distance <= characterGroup.GetComponent<CharacterGroup>().sightRange;
+    }
+
+    /// <summary>
+    /// The selected group stands in the player's encampment, the watchtower is built, and a living
+    /// member on watch there holds the sniper rifle (3006).
+    /// </summary>
     public bool SelectedGroupHasASniperOnTower()
     {
-        throw new System.NotImplementedException();
+        CharacterGroup group = selectedCharacterGroup.GetComponent<CharacterGroup>();
+        if (!IsInLocationPlayerEncampment(selectedCharacterGroup) ||
+            !GetLocationWithThePoint(group.currentPositionCell).GetComponent<Location>().GetHasThisBuilding((int)Location.PossibleBuildingsForEncampment.Watchtower))
+        {
+            return false;
+        }
+        return group.GetListOfCharacters().Any(c => c.currentHealth > 0 && c.currentJob == CharacterStats.Job.watching &&
+            c.EquipmentWeaponItem != null && c.EquipmentWeaponItem.GetItemID() == 3006);
     }
 
+    /// <summary>
+    /// A gang is hostile when it raids or when its behaviour is 2, as a robbed or angered gang's is.
+    /// </summary>
     public bool HasNPCSurvivorGroupIsHostile(GameObject characterGroup)
     {
-        throw new System.NotImplementedException();
+        CharacterGroup group = characterGroup.GetComponent<CharacterGroup>();
+        return group.CharacterGroupBehavior == CharacterGroup.GroupBehavior.raider || group.currentBehaviourNPC == 2;
     }
 
+    /// <summary>
+    /// The gang of this name and flag is still on the map.
+    /// </summary>
     public bool HasNPCSurvivorWithThisID(int groupID)
     {
-        throw new System.NotImplementedException();
+        foreach (GameObject characterGroup in listOfCharacterGroups)
+        {
+            CharacterGroup group = characterGroup.GetComponent<CharacterGroup>();
+            if (group.isCharacterGroupActive && group.SupportFaction == CharacterGroup.Faction.npcSurvivor && group.numberOfZombies == groupID)
+            {
+                return true;
+            }
+        }
+        return false;
     }
 
+    /// <summary>
+    /// The group's melee attack on the zombie group on the point, for one action point. The console
+    /// gives the zombies killed, or the damage done to a brute.
+    /// </summary>
     public void AttackEnemyCharacterZombie(GameObject attackingGroup, PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        GameObject target = ReturnCharacterGroupIn(point);
+        SpendActionPoint(attackingGroup);
+        int result = attackingGroup.GetComponent<CharacterGroup>().SetSurvivorAttackZombie(target);
+        target.GetComponent<CharacterGroup>().GetHitByMelee(attackingGroup);
+        EndAttackOnZombies(attackingGroup, target, result, 0);
     }
 
+    /// <summary>
+    /// The group's firearms fire at the zombie group on the point, for one action point.
+    /// </summary>
     public void AttackRangedEnemyCharacterZombie(GameObject attackingGroup, PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        GameObject target = ReturnCharacterGroupIn(point);
+        SpendActionPoint(attackingGroup);
+        int result = attackingGroup.GetComponent<CharacterGroup>().SetRangedSurvivorAttackZombie(target);
+        EndAttackOnZombies(attackingGroup, target, result, 1);
     }
 
+    /// <summary>
+    /// The group's melee attack on the gang on the point, for one action point.
+    /// </summary>
     public void AttackEnemyNPCSurvivor(GameObject attackingGroup, PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        GameObject target = ReturnCharacterGroupIn(point);
+        SpendActionPoint(attackingGroup);
+        attackingGroup.GetComponent<CharacterGroup>().SetSurvivorAttackNPCSurvivor(target);
+        target.GetComponent<CharacterGroup>().GetHitByMelee(attackingGroup);
+        target.GetComponent<CharacterGroup>().UpdateCharacterGroup(0);
+        attackingGroup.GetComponent<CharacterGroup>().UpdateCharacterGroup(0);
     }
 
+    /// <summary>
+    /// The group's firearms fire at the gang on the point, for one action point.
+    /// </summary>
     public void AttackRangedEnemyNPCSurvivor(GameObject attackingGroup, PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        GameObject target = ReturnCharacterGroupIn(point);
+        SpendActionPoint(attackingGroup);
+        attackingGroup.GetComponent<CharacterGroup>().SetRangedSurvivorAttackNPCSurvivor(target);
+        target.GetComponent<CharacterGroup>().UpdateCharacterGroup(1);
+        attackingGroup.GetComponent<CharacterGroup>().UpdateCharacterGroup(1);
     }
 
+    /// <summary>
+    /// The selected throwable (GameManager.currentThrowableSelected: 0 a grenade, 1 a molotov)
+    /// lands on the zombie group on the point, for one action point and the item. Its damage, rolled
+    /// between the item's least and most, goes through the zombies as a blow of 6 or more does
+    /// (SetSurvivorAttackZombie): each zombie it kills takes its health off the rest.
+    /// </summary>
     public void AttackEnemyCharacterWithThrowable(GameObject attackingGroup, PointyHexPoint point, bool isThrowable)
     {
-        throw new System.NotImplementedException();
+        GameObject target = ReturnCharacterGroupIn(point);
+        int damage = ThrowSelectedItem(attackingGroup, point);
+        CharacterGroup horde = target.GetComponent<CharacterGroup>();
+        int killed = 0, damageDone = 0;
+        while (damage > 0 && horde.GetListOfCharacters().Count > 0)
+        {
+            CharacterStats zombie = horde.GetListOfCharacters()[0];
+            int health = zombie.currentHealth;
+            zombie.GetHit(damage);
+            damageDone += Mathf.Min(damage, health);
+            damage -= health;
+            if (zombie.currentHealth <= 0)
+            {
+                horde.GetListOfCharacters().RemoveAt(0);
+                killed++;
+            }
+        }
+        gameManager.AddCountToTotalZombiesKilled(killed);
+        EndAttackOnZombies(attackingGroup, target, horde.typeOfZombieGroupValue == 5 ? damageDone : killed, 2);
     }
 
+    /// <summary>
+    /// The selected throwable lands on the gang on the point. The damage is shared among the living
+    /// members, as a mine's is (NPCGroupTakeDamageFromProxMine).
+    /// </summary>
     public void AttackEnemyNPCCharacterWithThrowable(GameObject attackingGroup, PointyHexPoint point, bool isThrowable)
     {
-        throw new System.NotImplementedException();
+        GameObject target = ReturnCharacterGroupIn(point);
+        int damage = ThrowSelectedItem(attackingGroup, point);
+        List<CharacterStats> aliveMembers = target.GetComponent<CharacterGroup>().ListOfAliveCharacters();
+        int killed = 0;
+        foreach (CharacterStats member in aliveMembers)
+        {
+            member.GetHit(damage / aliveMembers.Count);
+            if (member.currentHealth == 0)
+            {
+                killed++;
+            }
+        }
+        gameManager.AddCountToTotalCharactersKilled(killed);
+        target.GetComponent<CharacterGroup>().UpdateCharacterGroup(2);
+        attackingGroup.GetComponent<CharacterGroup>().UpdateCharacterGroup(2);
+    }
+
+    void SpendActionPoint(GameObject characterGroup)
+    {
+        characterGroup.GetComponent<CharacterGroup>().SetActionPoints(characterGroup.GetComponent<CharacterGroup>().actionPoints - 1);
+    }
+
+    /// <summary>
+    /// After an attack on zombies: the kills show over the attackers and in the console (the damage,
+    /// for a brute), and both groups are refreshed with the attack's type (0 melee, 1 firearms,
+    /// 2 explosion).
+    /// </summary>
+    void EndAttackOnZombies(GameObject attackingGroup, GameObject target, int result, int typeOfAttack)
+    {
+        if (target.GetComponent<CharacterGroup>().typeOfZombieGroupValue == 5)
+        {
+            gameManager.SetDamageDoneToBruteZombie(result);
+        }
+        else
+        {
+            attackingGroup.GetComponent<CharacterGroup>().SetKillOnThisChar(result);
+            gameManager.SetKilledZombiesConsoleMessage(result);
+        }
+        target.GetComponent<CharacterGroup>().UpdateCharacterGroup(typeOfAttack);
+        attackingGroup.GetComponent<CharacterGroup>().UpdateCharacterGroup(typeOfAttack);
+    }
+
+    /// <summary>
+    /// Throws the selected item at the point for one action point: the item leaves the inventory,
+    /// its blast plays on the cell, and its damage roll is returned.
+    /// </summary>
+    int ThrowSelectedItem(GameObject attackingGroup, PointyHexPoint point)
+    {
+        CharacterGroup group = attackingGroup.GetComponent<CharacterGroup>();
+        SpendActionPoint(attackingGroup);
+        Item throwable = new Item(gameManager.currentThrowableSelected == 1 ? 102 : 101);
+        group.RemoveItemsWithId(new List<int> { group.GetItemsInInventory().FindIndex(i => i.GetItemID() == throwable.GetItemID()) });
+        if (throwable.GetItemID() == 101)
+        {
+            gameManager.grenadeExplosionSound.Play();
+            grid[point].GrenadeExplosionEffect.SetActive(true);
+            gameManager.PunchCamera();
+        }
+        else
+        {
+            gameManager.molotovExplosionSound.Play();
+            grid[point].MolotovExplosionEffect.SetActive(true);
+        }
+        return Random.Range(throwable.GetMinAttackBonus(), throwable.GetMaxAttackBonus());
     }
 
     // Selection, movement and the map's markers.
+    /// <summary>
+    /// Makes the group the selected one, as SelectNextPlayerGroup does, and shows its panel.
+    /// </summary>
     public void SelectThisGroup(GameObject characterGroup)
     {
-        throw new System.NotImplementedException();
+        DeselectAnyCharacterGroup();
+        gameManager.DisableSplitJoinMode();
+        gameManager.DisableThrowItemMode();
+        characterGroup.GetComponent<CharacterGroup>().SetSelectCharacter();
+        selectedCharacterGroup = characterGroup;
+        HasSelectedPlayerCharacterGroup = true;
+        gameManager.ShowAndRefreshCharacterGroupInfo(characterGroup);
     }
 
     public void DeselectAnyCharacterGroup()
@@ -1292,19 +1628,63 @@ public partial class MapGenerator : MonoBehaviour
         HasSelectedPlayerCharacterGroup = false;
     }
 
+    /// <summary>
+    /// Gives the player group the point as its destination and marks it; the group walks there when
+    /// the turn ends (MovePlayerGroupsWithPointToGo).
+    /// </summary>
     public void MovePlayerCharacterGroupTo(GameObject characterGroup, PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        CharacterGroup group = characterGroup.GetComponent<CharacterGroup>();
+        if (group.HasPointToGo())
+        {
+            grid[group.currentPositionToGo].TargetHexPosition.SetActive(false);
+        }
+        group.currentPositionToGo = point;
+        grid[point].TargetHexPosition.SetActive(true);
+        HideAllAvailableMovePoints();
     }
 
+    /// <summary>
+    /// Each group with a destination walks the shortest free path to it, one cell per action point
+    /// it has left. A group whose way is blocked gives its destination up; one that has run out of
+    /// points goes on next turn.
+    /// </summary>
     IEnumerator MovePlayerGroupsWithPointToGo(List<GameObject> listOfPlayerGroups)
     {
-        throw new System.NotImplementedException();
+        foreach (GameObject playerGroup in listOfPlayerGroups)
+        {
+            CharacterGroup group = playerGroup.GetComponent<CharacterGroup>();
+            while (group.HasPointToGo() && group.actionPoints > 0)
+            {
+                var path = Gamelogic.Grids.Algorithms.AStar(grid, group.currentPositionCell, group.currentPositionToGo, Gamelogic.Grids.Algorithms.Heuristics.Distance, IsCellAccessible, Gamelogic.Grids.Algorithms.Heuristics.Distance);
+                if (path == null)
+                {
+                    grid[group.currentPositionToGo].TargetHexPosition.SetActive(false);
+                    group.currentPositionToGo = group.currentPositionCell;
+                    break;
+                }
+                PointyHexPoint nextPoint = path.ToPointList()[1];
+                grid[group.currentPositionCell].IsOcupied = false;
+                group.currentPositionCell = nextPoint;
+                grid[nextPoint].IsOcupied = true;
+                playerGroup.transform.position = grid[nextPoint].transform.position + characterVecCompensator;
+                group.SetSortingLayer(grid[nextPoint].hexObject.GetComponent<SpriteRenderer>().sortingOrder);
+                group.SetActionPoints(group.actionPoints - 1);
+                group.RefreshActionPointsUI();
+                SetLineOfSightForPlayerGroups();
+                yield return new WaitForSeconds(0.2f);
+            }
+            if (!group.HasPointToGo())
+            {
+                grid[group.currentPositionCell].TargetHexPosition.SetActive(false);
+            }
+            group.UpdateCharacterAfterMove();
+        }
     }
 
     bool HasPlayerSurvivorGroupWithPointToGo(List<GameObject> listOfPlayerGroups)
     {
-        throw new System.NotImplementedException();
+        return listOfPlayerGroups.Any(g => g.GetComponent<CharacterGroup>().HasPointToGo());
     }
 
     public void HideAllAvailableMovePoints()
@@ -1315,9 +1695,16 @@ public partial class MapGenerator : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Marks the cells around the selected group where it can split off a group (a free cell) or
+    /// join one (a cell with another player group).
+    /// </summary>
     public void SetPossibleSplitJoinHexLocations()
     {
-        throw new System.NotImplementedException();
+        foreach (PointyHexPoint point in grid.GetNeighbors(selectedCharacterGroup.GetComponent<CharacterGroup>().currentPositionCell))
+        {
+            grid[point].possibleActionHex.SetActive(IsCellAccessible(grid[point]) || HasPlayerSurvivorGroup(point));
+        }
     }
 
     /// <summary>
@@ -1328,19 +1715,38 @@ public partial class MapGenerator : MonoBehaviour
         HideAllAvailableMovePoints();
     }
 
+    /// <summary>
+    /// Marks the zombie groups and gangs the selected group can throw at: those within its sight
+    /// range.
+    /// </summary>
     public void SetPossibleThrowItemPoints()
     {
-        throw new System.NotImplementedException();
+        CharacterGroup group = selectedCharacterGroup.GetComponent<CharacterGroup>();
+        foreach (PointyHexPoint point in grid.Points)
+        {
+            int distance = RealDistanceFromPoints(group.currentPositionCell, point);
+            grid[point].possibleActionHex.SetActive(distance >= 1 && distance <= group.sightRange && (HasZombieGroup(point) || HasNPCSurvivorGroup(point)));
+        }
     }
 
+    /// <summary>
+    /// The outline of every hex, its hexObject's child 7 (SetFarms hides it under a field), shown
+    /// or hidden as the options say.
+    /// </summary>
     public void EnableGrids()
     {
-        throw new System.NotImplementedException();
+        foreach (PointyHexPoint point in grid.Points)
+        {
+            grid[point].hexObject.transform.GetChild(7).gameObject.SetActive(true);
+        }
     }
 
     public void DisableGrids()
     {
-        throw new System.NotImplementedException();
+        foreach (PointyHexPoint point in grid.Points)
+        {
+            grid[point].hexObject.transform.GetChild(7).gameObject.SetActive(false);
+        }
     }
 
     /// <summary>
@@ -1375,11 +1781,7 @@ public partial class MapGenerator : MonoBehaviour
             CharacterGroup group = characterGroup.GetComponent<CharacterGroup>();
             if (group.isCharacterGroupActive && !playerGroups.Contains(characterGroup))
             {
-                bool isInSight = IsInSightOfPlayer(group.currentPositionCell, playerGroups);
-                foreach (GameObject part in new[] { group.characterBase, group.characterSprite, group.characterShadow, group.characterWeapon })
-                {
-                    part.SetActive(isInSight);
-                }
+                ShowCharacterGroup(group, IsInSightOfPlayer(group.currentPositionCell, playerGroups));
             }
         }
     }
@@ -1389,55 +1791,152 @@ public partial class MapGenerator : MonoBehaviour
         return playerGroups.Any(g => g.GetComponent<CharacterGroup>().currentPositionCell.DistanceFrom(point) <= g.GetComponent<CharacterGroup>().sightRange);
     }
 
-    public void ShowAllCharacterGroups()
+    void ShowCharacterGroup(CharacterGroup group, bool isShown)
     {
-        throw new System.NotImplementedException();
+        foreach (GameObject part in new[] { group.characterBase, group.characterSprite, group.characterShadow, group.characterWeapon })
+        {
+            part.SetActive(isShown);
+        }
     }
 
+    /// <summary>
+    /// Shows every group on the map, in sight or not, until the next sight update.
+    /// </summary>
+    public void ShowAllCharacterGroups()
+    {
+        foreach (GameObject characterGroup in listOfCharacterGroups)
+        {
+            if (characterGroup.GetComponent<CharacterGroup>().isCharacterGroupActive)
+            {
+                ShowCharacterGroup(characterGroup.GetComponent<CharacterGroup>(), true);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Clears the fog from the whole map and shows every cell and temp location untinted, until the
+    /// next sight update.
+    /// </summary>
     public void RemoveFog()
     {
-        throw new System.NotImplementedException();
+        foreach (PointyHexPoint point in grid.Points)
+        {
+            grid[point].fogHex.SetActive(false);
+            grid[point].hexObject.GetComponent<SpriteRenderer>().color = Color.white;
+        }
+        foreach (GameObject tempLocation in listOfTempLocations)
+        {
+            tempLocation.GetComponent<TempLocation>().LocationInSight();
+        }
     }
 
     // Jobs, characters and the camp.
+    /// <summary>
+    /// Every member of the group stops working, exploring or chopping wood.
+    /// </summary>
     public void RemoveAnyCharacterJob(GameObject characterGroup)
     {
-        throw new System.NotImplementedException();
+        CharacterGroup group = characterGroup.GetComponent<CharacterGroup>();
+        foreach (CharacterStats character in group.GetListOfCharacters())
+        {
+            character.currentJob = CharacterStats.Job.none;
+            character.SetCurrentBuildingWorking(-1);
+            character.SetCurrentLocationZoneExploring(-1);
+        }
+        group.isChoppingWood = false;
+        group.characterWoodAxe.SetActive(false);
     }
 
+    /// <summary>
+    /// The builders of the building stop, once it is finished.
+    /// </summary>
     void RemoveAnyCharacterFromThisJob(GameObject characterGroup, int buildingIndex)
     {
-        throw new System.NotImplementedException();
+        foreach (CharacterStats character in characterGroup.GetComponent<CharacterGroup>().GetListOfCharacters())
+        {
+            if (character.currentJob == CharacterStats.Job.building && character.GetCurrentBuildingWorking() == buildingIndex)
+            {
+                character.currentJob = CharacterStats.Job.none;
+                character.SetCurrentBuildingWorking(-1);
+            }
+        }
     }
 
+    /// <summary>
+    /// Living crafters of the group standing on the point; 0 when none stands there.
+    /// </summary>
     int GetTotalCraftersWorkingHere(PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        GameObject characterGroup = ReturnCharacterGroupIn(point);
+        return characterGroup == null ? 0 : characterGroup.GetComponent<CharacterGroup>().GetNumberOfCraftingWorkers();
     }
 
     int GetTotalCraftersMedWorkingHere(PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        GameObject characterGroup = ReturnCharacterGroupIn(point);
+        return characterGroup == null ? 0 : characterGroup.GetComponent<CharacterGroup>().GetNumberOfMedCraftingWorkers();
     }
 
+    /// <summary>
+    /// Living farmers of the player group standing on the farm: each adds one to its growth a turn.
+    /// </summary>
     public int GetNumberOfFarmsWorkingHere(GameObject farmTempLocation)
     {
-        throw new System.NotImplementedException();
+        PointyHexPoint point = farmTempLocation.GetComponent<TempLocation>().myPointyHexPoint;
+        if (!HasPlayerSurvivorGroup(point))
+        {
+            return 0;
+        }
+        return ReturnCharacterGroupIn(point).GetComponent<CharacterGroup>().GetListOfCharacters().Count(c => c.currentHealth > 0 && c.currentJob == CharacterStats.Job.farming);
     }
 
+    /// <summary>
+    /// The dead no longer carry: a player group keeps only as many items as its living members
+    /// carry, and the last ones picked up are lost.
+    /// </summary>
     void RemoveItemInInventoryOfDeathCharactersCarryWeight()
     {
-        throw new System.NotImplementedException();
+        foreach (GameObject playerGroup in ReturnListOfPlayerCharacterGroups())
+        {
+            CharacterGroup group = playerGroup.GetComponent<CharacterGroup>();
+            int carryOfTheLiving = group.ListOfAliveCharacters().Sum(c => c.GetCarryValueOfCharacter());
+            if (group.GetItemsInInventory().Count > carryOfTheLiving)
+            {
+                group.GetItemsInInventory().RemoveRange(carryOfTheLiving, group.GetItemsInInventory().Count - carryOfTheLiving);
+            }
+        }
     }
 
+    /// <summary>
+    /// Player survivors and gang members who died stay in their groups until the turn ends; here
+    /// they leave them.
+    /// </summary>
     void RemoveDeadCharactersFromLists()
     {
-        throw new System.NotImplementedException();
+        foreach (GameObject characterGroup in listOfCharacterGroups)
+        {
+            CharacterGroup group = characterGroup.GetComponent<CharacterGroup>();
+            if (group.isCharacterGroupActive && group.SupportFaction != CharacterGroup.Faction.zombie)
+            {
+                group.GetListOfCharacters().RemoveAll(c => c.currentHealth <= 0);
+                if (group.IsControllable && group.currentIndexOfFrontCharacter >= group.GetListOfCharacters().Count)
+                {
+                    group.currentIndexOfFrontCharacter = 0;
+                }
+            }
+        }
     }
 
+    /// <summary>
+    /// The turn passes for every player group: infection, stats and the work done.
+    /// </summary>
     void RefreshCharacterStats()
     {
-        throw new System.NotImplementedException();
+        foreach (GameObject playerGroup in ReturnListOfPlayerCharacterGroups())
+        {
+            playerGroup.GetComponent<CharacterGroup>().RefreshCharacterStatsAfterNextTurn();
+            playerGroup.GetComponent<CharacterGroup>().UpdateCharacterGroup(0);
+        }
     }
 
     /// <summary>
@@ -1459,24 +1958,52 @@ public partial class MapGenerator : MonoBehaviour
         return characterGroup;
     }
 
+    /// <summary>
+    /// Builds the player's encampment, a location of type 5, on the point.
+    /// </summary>
     public void SetEncampment(PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        PlaceLocation(point, 5);
+        grid[point].SetPlayerEncampmentLevel(0);
     }
 
+    /// <summary>
+    /// The camp the player has not built in time is built for them, on the open ground nearest to
+    /// their first group (its own cell when it stands on open ground).
+    /// </summary>
     public void SetPlayerCampByForce()
     {
-        throw new System.NotImplementedException();
+        PointyHexPoint groupPoint = ReturnListOfPlayerCharacterGroups()[0].GetComponent<CharacterGroup>().currentPositionCell;
+        PointyHexPoint campPoint = grid.Points.Where(p => !IsCellRoad(grid[p]) && !grid[p].IsLocation && !grid[p].hexVegetation.activeSelf &&
+            (p.Equals(groupPoint) || !grid[p].IsOcupied)).OrderBy(p => p.DistanceFrom(groupPoint)).First();
+        SetEncampment(campPoint);
+        gameManager.TurnsUntilAutoBuildCamp.SetActive(false);
     }
 
+    /// <summary>
+    /// The temp location on the point becomes of the type; where there is none, one of the type is
+    /// built there, as an encampment extension (GameManager's farms).
+    /// </summary>
     public void SetTempLocationType(int typeOfTempLocation, PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        GameObject tempLocation = GetTempLocationWithThePoint(point);
+        if (tempLocation != null)
+        {
+            tempLocation.GetComponent<TempLocation>().SetTypeOfTempLocation(typeOfTempLocation);
+        }
+        else
+        {
+            PlaceTempLocation(point, typeOfTempLocation).SetIsEncampmentExtension(true);
+        }
     }
 
+    /// <summary>
+    /// A temp location that can be looted and has no quest yet, at random; null when there is none.
+    /// </summary>
     public GameObject GetTempLocationAvailableForQuest()
     {
-        throw new System.NotImplementedException();
+        List<GameObject> available = listOfTempLocations.Where(t => t.GetComponent<TempLocation>().CanBeLooted() && t.GetComponent<TempLocation>().GetQuestNumber() == 0).ToList();
+        return available.Count > 0 ? available.RandomItem() : null;
     }
 
     // The turn, events, spawning and the end of the game.
@@ -1485,94 +2012,271 @@ public partial class MapGenerator : MonoBehaviour
         StartCoroutine(OnNextTurnClick());
     }
 
+    /// <summary>
+    /// Every group the player does not control takes its turn, in list order: zombie groups by
+    /// their behaviour (NpcBehaviour), gangs by NpcSurvivorBehaviour. The player then sees where
+    /// they went.
+    /// </summary>
     void DoNPCTurn()
     {
-        throw new System.NotImplementedException();
+        foreach (GameObject characterGroup in listOfCharacterGroups.ToList())
+        {
+            CharacterGroup group = characterGroup.GetComponent<CharacterGroup>();
+            if (!group.isCharacterGroupActive || group.IsControllable)
+            {
+                continue;
+            }
+            if (group.SupportFaction == CharacterGroup.Faction.zombie)
+            {
+                NpcBehaviour(characterGroup);
+            }
+            else if (group.SupportFaction == CharacterGroup.Faction.npcSurvivor)
+            {
+                NpcSurvivorBehaviour(characterGroup);
+            }
+        }
+        SetLineOfSightForPlayerGroups();
     }
 
+    /// <summary>
+    /// A gang's turn: the turns until it talks again and until new trade deals go down. It fights a
+    /// zombie group beside it; otherwise a raider not on retreat makes for the player's
+    /// encampment, and any other gang away from home walks back to its camp. The code gives gangs
+    /// no other moves.
+    /// </summary>
+    void NpcSurvivorBehaviour(GameObject thisCharacterNPC)
+    {
+        CharacterGroup group = thisCharacterNPC.GetComponent<CharacterGroup>();
+        if (group.GetCounterUntilCanTalkAgain() > 0)
+        {
+            group.ResetHostileCounter(group.GetCounterUntilCanTalkAgain() - 1);
+        }
+        group.UpdateTradeDeals();
+
+        GameObject zombieGroup = grid.GetNeighbors(group.currentPositionCell).Where(HasZombieGroup).Select(ReturnCharacterGroupIn).FirstOrDefault();
+        if (zombieGroup != null)
+        {
+            group.SetNPCSurvivorAttackZombie(zombieGroup);
+            // Attack type 4: zombies a gang kills leave no loot to the player.
+            zombieGroup.GetComponent<CharacterGroup>().UpdateCharacterGroup(4);
+        }
+        else if (group.CharacterGroupBehavior == CharacterGroup.GroupBehavior.raider && group.currentBehaviourNPC != 3 && group.currentBehaviourNPC != 4 && HasPlayerBuiltAnEncampment())
+        {
+            MoveNPCSurvivorGroupToRaid(thisCharacterNPC);
+        }
+        else if (!group.currentPositionCell.Equals(group.currentHomePoint))
+        {
+            var path = Gamelogic.Grids.Algorithms.AStar(grid, group.currentPositionCell, group.currentHomePoint, Gamelogic.Grids.Algorithms.Heuristics.Distance, IsCellAcessibleForNPCGroup, Gamelogic.Grids.Algorithms.Heuristics.Distance);
+            if (path != null && path.ToPointList().Count > 1)
+            {
+                group.MoveNPCGroupTo(path.ToPointList()[1]);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Waits while any group is still walking or fading, then one frame more.
+    /// </summary>
     IEnumerator WaitNumberOfFramesAccordingToGroupsAndTimeMove()
     {
-        throw new System.NotImplementedException();
+        yield return new WaitUntil(() => !listOfCharacterGroups.Any(g => LeanTween.isTweening(g) || LeanTween.isTweening(g.GetComponent<CharacterGroup>().characterSprite)));
+        yield return null;
     }
 
+    /// <summary>
+    /// The game is lost once no player survivor is left alive; the ending plays once.
+    /// </summary>
     public void CheckForLose()
     {
-        throw new System.NotImplementedException();
+        if (!hasLose && GetTotalNumberOfPlayerSurvivors() == 0)
+        {
+            hasLose = true;
+            gameManager.SetEndingLoseBySurvivorsAllDeath();
+        }
     }
 
+    /// <summary>
+    /// The weather: 0 dry, 1 light, 2 medium, 3 heavy rain, which firearms and blows suffer from.
+    /// The code gives no rule: each turn one roll in ten makes it rain harder and one in ten
+    /// lighter, within 0 to 3, and the rain's sound follows.
+    /// </summary>
     void CheckForRain()
     {
-        throw new System.NotImplementedException();
+        int previousRainLevel = currentRainLevel;
+        int roll = Random.Range(0, 10);
+        if (roll == 0 && currentRainLevel < 3)
+        {
+            currentRainLevel++;
+        }
+        else if (roll == 1 && currentRainLevel > 0)
+        {
+            currentRainLevel--;
+        }
+        if (currentRainLevel != previousRainLevel)
+        {
+            AudioSource[] rainSounds = { gameManager.rainLightSound, gameManager.rainMediumSound, gameManager.rainHeavySound };
+            for (int i = 0; i < rainSounds.Length; i++)
+            {
+                if (i == currentRainLevel - 1)
+                {
+                    rainSounds[i].Play();
+                }
+                else
+                {
+                    rainSounds[i].Stop();
+                }
+            }
+        }
     }
 
+    // Events of a character exploring a location: 4 to 18 and the alarm (27). Those in which a
+    // survivor can join (4, 5, 6, 7, 13 and 16) are left out once the player has as many as allowed.
+    static readonly int[] exploringEvents = { 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 27 };
+    static readonly int[] exploringEventsWithANewSurvivor = { 4, 5, 6, 7, 13, 16 };
+
+    /// <summary>
+    /// Refills the events in a new random order, so none comes twice before all have come.
+    /// </summary>
     void SetPossibleEvents()
     {
-        throw new System.NotImplementedException();
+        possibleEventsToHappenExploring.AddRange(exploringEvents);
+        possibleEventsToHappenExploring.Shuffle();
     }
 
     void SetPossibleEventsWithMaxCharLimit()
     {
-        throw new System.NotImplementedException();
+        possibleEventsMaxCharLimitHappenExploring.AddRange(exploringEvents.Except(exploringEventsWithANewSurvivor));
+        possibleEventsMaxCharLimitHappenExploring.Shuffle();
     }
 
+    /// <summary>
+    /// The plane heard on the radio comes down.
+    /// </summary>
     void SetPlaneCrash()
     {
-        throw new System.NotImplementedException();
+        alreadyPlaneCrashEvent = true;
+        GeneratePlaneCrashForSurvivorsInRescuePlane();
     }
 
+    /// <summary>
+    /// A crash site (temp location 6) on open ground at random, and the player is told.
+    /// </summary>
     public void GeneratePlaneCrashForSurvivorsInRescuePlane()
     {
-        throw new System.NotImplementedException();
+        gameManager.SetNotificationOnPlaneCrash(PlaceTempLocation(GetRandomOpenGroundPoint(), 6).gameObject);
     }
 
+    /// <summary>
+    /// The chopper's crash site (temp location 9), likewise.
+    /// </summary>
     public void GenerateChopperCrashForSurvivorsInRescuePlane()
     {
-        throw new System.NotImplementedException();
+        gameManager.SetNotificationOnChopperCrash(PlaceTempLocation(GetRandomOpenGroundPoint(), 9).gameObject);
     }
 
+    /// <summary>
+    /// A plane drops supplies on open ground at random: a temp location to loot, of type 4 (the
+    /// code names no crate type).
+    /// </summary>
     void GenerateSupplyCrate()
     {
-        throw new System.NotImplementedException();
+        currentSuppliesActive++;
+        gameManager.SetNotificationSupplies(PlaceTempLocation(GetRandomOpenGroundPoint(), 4).gameObject);
     }
 
+    /// <summary>
+    /// A cell with no road, location or temp location that no group stands on, at random.
+    /// </summary>
+    PointyHexPoint GetRandomOpenGroundPoint()
+    {
+        return grid.Points.Where(p => !IsCellRoad(grid[p]) && !grid[p].IsLocation && !grid[p].IsOcupied).ToList().RandomItem();
+    }
+
+    /// <summary>
+    /// On every turn divisible by turnToSpawnBossBrute the brute comes: event 19 tells of it and
+    /// spawns it. Otherwise, while the map holds fewer hordes than the five it starts with plus two
+    /// for each level of zombie density, a horde of a random kind comes in unseen one turn in ten;
+    /// the code gives no spawn rate.
+    /// </summary>
     void CheckForZombieSpawn()
     {
-        throw new System.NotImplementedException();
+        List<GameObject> playerGroups = ReturnListOfPlayerCharacterGroups();
+        if (turnCounter % turnToSpawnBossBrute == 0 && playerGroups.Count > 0)
+        {
+            GameObject playerGroup = playerGroups.RandomItem();
+            gameManager.SetGameEvent(19, playerGroup, 0);
+            infoOnEvent = 19 + ";" + GetIndexOfCharacterGroupForSaving(playerGroup) + ";" + 0;
+            return;
+        }
+        int hordes = listOfCharacterGroups.Count(g => g.GetComponent<CharacterGroup>().isCharacterGroupActive &&
+            g.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.zombie && g.GetComponent<CharacterGroup>().typeOfZombieGroupValue != 5);
+        if (hordes < 5 + 2 * gameManager.zombieQuantity && Random.Range(0, 10) == 0)
+        {
+            PlaceZombieGroup(GetPointNotInRangeOfPlayerGroup(), Random.Range(0, 5), 0);
+        }
     }
 
+    /// <summary>
+    /// One screamer's call in two brings a horde of 5 to 14 explorers to a free cell beside it,
+    /// when there is one; the code gives neither odds nor size.
+    /// </summary>
     public void CheckForZombieSpawnAfterCalllAbility(PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        PointyHexPoint spawnPoint = GetRandomPointNearClear(point);
+        if (!spawnPoint.Equals(point) && Random.Range(0, 2) == 0)
+        {
+            SpawnZombieExplorerHorde(Random.Range(5, 15), spawnPoint);
+        }
     }
 
+    /// <summary>
+    /// Zombies drawn to a group by an alarm or a noise: a horde of that many attackers on a free
+    /// cell beside the point, aimed at it. None come when every cell there is taken.
+    /// </summary>
     public void SpawnNumberOfZombies(int numberOfZombies, PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        PointyHexPoint spawnPoint = GetRandomPointNearClear(point);
+        if (!spawnPoint.Equals(point))
+        {
+            SpawnZombieAttackerHorde(spawnPoint, point, numberOfZombies);
+        }
     }
 
     public void SpawnZombieExplorerHorde(int numberOfZombies, PointyHexPoint point)
     {
-        throw new System.NotImplementedException();
+        PlaceZombieGroup(point, 1, numberOfZombies);
     }
 
     void SpawnZombieAttackerHorde(PointyHexPoint spawnPoint, PointyHexPoint targetPoint, int numberOfZombies)
     {
-        throw new System.NotImplementedException();
+        PlaceZombieGroup(spawnPoint, 3, numberOfZombies).GetComponent<CharacterGroup>().currentPositionToGo = targetPoint;
     }
 
+    /// <summary>
+    /// A horde of that many attackers comes in on a free cell at the distance from the target, at
+    /// random, and makes for the target. None come when no cell at that distance is free.
+    /// </summary>
     public void SpawnZombiesAroundAndPointToAttackAndDistance(PointyHexPoint targetPoint, int numberOfZombies, int distance)
     {
-        throw new System.NotImplementedException();
+        List<PointyHexPoint> ring = grid.Points.Where(p => p.DistanceFrom(targetPoint) == distance && IsCellAcessibleForZombie(grid[p])).ToList();
+        if (ring.Count > 0)
+        {
+            SpawnZombieAttackerHorde(ring.RandomItem(), targetPoint, numberOfZombies);
+        }
     }
 
+    /// <summary>
+    /// The brute comes in unseen and makes for the player's encampment, or for one of their groups
+    /// while they have none.
+    /// </summary>
     public void SpawnZombieBossBrute()
     {
-        throw new System.NotImplementedException();
+        SpawnZombieBossBrute(HasPlayerBuiltAnEncampment() ? GetPlayerEncampmentPoint() : GetAnyPlayerCharPoint());
     }
 
     public void SpawnZombieBossBrute(PointyHexPoint targetPoint)
     {
-        throw new System.NotImplementedException();
+        PlaceZombieGroup(GetPointNotInRangeOfPlayerGroup(), 5, 1).GetComponent<CharacterGroup>().currentPositionToGo = targetPoint;
     }
 
     /// <summary>
@@ -1586,42 +2290,156 @@ public partial class MapGenerator : MonoBehaviour
         npcGroup.GetComponent<CharacterGroup>().currentHomePoint = point;
     }
 
-    // Saving.
+    // Saving: each under its tag of savegame.txt, as numbers, strings and lists of them.
+    /// <summary>
+    /// Updates the saved tile of the cell, once the tiles have been saved.
+    /// </summary>
     public void SaveTileObject(int numberInGrid)
     {
-        throw new System.NotImplementedException();
+        if (!ES2.Exists("savegame.txt?tag=tiles"))
+        {
+            SaveTileObjects();
+            return;
+        }
+        List<string> tiles = ES2.Load<List<string>>("savegame.txt?tag=tiles");
+        tiles[numberInGrid] = GetTileInSaveFormat(transform.GetChild(numberInGrid).GetComponent<WalkableNodeCell>());
+        ES2.Save(tiles, "savegame.txt?tag=tiles");
     }
 
+    /// <summary>
+    /// Every cell, in numberInGrid order.
+    /// </summary>
     public void SaveTileObjects()
     {
-        throw new System.NotImplementedException();
+        List<string> tiles = new List<string>();
+        for (int i = 0; i < transform.childCount; i++)
+        {
+            tiles.Add(GetTileInSaveFormat(transform.GetChild(i).GetComponent<WalkableNodeCell>()));
+        }
+        ES2.Save(tiles, "savegame.txt?tag=tiles");
     }
 
+    /// <summary>
+    /// "trees;road;roadSprite;location;mine": flags as 0 or 1, and the road sprite's index in
+    /// roadsSprites (-1 with no road).
+    /// </summary>
+    string GetTileInSaveFormat(WalkableNodeCell cell)
+    {
+        return Flag(cell.hexVegetation.activeSelf) + ";" + Flag(cell.road.activeSelf) + ";" +
+            (cell.road.activeSelf ? System.Array.IndexOf(roadsSprites, cell.road.GetComponent<SpriteRenderer>().sprite) : -1) + ";" +
+            Flag(cell.IsLocation) + ";" + Flag(cell.hasProxMine);
+    }
+
+    static int Flag(bool value)
+    {
+        return value ? 1 : 0;
+    }
+
+    /// <summary>
+    /// Every group in the order of listOfCharacterGroups, the order event infos count in: the
+    /// groups ("active;faction;behaviour;controllable;x;y;goX;goY;homeX;homeY;type;numberOfZombies;
+    /// actionPoints;behaviourNPC;reputation;hostileCounter;choppingWood;frontCharacter"), their
+    /// characters and their items, a list for each group.
+    /// </summary>
     public void SaveListOfCharacters()
     {
-        throw new System.NotImplementedException();
+        List<string> groups = new List<string>();
+        List<List<string>> characters = new List<List<string>>();
+        List<List<string>> items = new List<List<string>>();
+        foreach (GameObject characterGroup in listOfCharacterGroups)
+        {
+            CharacterGroup group = characterGroup.GetComponent<CharacterGroup>();
+            groups.Add(string.Join(";", Flag(group.isCharacterGroupActive), (int)group.SupportFaction, (int)group.CharacterGroupBehavior, Flag(group.IsControllable),
+                group.currentPositionCell.X, group.currentPositionCell.Y, group.currentPositionToGo.X, group.currentPositionToGo.Y,
+                group.currentHomePoint.X, group.currentHomePoint.Y, group.typeOfZombieGroupValue, group.numberOfZombies, group.actionPoints,
+                group.currentBehaviourNPC, group.currentReputation, group.hostileCounter, Flag(group.isChoppingWood), group.currentIndexOfFrontCharacter));
+            characters.Add(group.GetListOfCharacters().Select(GetCharacterInSaveFormat).ToList());
+            items.Add(group.GetItemsInInventory().Select(GetItemInSaveFormat).ToList());
+        }
+        ES2.Save(groups, "savegame.txt?tag=characterGroups");
+        ES2.Save(characters, "savegame.txt?tag=characters");
+        ES2.Save(items, "savegame.txt?tag=characterGroupItems");
     }
 
+    /// <summary>
+    /// "id;name;female;health;hunger;morale;xp;level;levelPoints;strength;speed;focus;endurance;
+    /// intelligence;job;building;turnsInfected;infected head,torso,arms,legs;limbs;perks;equipment"
+    /// with the base stats, flags as 0 or 1, lists comma-separated and the six equipment slots
+    /// (weapon, second weapon, cloth, helmet, two utilities) as items, "-" for an empty one.
+    /// </summary>
+    string GetCharacterInSaveFormat(CharacterStats character)
+    {
+        bool[] infections = { character.InfectedInTheHead, character.InfectedInTheTorso, character.InfectedInTheLeftArm, character.InfectedInTheRightArm, character.InfectedInTheLeftLeg, character.InfectedInTheRightLeg };
+        bool[] limbs = { character.HasLeftArm, character.HasRightArm, character.HasLeftLeg, character.HasRightLeg };
+        Item[] equipment = { character.EquipmentWeaponItem, character.EquipmentWeaponSecondaryItem, character.EquipmentClothItem, character.EquipmentHelmetItem, character.EquipmentUtilityItem1, character.EquipmentUtilityItem2 };
+        return string.Join(";", character.characterID, character.CharacterName, Flag(character.GetIsFemale()), character.currentHealth, character.HungryLevel,
+            character.morale, character.xp, character.currentLevel, character.unspendedLevelPoint, character.GetBaseStrength(), character.GetBaseSpeed(),
+            character.GetBaseFocus(), character.GetBaseEndurance(), character.GetBaseIntelligence(), (int)character.currentJob, character.GetCurrentBuildingWorking(),
+            character.TurnsInfected, string.Join(",", infections.Select(Flag)), string.Join(",", limbs.Select(Flag)), string.Join(",", character.GetPerkList()),
+            string.Join(",", equipment.Select(i => i == null ? "-" : GetItemInSaveFormat(i))));
+    }
+
+    /// <summary>
+    /// "id:mods:quantity", the mods dot-separated.
+    /// </summary>
+    static string GetItemInSaveFormat(Item item)
+    {
+        return item.GetItemID() + ":" + string.Join(".", item.GetMods()) + ":" + item.GetQuantity();
+    }
+
+    /// <summary>
+    /// The locations ("type;position;x;y;gang;respawnCounter;explored1;explored2;explored3;
+    /// explored4;level;defense;pillage;wood;materials;tools;mechanicPieces;circuits;advancedTools;
+    /// radio;electricFence;autoCraft;campName;buildings", each building "built.building.timeLeft.
+    /// condition" comma-separated), the items stored in each, and the temp locations in their own
+    /// format (TempLocation.GetObjectInSaveFormat).
+    /// </summary>
     public void SaveLocationsAndTempObjectsObjects()
     {
-        throw new System.NotImplementedException();
+        List<string> locations = new List<string>();
+        List<List<string>> locationItems = new List<List<string>>();
+        foreach (GameObject locationObject in listOfLocations)
+        {
+            Location location = locationObject.GetComponent<Location>();
+            IEnumerable<string> buildings = Enumerable.Range(0, System.Enum.GetValues(typeof(Location.PossibleBuildingsForEncampment)).Length).Select(b =>
+                Flag(location.GetHasThisBuilding(b)) + "." + location.GetIsBuildingThisBuilding(b) + "." + location.GetCurrentTimesBuildings(b) + "." + location.GetCurrentBuildingCondition(b));
+            locations.Add(string.Join(";", location.GetTypeOfLocation(), location.locationPosition, location.myPointyHexPoint.X, location.myPointyHexPoint.Y,
+                location.GetGroupNameAndFlagIDAssociated(), location.spawnNewGroupCounter, location.GetLocation1ExploredValue(), location.GetLocation2ExploredValue(),
+                location.GetLocation3ExploredValue(), location.GetLocation4ExploredValue(), location.GetEncampmentLevel(), location.GetEncampmentDefense(),
+                location.GetPillageCounter(), location.GetWoodInNumber(), location.GetConstructionMaterialsNumber(), location.GetToolsNumber(),
+                location.GetMechanicPiecesNumber(), location.GetCircuitsNumber(), location.GetAdvancedToolsNumber(), Flag(location.isRadioOn),
+                Flag(location.isEletricFenceOn), Flag(location.isAutoCraftOn), location.GetCampName(), string.Join(",", buildings)));
+            locationItems.Add(location.GetItemsInInventory().Select(GetItemInSaveFormat).ToList());
+        }
+        ES2.Save(locations, "savegame.txt?tag=locations");
+        ES2.Save(locationItems, "savegame.txt?tag=locationItems");
+        ES2.Save(listOfTempLocations.Select(t => t.GetComponent<TempLocation>().GetObjectInSaveFormat()).ToList(), "savegame.txt?tag=tempLocations");
     }
 
+    /// <summary>
+    /// The turn, the event in progress, the supply crates out, the selected group (its index, -1
+    /// for none) and the events still to come.
+    /// </summary>
     public void SaveGameInfo()
     {
-        throw new System.NotImplementedException();
+        ES2.Save(turnCounter, "savegame.txt?tag=turnCounter");
+        ES2.Save(infoOnEvent, "savegame.txt?tag=infoOnEvent");
+        ES2.Save(currentSuppliesActive, "savegame.txt?tag=currentSuppliesActive");
+        ES2.Save(GetIndexOfCharacterGroupForSaving(selectedCharacterGroup), "savegame.txt?tag=selectedCharacterGroup");
+        ES2.Save(possibleEventsToHappenExploring, "savegame.txt?tag=possibleEventsToHappenExploring");
+        ES2.Save(possibleEventsMaxCharLimitHappenExploring, "savegame.txt?tag=possibleEventsMaxCharLimitHappenExploring");
     }
 
     public void SaveQuests()
     {
-        throw new System.NotImplementedException();
+        ES2.Save(gameManager.GetQuests(), "savegame.txt?tag=quests");
     }
 
     public void SaveRainState()
     {
-        throw new System.NotImplementedException();
+        ES2.Save(currentRainLevel, "savegame.txt?tag=currentRainLevel");
     }
 
-    #endregion NotYetWritten
+    #endregion MapRules
 
 }
