@@ -19,6 +19,10 @@ public class GameScene
     /// <summary>The popups and overlays that the scene holds hidden until the game shows them.</summary>
     static readonly Regex HiddenAtLoad = new Regex("Panel|^Tut|Tooltip|Confirmation|InventoryUI|BattleResume|BlackFader|AttackDialog|ConfirmAction|Animation|Hourglass|InputCodeField|MaximizeConsole|Pointer|savingGameText|EncampmentExtensionManager");
 
+    /// <summary>The lists the scene holds whole, that the code goes through to their end.</summary>
+    static readonly (string, int)[] ListLengths = { ("EncampmentBuildings", 16), ("EncampmentExtensionBuildBuildings", 1),
+        ("EncampmentExtensionManagerBuildingList", 1), ("GameRulesPanelWithInfosContent", 16) };
+
     public GameManager Manager { get; private set; }
     public MapGenerator Generator { get; private set; }
     readonly StringBuilder output = new StringBuilder();
@@ -40,6 +44,11 @@ public class GameScene
             SceneLayout.Fill(component);
         foreach (var field in typeof(GameManager).GetFields().Where(f => f.FieldType == typeof(GameObject) && HiddenAtLoad.IsMatch(f.Name)))
             ((GameObject)field.GetValue(scene.Manager)).SetActive(false);
+        foreach (var (name, length) in ListLengths)
+        {
+            var field = typeof(GameManager).GetField(name);
+            field.SetValue(scene.Manager, ((GameObject[])field.GetValue(scene.Manager)).Take(length).ToArray());
+        }
         scene.Guard(() =>
         {
             SceneLayout.Open(roots.Concat(new[] { localization.gameObject, manager, generator }).ToArray());

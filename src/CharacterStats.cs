@@ -171,8 +171,9 @@ public class CharacterStats
     /// Zone types of the loot areas 0 to 3 for each location type, the loot types that
     /// RefreshLocationExploreAreasAndQuests shows on them. The action area is the runway cleaning,
     /// zone type 19 (LocationActionZones.cleaning). Types 5 and 9, the encampments, have no areas.
+    /// Location reads it the other way, from a zone type back to its area.
     /// </summary>
-    static readonly int[][] zoneTypesOfLocation =
+    public static readonly int[][] zoneTypesOfLocation =
     {
         new[] { 0, 1, 2, 3 },   // 0 city
         new[] { 4 },            // 1 gas station

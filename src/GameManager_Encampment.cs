@@ -7,6 +7,74 @@ using TMPro;
 public partial class GameManager : MonoBehaviour
 {
     #region Encampment
+    /// <summary>
+    /// The building cost tables, game data the scene's start gives (Unity keeps no int[,] in a
+    /// scene, so they are filled here). One row per building, in
+    /// Location.PossibleBuildingsForEncampment order; the columns are wood, construction
+    /// materials, tools, mechanic pieces, circuits and advanced tools. A repair costs about a third
+    /// of the building; only the walls (3), houses (8) and water tower (15) have an upgrade.
+    /// </summary>
+    void SetEncampmentCostTables()
+    {
+        buildingsConstructionCost = new int[,]
+        {
+            {  5,  0, 1, 0, 0, 0 },   // cans and wires
+            { 20,  5, 2, 0, 0, 0 },   // watchtower
+            {  0,  2, 2, 2, 3, 0 },   // motion sensors
+            { 30, 10, 3, 0, 0, 0 },   // walls
+            { 20,  5, 2, 0, 0, 0 },   // spiked wall
+            {  5, 10, 3, 2, 0, 0 },   // wire fence
+            {  0, 10, 3, 4, 5, 1 },   // electric fence
+            { 10,  3, 2, 2, 0, 0 },   // traps
+            { 25,  5, 2, 0, 0, 0 },   // wooden houses
+            {  0,  5, 3, 5, 6, 1 },   // solar panels
+            { 15, 10, 3, 3, 0, 0 },   // gym
+            { 20,  8, 2, 0, 2, 0 },   // library
+            { 20, 10, 5, 5, 0, 1 },   // workshop
+            { 10, 10, 5, 5, 5, 2 },   // laboratory
+            { 10, 10, 4, 6, 6, 1 },   // radio tower
+            { 20, 10, 4, 4, 0, 0 }    // water tower
+        };
+        buildingsRepairCost = new int[,]
+        {
+            {  2,  0, 1, 0, 0, 0 },
+            {  7,  2, 1, 0, 0, 0 },
+            {  0,  1, 1, 1, 1, 0 },
+            { 10,  3, 1, 0, 0, 0 },
+            {  7,  2, 1, 0, 0, 0 },
+            {  2,  3, 1, 1, 0, 0 },
+            {  0,  3, 1, 1, 2, 0 },
+            {  3,  1, 1, 1, 0, 0 },
+            {  8,  2, 1, 0, 0, 0 },
+            {  0,  2, 1, 2, 2, 0 },
+            {  5,  3, 1, 1, 0, 0 },
+            {  7,  3, 1, 0, 1, 0 },
+            {  7,  3, 2, 2, 0, 0 },
+            {  3,  3, 2, 2, 2, 1 },
+            {  3,  3, 1, 2, 2, 0 },
+            {  7,  3, 1, 1, 0, 0 }
+        };
+        buildingsUpgradeCost = new int[,]
+        {
+            {  0,  0, 0, 0, 0, 0 },
+            {  0,  0, 0, 0, 0, 0 },
+            {  0,  0, 0, 0, 0, 0 },
+            {  0, 30, 6, 4, 0, 2 },   // concrete wall
+            {  0,  0, 0, 0, 0, 0 },
+            {  0,  0, 0, 0, 0, 0 },
+            {  0,  0, 0, 0, 0, 0 },
+            {  0,  0, 0, 0, 0, 0 },
+            {  0, 25, 5, 3, 0, 1 },   // concrete houses
+            {  0,  0, 0, 0, 0, 0 },
+            {  0,  0, 0, 0, 0, 0 },
+            {  0,  0, 0, 0, 0, 0 },
+            {  0,  0, 0, 0, 0, 0 },
+            {  0,  0, 0, 0, 0, 0 },
+            {  0,  0, 0, 0, 0, 0 },
+            { 10, 15, 5, 6, 2, 2 }    // advanced water tower
+        };
+    }
+
     public void OnMouseClick_PressEncampmentBuilding(int buildingNumber)
     {
         // The click sound is not restarted while it is still playing, so rapid clicks do not cut

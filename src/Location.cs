@@ -1,5 +1,6 @@
 using Gamelogic.Grids;
 using System.Collections.Generic;
+using TMPro;
 using UnityEngine;
 
 /// <summary>
@@ -35,15 +36,48 @@ public class Location : MonoBehaviour
 
     const int numberOfBuildings = 16;
 
-    // Stored item ids of the advanced radio tower parts.
+    // Stored item ids of the advanced radio tower parts, and how many of each the upgrade takes
+    // (the counts RefreshRadioPanel asks for).
     const int transmissorItemID = 1007;
     const int militaryCodesItemID = 1008;
     const int satDishItemID = 1009;
+    const int satDishesForAdvancedRadioTower = 3;
+    const int transmissorsForAdvancedRadioTower = 1;
+    const int militaryCodesForAdvancedRadioTower = 1;
 
+    // Defence each building gives at full condition, as the building panel tells the player.
+    const int wallsDefense = 200;
+    const int concreteWallDefense = 500;
+    const int spikedWallDefense = 150;
+    const int wireFenceDefense = 300;
+
+    /// <summary>
+    /// Condition a building loses each time zombies get past the defences. The code gives no
+    /// rule: a tenth of the full condition.
+    /// </summary>
+    const int damagePerZombieHit = 10;
+
+    /// <summary>
+    /// Explored value an area gains per explorer and turn; areas count as explored at 100.
+    /// </summary>
+    const float exploredPerTurn = 1f;
+    const float fullyExplored = 100f;
+
+    /// <summary>
+    /// The label over the location: child 0 marks a group inside, child 4 is the icon (a gang's
+    /// flag on its camp) and child 5 the name, which the locations list copies.
+    /// </summary>
     public GameObject informationUI;
     public GameObject CallEffect;
     public GameObject constructionEffect;
     public GameObject razeEffect;
+
+    /// <summary>
+    /// The looks of the camp's buildings: child i is building i, shown once it is built. Child 0
+    /// of the walls, houses, radio and water towers is the base look and child 1 the upgraded one;
+    /// child 1 of the electric fence sparks while the fence is live.
+    /// </summary>
+    public GameObject encampmentBuildings;
 
     /// <summary>
     /// Index of this location's cell among MapGenerator's children.
@@ -65,8 +99,12 @@ public class Location : MonoBehaviour
     int groupNameAndFlagIDAssociated;
     int encampmentLevel;
     int encampmentDefense;
-    int pillageCounter;
-    string campName;
+    /// <summary>
+    /// A gang's camp can be pillaged at 200, like a temp location's loot, so a new one can be at
+    /// once; PressPillageEncampment sets it back to 0.
+    /// </summary>
+    int pillageCounter = 200;
+    string campName = "";
 
     float location1ExploredValue, location2ExploredValue, location3ExploredValue, location4ExploredValue;
     float locationActionPercentage;
@@ -94,6 +132,9 @@ public class Location : MonoBehaviour
     int currentTimeToFinishCrafting;
     int currentTimeToFinishMed;
 
+    private MapGenerator mapGenerator;
+    private GameManager gameManager;
+
     static int[] NewFilledArray(int value)
     {
         int[] array = new int[numberOfBuildings];
@@ -102,6 +143,15 @@ public class Location : MonoBehaviour
             array[i] = value;
         }
         return array;
+    }
+
+    /// <summary>
+    /// Needs objects tagged "generator" and "manager" in the scene, as TempLocation does.
+    /// </summary>
+    void Awake()
+    {
+        mapGenerator = GameObject.FindGameObjectWithTag("generator").GetComponent<MapGenerator>();
+        gameManager = GameObject.FindGameObjectWithTag("manager").GetComponent<GameManager>();
     }
 
     #region Location
@@ -113,11 +163,17 @@ public class Location : MonoBehaviour
     /// <summary>
     /// The map sets the type when it places the location: 0 city, 1 gas station, 2 town, 3
     /// research center, 4 military base, 5 the player's encampment, 6 power plant, 7 prison, 8
-    /// factory, 9 a gang's encampment, 10 airport.
+    /// factory, 9 a gang's encampment, 10 airport. A gang's camp starts at level 1 (the code
+    /// gives no rule): a raid or a raze takes it to 0, and razing a level 0 camp takes it off the
+    /// map.
     /// </summary>
     public void SetTypeOfLocation(int typeToSet)
     {
         typeOfLocation = typeToSet;
+        if (typeOfLocation == 9)
+        {
+            encampmentLevel = 1;
+        }
     }
 
     public List<Item> GetItemsInInventory()
@@ -125,9 +181,29 @@ public class Location : MonoBehaviour
         return itemsInInventory;
     }
 
+    /// <summary>
+    /// Brings the stored items of the given Item.TypeOfItem to the front; both parts keep their
+    /// order.
+    /// </summary>
     public void SortInventoryBy(int typeOfItem)
     {
-        throw new System.NotImplementedException();
+        List<Item> sorted = new List<Item>();
+        foreach (Item item in itemsInInventory)
+        {
+            if ((int)item.GetTypeOfItem() == typeOfItem)
+            {
+                sorted.Add(item);
+            }
+        }
+        foreach (Item item in itemsInInventory)
+        {
+            if ((int)item.GetTypeOfItem() != typeOfItem)
+            {
+                sorted.Add(item);
+            }
+        }
+        itemsInInventory.Clear();
+        itemsInInventory.AddRange(sorted);
     }
 
     public float GetLocation1ExploredValue()
@@ -155,48 +231,120 @@ public class Location : MonoBehaviour
         return locationActionPercentage;
     }
 
+    /// <summary>
+    /// The mean explored value of this location's areas, each counted up to 100.
+    /// </summary>
     public float GetPercentageOfExploredLocation()
     {
-        throw new System.NotImplementedException();
+        int numberOfAreas = CharacterStats.zoneTypesOfLocation[typeOfLocation].Length;
+        if (numberOfAreas == 0)
+        {
+            return 0;
+        }
+        float total = 0;
+        for (int area = 0; area < numberOfAreas; area++)
+        {
+            float explored = GetExploredValueOfArea(area);
+            if (explored > fullyExplored)
+            {
+                explored = fullyExplored;
+            }
+            total += explored;
+        }
+        return total / numberOfAreas;
     }
 
     /// <summary>
     /// Raises the explored value of the zone a character explores, zoneType being the character's
-    /// location zone type.
+    /// location zone type: one of this location's loot areas, or the action area (cleaning).
     /// </summary>
     public void IncreaseExploredAreas(int zoneType)
     {
-        throw new System.NotImplementedException();
+        if (zoneType == (int)LocationActionZones.LocationActionZones.cleaning)
+        {
+            locationActionPercentage += exploredPerTurn;
+            return;
+        }
+        switch (GetAreaOfZoneType(zoneType))
+        {
+            case 0:
+                location1ExploredValue += exploredPerTurn;
+                break;
+            case 1:
+                location2ExploredValue += exploredPerTurn;
+                break;
+            case 2:
+                location3ExploredValue += exploredPerTurn;
+                break;
+            case 3:
+                location4ExploredValue += exploredPerTurn;
+                break;
+        }
     }
 
+    /// <summary>
+    /// True once the area of this zone type has reached 100; a zone type this location does not
+    /// have is never explored.
+    /// </summary>
     public bool IsAlreadyExplored(int zoneType)
     {
-        throw new System.NotImplementedException();
+        int area = GetAreaOfZoneType(zoneType);
+        return area != -1 && GetExploredValueOfArea(area) >= fullyExplored;
     }
 
+    /// <summary>
+    /// The loot area (0 to 3) of this location that has the zone type, or -1.
+    /// </summary>
+    int GetAreaOfZoneType(int zoneType)
+    {
+        return System.Array.IndexOf(CharacterStats.zoneTypesOfLocation[typeOfLocation], zoneType);
+    }
+
+    float GetExploredValueOfArea(int area)
+    {
+        switch (area)
+        {
+            case 0:
+                return location1ExploredValue;
+            case 1:
+                return location2ExploredValue;
+            case 2:
+                return location3ExploredValue;
+            default:
+                return location4ExploredValue;
+        }
+    }
+
+    /// <summary>
+    /// Takes the mark of a group inside off the label, for a group about to leave or be split.
+    /// </summary>
     public void HideGroupInsideIn()
     {
-        throw new System.NotImplementedException();
+        informationUI.transform.GetChild(0).gameObject.SetActive(false);
     }
 
     public void SetChopperArrive()
     {
-        throw new System.NotImplementedException();
+        gameManager.chopperSound.Play();
     }
 
     public void SetChopperDeparture()
     {
-        throw new System.NotImplementedException();
+        gameManager.chopperSound.Play();
     }
 
     public void SetPlaneEvacuationDeparture()
     {
-        throw new System.NotImplementedException();
+        gameManager.planeDepartureSound.Play();
     }
 
+    /// <summary>
+    /// Runs each turn no zombie stands next to the camp: the buildings lose the tint of the last
+    /// hit and show as they stand.
+    /// </summary>
     public void RefreshForVisuals()
     {
-        throw new System.NotImplementedException();
+        RefreshEncampmentBuildings();
     }
     #endregion
 
@@ -211,17 +359,34 @@ public class Location : MonoBehaviour
         groupNameAndFlagIDAssociated = groupID;
     }
 
+    /// <summary>
+    /// No gang with this camp's name and flag is left on the map.
+    /// </summary>
     public bool IsNPCEncampmentOwnersDeath()
     {
-        throw new System.NotImplementedException();
+        return !mapGenerator.HasNPCSurvivorWithThisID(groupNameAndFlagIDAssociated);
     }
 
     /// <summary>
-    /// Shows the owning gang's reputation tier (0 to 2) on the encampment.
+    /// Shows the owning gang's flag on the encampment, tinted by its reputation tier (0 to 2) in
+    /// the colours of the gang's own marker: dark red, grey, cyan.
     /// </summary>
     public void UpdateReputationOfGroupOwner(int reputationTier, int flagID)
     {
-        throw new System.NotImplementedException();
+        SpriteRenderer flag = informationUI.transform.GetChild(4).GetComponent<SpriteRenderer>();
+        flag.sprite = gameManager.gangFlagSprites[flagID];
+        switch (reputationTier)
+        {
+            case 0:
+                flag.color = new Color(0.5f, 0, 0);
+                break;
+            case 1:
+                flag.color = new Color(0.75f, 0.75f, 0.75f);
+                break;
+            case 2:
+                flag.color = new Color(0, 0.75f, 0.75f);
+                break;
+        }
     }
 
     public int GetEncampmentLevel()
@@ -239,14 +404,33 @@ public class Location : MonoBehaviour
         pillageCounter = value;
     }
 
-    public void RaidAnNPCEncampment()
+    /// <summary>
+    /// Sets up the player's camp at a level; WalkableNodeCell.SetPlayerEncampmentLevel.
+    /// </summary>
+    public void SetEncampmentLevel(int level)
     {
-        throw new System.NotImplementedException();
+        encampmentLevel = level;
     }
 
+    /// <summary>
+    /// A raid takes the camp down a level, never below 0. Callers read the level first, so the
+    /// loot is that of the level raided.
+    /// </summary>
+    public void RaidAnNPCEncampment()
+    {
+        if (encampmentLevel > 0)
+        {
+            encampmentLevel--;
+        }
+    }
+
+    /// <summary>
+    /// Razing is offered only once the owners are dead: their gang's return (50 turns, counted by
+    /// MapGenerator) starts over.
+    /// </summary>
     public void GetRazed()
     {
-        throw new System.NotImplementedException();
+        spawnNewGroupCounter = 0;
     }
     #endregion
 
@@ -354,11 +538,38 @@ public class Location : MonoBehaviour
     }
 
     /// <summary>
-    /// Turns a scrapped item into resources for this location.
+    /// Adds amounts in the order SpendResources takes them.
+    /// </summary>
+    void AddResources(int[] amounts)
+    {
+        woodInNumber += amounts[0];
+        constructionMaterialsNumber += amounts[1];
+        toolsNumber += amounts[2];
+        mechanicPiecesNumber += amounts[3];
+        circuitsNumber += amounts[4];
+        advancedToolsNumber += amounts[5];
+    }
+
+    /// <summary>
+    /// Turns a scrapped item into resources for this location. The code gives no rule: half of
+    /// the item's crafting cost (rounded down, in the order SpendResources takes it) comes back,
+    /// and an item that would give nothing gives one construction material.
     /// </summary>
     public void AddScrappedItem(int itemID)
     {
-        throw new System.NotImplementedException();
+        int[] cost = new Item(itemID).GetCost();
+        int[] returned = new int[cost.Length];
+        int total = 0;
+        for (int i = 0; i < cost.Length; i++)
+        {
+            returned[i] = cost[i] / 2;
+            total += returned[i];
+        }
+        if (total == 0)
+        {
+            returned[1] = 1;
+        }
+        AddResources(returned);
     }
     #endregion
 
@@ -426,19 +637,89 @@ public class Location : MonoBehaviour
         currentBuildingCondition[building] = condition;
     }
 
+    /// <summary>
+    /// After a repair: the building no longer looks damaged, and a repaired wall, gate or fence
+    /// gives its defence again.
+    /// </summary>
     public void CheckForVisualRepair(int building)
     {
-        throw new System.NotImplementedException();
+        RefreshBuildingLook(building);
+        UpdateEncampmentDefense();
     }
 
+    /// <summary>
+    /// Zombies that got past the defences damage one built building, picked at random.
+    /// </summary>
     public void DamageRandomBuildings()
     {
-        throw new System.NotImplementedException();
+        List<int> builtBuildings = new List<int>();
+        for (int i = 0; i < numberOfBuildings; i++)
+        {
+            if (hasThisBuilding[i])
+            {
+                builtBuildings.Add(i);
+            }
+        }
+        if (builtBuildings.Count == 0)
+        {
+            return;
+        }
+        SetCurrentBuildingCondition(builtBuildings[Random.Range(0, builtBuildings.Count)], damagePerZombieHit);
+        RefreshEncampmentBuildings();
     }
 
+    /// <summary>
+    /// Shows the camp's buildings as they stand (built, upgraded, damaged, the fence live) and
+    /// updates the defence they give.
+    /// </summary>
     public void RefreshEncampmentBuildings()
     {
-        throw new System.NotImplementedException();
+        for (int i = 0; i < numberOfBuildings; i++)
+        {
+            RefreshBuildingLook(i);
+        }
+        UpdateEncampmentDefense();
+    }
+
+    /// <summary>
+    /// A building below half its condition shows darkened, as the manager offers its repair then.
+    /// </summary>
+    void RefreshBuildingLook(int building)
+    {
+        GameObject look = encampmentBuildings.transform.GetChild(building).gameObject;
+        look.SetActive(hasThisBuilding[building]);
+        if (currentBuildingCondition[building] < buildingCondition[building] / 2)
+        {
+            look.GetComponent<SpriteRenderer>().color = new Color(0.5f, 0.5f, 0.5f);
+        }
+        else
+        {
+            look.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1);
+        }
+
+        bool isUpgraded = false;
+        switch ((PossibleBuildingsForEncampment)building)
+        {
+            case PossibleBuildingsForEncampment.Walls:
+                isUpgraded = hasConcreteWall;
+                break;
+            case PossibleBuildingsForEncampment.Reinforcement:
+                isUpgraded = hasConcreteHouses;
+                break;
+            case PossibleBuildingsForEncampment.RadioTower:
+                isUpgraded = hasAdvancedRadioTower;
+                break;
+            case PossibleBuildingsForEncampment.WaterTower:
+                isUpgraded = hasAdvancedWaterTower;
+                break;
+            case PossibleBuildingsForEncampment.ElectricFence:
+                look.transform.GetChild(1).gameObject.SetActive(isEletricFenceOn && GetIsPoweredEncampment());
+                return;
+            default:
+                return;
+        }
+        look.transform.GetChild(0).gameObject.SetActive(!isUpgraded);
+        look.transform.GetChild(1).gameObject.SetActive(isUpgraded);
     }
 
     public bool GetHasConcreteWall()
@@ -499,9 +780,13 @@ public class Location : MonoBehaviour
         return hasThisBuilding[(int)PossibleBuildingsForEncampment.SolarPanels];
     }
 
+    /// <summary>
+    /// The name shows on the camp's label too, where the locations list reads it.
+    /// </summary>
     public void SetCampName(string name)
     {
         campName = name;
+        informationUI.transform.GetChild(5).GetComponent<TextMeshPro>().text = name;
     }
 
     public string GetCampName()
@@ -539,9 +824,26 @@ public class Location : MonoBehaviour
         return count;
     }
 
+    /// <summary>
+    /// Takes the parts the advanced radio tower is built from out of the storage.
+    /// </summary>
     public void RemoveAdvancedRadioTowerItems()
     {
-        throw new System.NotImplementedException();
+        RemoveItemsWithID(satDishItemID, satDishesForAdvancedRadioTower);
+        RemoveItemsWithID(transmissorItemID, transmissorsForAdvancedRadioTower);
+        RemoveItemsWithID(militaryCodesItemID, militaryCodesForAdvancedRadioTower);
+    }
+
+    void RemoveItemsWithID(int itemID, int count)
+    {
+        for (int i = itemsInInventory.Count - 1; i >= 0 && count > 0; i--)
+        {
+            if (itemsInInventory[i].GetItemID() == itemID)
+            {
+                itemsInInventory.RemoveAt(i);
+                count--;
+            }
+        }
     }
     #endregion
 
@@ -560,19 +862,70 @@ public class Location : MonoBehaviour
         return encampmentDefense;
     }
 
+    /// <summary>
+    /// The defence is what the built walls (or the concrete wall), the spiked wall and the wire
+    /// fence give, each in proportion to its condition, so zombies wear it down by damaging them.
+    /// </summary>
     public void UpdateEncampmentDefense()
     {
-        throw new System.NotImplementedException();
+        int defense = 0;
+        defense += DefenseOf(PossibleBuildingsForEncampment.Walls, hasConcreteWall ? concreteWallDefense : wallsDefense);
+        defense += DefenseOf(PossibleBuildingsForEncampment.Gate, spikedWallDefense);
+        defense += DefenseOf(PossibleBuildingsForEncampment.WireFence, wireFenceDefense);
+        encampmentDefense = defense;
     }
 
+    int DefenseOf(PossibleBuildingsForEncampment building, int fullDefense)
+    {
+        int i = (int)building;
+        if (!hasThisBuilding[i])
+        {
+            return 0;
+        }
+        return fullDefense * currentBuildingCondition[i] / buildingCondition[i];
+    }
+
+    /// <summary>
+    /// Under attack while a zombie group stands next to the camp.
+    /// </summary>
     public bool isUnderAttack()
     {
-        throw new System.NotImplementedException();
+        return mapGenerator.HasAnyZombieCharacterNextTo(myPointyHexPoint);
     }
 
+    /// <summary>
+    /// Zombies past the defences hit the camp: its buildings take a red tint until a turn with no
+    /// zombie next to the camp (RefreshForVisuals).
+    /// </summary>
     public void GetHitByZombies()
     {
-        throw new System.NotImplementedException();
+        for (int i = 0; i < numberOfBuildings; i++)
+        {
+            if (hasThisBuilding[i])
+            {
+                encampmentBuildings.transform.GetChild(i).GetComponent<SpriteRenderer>().color = new Color(1, 0.5f, 0.5f);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Counts zombies the spiked wall (4), the electric fence (6) or the traps (7) killed, for the
+    /// attack on the defences to report; other buildings count none.
+    /// </summary>
+    public void AddDefenseKills(int building, int kills)
+    {
+        switch ((PossibleBuildingsForEncampment)building)
+        {
+            case PossibleBuildingsForEncampment.Gate:
+                spikedWallKills += kills;
+                break;
+            case PossibleBuildingsForEncampment.ElectricFence:
+                electricFenceKills += kills;
+                break;
+            case PossibleBuildingsForEncampment.Traps:
+                trapKills += kills;
+                break;
+        }
     }
 
     public int GetSpikedWallKills()
@@ -612,14 +965,17 @@ public class Location : MonoBehaviour
         medBeingCrafted = item;
     }
 
+    /// <summary>
+    /// The item set to be crafted takes its own time to make.
+    /// </summary>
     public void SetCraftTimesAccordingToItem()
     {
-        throw new System.NotImplementedException();
+        currentTimeToFinishCrafting = itemBeingCrafted.GetTimeToMake();
     }
 
     public void SetCraftMedTimesAccordingToItem()
     {
-        throw new System.NotImplementedException();
+        currentTimeToFinishMed = medBeingCrafted.GetTimeToMake();
     }
 
     public int GetCurrentTimeToFinishCrafting()
@@ -657,14 +1013,19 @@ public class Location : MonoBehaviour
         itemsInInventory.Add(new Item(itemBeingCrafted));
     }
 
+    /// <summary>
+    /// A cancelled craft gives back what starting it spent: the item's cost, in the order
+    /// GameManager spends it (wood, construction materials, tools, mechanic pieces, circuits,
+    /// advanced tools).
+    /// </summary>
     public void ReturnCraftCost()
     {
-        throw new System.NotImplementedException();
+        AddResources(itemBeingCrafted.GetCost());
     }
 
     public void ReturnCraftMedCost()
     {
-        throw new System.NotImplementedException();
+        AddResources(medBeingCrafted.GetCost());
     }
     #endregion
 }

@@ -1,3 +1,5 @@
+using System.Linq;
+using Gamelogic.Grids;
 using UnityEngine;
 
 /// <summary>
@@ -22,6 +24,10 @@ public class WalkableNodeCell : MonoBehaviour
     public GameObject GrenadeExplosionEffect;
     public GameObject MolotovExplosionEffect;
     public GameObject razeEffect;
+    /// <summary>
+    /// Child i is the explosion ExplosionCharacter(i) plays.
+    /// </summary>
+    public GameObject explosionCharacterEffects;
 
     /// <summary>
     /// Index of this cell among MapGenerator's children, the number its saved tile is stored under.
@@ -38,14 +44,22 @@ public class WalkableNodeCell : MonoBehaviour
     /// </summary>
     public void ExplosionCharacter(int typeOfExplosion)
     {
-        throw new System.NotImplementedException();
+        explosionCharacterEffects.transform.GetChild(typeOfExplosion).gameObject.SetActive(true);
     }
 
     /// <summary>
     /// Sets up the player's encampment on this cell at the given level; building one sets level 0.
+    /// On a cell with no location yet, MapGenerator.SetEncampment places the camp first (and sets
+    /// it up through this method).
     /// </summary>
     public void SetPlayerEncampmentLevel(int level)
     {
-        throw new System.NotImplementedException();
+        MapGenerator mapGenerator = GameObject.FindGameObjectWithTag("generator").GetComponent<MapGenerator>();
+        PointyHexPoint point = mapGenerator.GetGrid().Points.First(p => mapGenerator.GetGrid()[p] == this);
+        if (!mapGenerator.HasAnyLocation(point))
+        {
+            mapGenerator.SetEncampment(point);
+        }
+        mapGenerator.GetLocationWithThePoint(point).GetComponent<Location>().SetEncampmentLevel(level);
     }
 }

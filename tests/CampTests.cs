@@ -1,0 +1,229 @@
+using System;
+using System.IO;
+using System.Linq;
+using Gamelogic.Grids;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class CampTests : IDisposable
+{
+    readonly string data = Path.Combine(Path.GetTempPath(), "zombie-camp-test-" + Guid.NewGuid());
+    public void Dispose() { Frames.Reset(); if (Directory.Exists(data)) Directory.Delete(data, true); }
+
+    GameScene scene;
+    MapGenerator map => scene.Generator;
+    GameManager manager => scene.Manager;
+    CharacterGroup group => map.selectedCharacterGroup.GetComponent<CharacterGroup>();
+
+    GameScene Start()
+    {
+        scene = GameScene.Load(7, data);
+        Assert.DoesNotContain("exception", scene.TakeOutput());
+        return scene;
+    }
+
+    bool IsFree(PointyHexPoint p) => map.GetGrid().Contains(p) && !map.IsCellRoad(map.GetGrid()[p]) && !map.GetGrid()[p].IsLocation
+        && !map.GetGrid()[p].hexVegetation.activeSelf && !map.HasAnyCharacterGroup(p);
+
+    // The selected group walks to the point and starts a new turn there.
+    void MoveGroupTo(PointyHexPoint point)
+    {
+        map.GetGrid()[group.currentPositionCell].IsOcupied = false;
+        group.currentPositionCell = point;
+        group.currentPositionToGo = point;
+        map.GetGrid()[point].IsOcupied = true;
+        group.ResetActionPoints();
+    }
+
+    // The group sets up a camp where it stands through the build confirmation.
+    Location BuildCampAt(PointyHexPoint point)
+    {
+        MoveGroupTo(point);
+        Assert.DoesNotContain("exception", scene.Run("OnClick_AcceptBuildEncampment"));
+        return map.GetLocationWithThePoint(point).GetComponent<Location>();
+    }
+
+    void Store(Location camp, int itemID, int count)
+    {
+        for (int i = 0; i < count; i++) camp.AddResourceToLocation(new Item(itemID));
+    }
+
+    [Fact]
+    public void J20_AGroupSetsUpACampNamesItAndPacksItUp()
+    {
+        Start();
+        PointyHexPoint point = map.GetGrid().Points.First(IsFree);
+        MoveGroupTo(point);
+        group.GiveItemToGroupAccordingToID(1000);
+        Assert.DoesNotContain("exception", scene.Run("OnClick_SetEncampment"));
+        Assert.True(manager.QuestionConfirmationPanel.activeSelf);
+        Assert.DoesNotContain("exception", scene.Run("OnClick_QuestionPanelYes"));
+        Location camp = map.GetLocationWithThePoint(point).GetComponent<Location>();
+        Assert.Equal(5, camp.GetTypeOfLocation());
+        Assert.DoesNotContain(group.GetItemsInInventory(), item => item.GetItemID() == 1000);
+        Assert.Equal(1, group.actionPoints);
+
+        for (int i = 0; i < 4; i++) group.GetItemsInInventory().Add(new Item(1001));
+        group.GetItemsInInventory().Add(new Item(1005));
+        manager.StoreCharacterGroupResourcesOnStorage(map.selectedCharacterGroup);
+        Assert.Empty(group.GetItemsInInventory().Where(item => item.isUseResource()));
+
+        Assert.DoesNotContain("exception", scene.Run("OnClick_ManageEncampment"));
+        Assert.True(manager.EncampmentManagerPanel.activeSelf);
+        Assert.Equal("4", manager.EncampmentResourcesHolder.transform.GetChild(1).GetComponent<Text>().text);
+        Assert.Equal("1", manager.EncampmentResourcesHolder.transform.GetChild(5).GetComponent<Text>().text);
+
+        manager.EncampmentManagerPanel.transform.GetChild(2).GetComponent<InputField>().text = "Haven";
+        scene.Run("RenameEncampment");
+        scene.Run("OnClick_ManageEncampment");
+        manager.EncampmentManagerPanel.transform.GetChild(2).GetComponent<InputField>().text = "";
+        scene.Run("OnClick_ManageEncampment");
+        Assert.Equal("Haven", manager.EncampmentManagerPanel.transform.GetChild(2).GetComponent<InputField>().text);
+
+        scene.Run("OnClick_PackUp");
+        Assert.DoesNotContain("exception", scene.Run("OnClick_QuestionPanelYes"));
+        Assert.Null(map.GetLocationWithThePoint(point));
+        Assert.False(map.GetGrid()[point].IsLocation);
+        Assert.Contains(group.GetItemsInInventory(), item => item.GetItemID() == 1000);
+        Assert.False(manager.EncampmentManagerPanel.activeSelf);
+    }
+
+    static int Discounted(int cost, bool architect) => !architect || cost == 0 ? cost : Math.Max(cost - 2, 1);
+
+    [Fact]
+    public void J21_ABuildingIsPaidForAndItsBuildersFinishItInTheirTurns()
+    {
+        Start();
+        Location camp = BuildCampAt(map.GetGrid().Points.First(IsFree));
+        Store(camp, 1001, 40);
+        Store(camp, 1002, 12);
+        Store(camp, 1005, 5);
+        scene.Run("OnClick_ManageEncampment");
+        Assert.DoesNotContain("exception", scene.Run("OnMouseClick_PressEncampmentBuilding 3"));
+        Assert.DoesNotContain("exception", scene.Run("PressBuildOnEncampment"));
+        bool architect = group.HasArchitect();
+        Assert.Equal(1, camp.GetIsBuildingThisBuilding(3));
+        Assert.Equal(40 - Discounted(30, architect), camp.GetWoodInNumber());
+        Assert.Equal(12 - Discounted(10, architect), camp.GetConstructionMaterialsNumber());
+        Assert.Equal(5 - Discounted(3, architect), camp.GetToolsNumber());
+
+        // Each of the three survivors is dragged onto the builders' panel.
+        manager.EncampmentAssignWorkersBuild.AddComponent<AssignBuilderDropCard>();
+        for (int i = 0; i < group.GetListOfCharacters().Count; i++)
+        {
+            manager.isDraggingCharacterCard = true;
+            manager.numberOfCharacterCardBeingDragged = i;
+            Assert.DoesNotContain("exception", scene.Run("drop EncampmentAssignWorkersBuild"));
+        }
+        Assert.Equal(3, group.GetNumberOfCharactersBuildBuilding(3));
+
+        // 7 left for 3 builders: three turns.
+        camp.SetCurrentTimesBuildings(3, 7);
+        for (int turn = 1; turn <= 3; turn++)
+        {
+            Assert.False(camp.GetHasThisBuilding(3));
+            Assert.DoesNotContain("exception", scene.Run("MapGenerator.ClickOn_NextTurn"));
+        }
+        Assert.True(camp.GetHasThisBuilding(3));
+        Assert.Equal(0, camp.GetIsBuildingThisBuilding(3));
+        Assert.Equal(200, camp.GetEncampmentDefense());
+    }
+
+    [Fact]
+    public void BuildingMoreThanTheCampHoldsIsRefused()
+    {
+        Start();
+        Location camp = BuildCampAt(map.GetGrid().Points.First(IsFree));
+        Store(camp, 1001, 5);
+        scene.Run("OnClick_ManageEncampment");
+        Assert.DoesNotContain("exception", scene.Run("OnMouseClick_PressEncampmentBuilding 3"));
+        Assert.DoesNotContain("exception", scene.Run("PressBuildOnEncampment"));
+        Assert.Equal(0, camp.GetIsBuildingThisBuilding(3));
+        Assert.Equal(5, camp.GetWoodInNumber());
+    }
+
+    [Fact]
+    public void WallsAndGateRaiseTheDefenceByTheirCondition()
+    {
+        Start();
+        Location camp = BuildCampAt(map.GetGrid().Points.First(IsFree));
+        camp.SetHasThisBuilding((int)Location.PossibleBuildingsForEncampment.Walls, true);
+        camp.RefreshEncampmentBuildings();
+        Assert.Equal(200, camp.GetDefensePoints());
+        camp.SetHasThisBuilding((int)Location.PossibleBuildingsForEncampment.Gate, true);
+        camp.RefreshEncampmentBuildings();
+        Assert.Equal(350, camp.GetDefensePoints());
+
+        // Zombies past the defences wear down what stands.
+        camp.SetCurrentBuildingCondition((int)Location.PossibleBuildingsForEncampment.Walls, 50);
+        camp.DamageRandomBuildings();
+        Assert.True(camp.GetDefensePoints() < 250);
+        camp.SetCurrentBuildingCondition((int)Location.PossibleBuildingsForEncampment.Walls, -1000);
+        camp.SetCurrentBuildingCondition((int)Location.PossibleBuildingsForEncampment.Gate, -1000);
+        camp.SetHasConcreteWall(true);
+        camp.CheckForVisualRepair((int)Location.PossibleBuildingsForEncampment.Walls);
+        Assert.Equal(650, camp.GetDefensePoints());
+    }
+
+    [Fact]
+    public void AnExplorersZoneTypeRaisesItsOwnAreaOfTheLocation()
+    {
+        Start();
+        Location Of(int type) => map.GetListOfLocations().Select(l => l.GetComponent<Location>()).First(l => l.GetTypeOfLocation() == type);
+        Location city = Of(0), town = Of(2);
+
+        // Zone type 3 is the city's fourth area and the town's third.
+        city.IncreaseExploredAreas(3);
+        town.IncreaseExploredAreas(3);
+        Assert.Equal(1, city.GetLocation4ExploredValue());
+        Assert.Equal(0, city.GetLocation3ExploredValue());
+        Assert.Equal(1, town.GetLocation3ExploredValue());
+        city.IncreaseExploredAreas((int)LocationActionZones.LocationActionZones.cleaning);
+        Assert.Equal(1, city.GetLocationActionPercentage());
+
+        for (int turn = 1; turn < 100; turn++) town.IncreaseExploredAreas(3);
+        Assert.True(town.IsAlreadyExplored(3));
+        Assert.False(town.IsAlreadyExplored(5));
+        Assert.False(city.IsAlreadyExplored(3));
+        Assert.Equal(100f / 3, town.GetPercentageOfExploredLocation(), 3);
+    }
+
+    [Fact]
+    public void J14_AFarmGrowsEachTurnAndIsHarvestedWhenReady_LootComesBackAfter200()
+    {
+        Start();
+        TempLocation loot = map.listOfTempLocations.Select(t => t.GetComponent<TempLocation>()).First(t => t.GetTypeOfTempLocation() <= 3);
+        Assert.True(loot.IsReadyToBeLoot());
+        Assert.False(loot.IsReadyToBeLoot());
+        for (int turn = 0; turn < 199; turn++) loot.RefreshTempLocation();
+        Assert.False(loot.IsReadyToBeLoot());
+        loot.RefreshTempLocation();
+        Assert.True(loot.IsReadyToBeLoot());
+
+        // A camp with its water tower stands next to a field; the group works the field.
+        TempLocation farm = map.listOfTempLocations.Select(t => t.GetComponent<TempLocation>())
+            .First(t => map.GetGrid().GetNeighbors(t.myPointyHexPoint).Any(IsFree) && !map.HasAnyCharacterGroup(t.myPointyHexPoint));
+        Location camp = BuildCampAt(map.GetGrid().GetNeighbors(farm.myPointyHexPoint).First(IsFree));
+        camp.SetHasThisBuilding((int)Location.PossibleBuildingsForEncampment.WaterTower, true);
+        farm.SetReadyToBeLooted(0);
+        farm.SetTypeOfTempLocation(5);
+        MoveGroupTo(farm.myPointyHexPoint);
+
+        int rate = farm.GetFarmRatePerTurnValue();
+        farm.RefreshTempLocation();
+        Assert.Equal(rate, farm.GetReadyToBeLootedValue());
+        int food = group.GetItemsInInventory().Count(item => item.IsFood());
+        while (farm.GetReadyToBeLootedValue() + rate < farm.GetFarmReadyValue()) farm.RefreshTempLocation();
+        Assert.Equal(food, group.GetItemsInInventory().Count(item => item.IsFood()));
+        farm.RefreshTempLocation();
+        Assert.Equal(0, farm.GetReadyToBeLootedValue());
+        Assert.Equal(food + 1, group.GetItemsInInventory().Count(item => item.IsFood()));
+
+        // Without water (the tower under a quarter of its condition) the field dries back.
+        for (int turn = 0; turn < 3; turn++) farm.RefreshTempLocation();
+        camp.SetCurrentBuildingCondition((int)Location.PossibleBuildingsForEncampment.WaterTower, 80);
+        farm.RefreshTempLocation();
+        Assert.Equal(2 * rate, farm.GetReadyToBeLootedValue());
+    }
+}
