@@ -186,6 +186,7 @@ public partial class GameManager : MonoBehaviour
                 // The cell is set before the position, sorting and line of sight steps, because
                 // the cell lookup below reads currentPositionCell.
                 newCharGroup.GetComponent<CharacterGroup>().currentPositionCell = aux_pointClicked;
+                newCharGroup.GetComponent<CharacterGroup>().currentPositionToGo = aux_pointClicked;
                 newCharGroup.transform.position = mapGenerator.GetGrid()[aux_pointClicked].transform.position + mapGenerator.characterVecCompensator;
 
                 // The hex tile's sprite sorting order is copied so the new group draws in the same
@@ -194,6 +195,7 @@ public partial class GameManager : MonoBehaviour
                 newCharGroup.GetComponent<CharacterGroup>().SetSortingLayer(sortLayer);
 
                 WalkableNodeCell currnetWalkableNodeCell = mapGenerator.GetGrid()[newCharGroup.GetComponent<CharacterGroup>().currentPositionCell];
+                currnetWalkableNodeCell.IsOcupied = true;
                 newCharGroup.GetComponent<CharacterGroup>().SetLineOfSight();
                 newCharGroup.GetComponent<CharacterGroup>().SetActionPoints(0);
                 newCharGroup.GetComponent<CharacterGroup>().UpdateCharacterAfterMove();
