@@ -1,13 +1,17 @@
-using System.Collections.Generic;
+using Steamworks;
 using UnityEngine;
 
+/// <summary>
+/// Unlocks the game's achievements on Steam by their API names ("tutorial", "radio", ...).
+/// </summary>
 public class SteamAchievements : MonoBehaviour
 {
-    // The achievement names unlocked so far; asking again for one already here changes nothing.
-    public HashSet<string> unlockedAchievements = new HashSet<string>();
-
+    /// <summary>
+    /// Sets the achievement and stores it at once; one already unlocked stays unlocked.
+    /// </summary>
     public void SetUnlockAchievement(string achievementName)
     {
-        unlockedAchievements.Add(achievementName);
+        SteamUserStats.SetAchievement(achievementName);
+        SteamUserStats.StoreStats();
     }
 }

@@ -1,0 +1,33 @@
+// Stand-in for the Steam platform's user stats (SteamUserStats of the Steamworks.NET bindings),
+// written from the game's callers: each achievement set is recorded as unlocked, in memory for the
+// process; nothing reaches Steam.
+using System.Collections.Generic;
+
+namespace Steamworks
+{
+    public static class SteamUserStats
+    {
+        static readonly HashSet<string> unlocked = new HashSet<string>();
+
+        public static bool SetAchievement(string pchName)
+        {
+            unlocked.Add(pchName);
+            return true;
+        }
+
+        public static bool GetAchievement(string pchName, out bool pbAchieved)
+        {
+            pbAchieved = unlocked.Contains(pchName);
+            return true;
+        }
+
+        /// <summary>Sends the stats and achievements set to Steam: here they are already kept.</summary>
+        public static bool StoreStats() => true;
+
+        public static bool ResetAllStats(bool bAchievementsToo)
+        {
+            if (bAchievementsToo) unlocked.Clear();
+            return true;
+        }
+    }
+}
