@@ -17,7 +17,7 @@ using UnityEngine.UI;
 public class GameScene
 {
     /// <summary>The popups and overlays that the scene holds hidden until the game shows them.</summary>
-    static readonly Regex HiddenAtLoad = new Regex("Panel|^Tut|Tooltip|Confirmation|InventoryUI|BattleResume|BlackFader|AttackDialog|ConfirmAction|Animation|Hourglass|InputCodeField|MaximizeConsole|Pointer|savingGameText|EncampmentExtensionManager");
+    static readonly Regex HiddenAtLoad = new Regex("Panel|^Tut|Tooltip|Confirmation|InventoryUI|BattleResume|BlackFader|AttackDialog|ConfirmAction|Animation|Hourglass|InputCodeField|MaximizeConsole|Pointer|savingGameText|EncampmentExtensionManager|AssignWorkers");
 
     /// <summary>The lists the scene holds whole, that the code goes through to their end.</summary>
     static readonly (string, int)[] ListLengths = { ("EncampmentBuildings", 16), ("EncampmentExtensionBuildBuildings", 1),
@@ -123,7 +123,10 @@ public class GameScene
     static IEnumerable<MonoBehaviour> AllBehaviours() => new[] { "manager", "generator", "canvas", "MainCamera" }
         .Select(GameObject.FindGameObjectWithTag).Where(g => g != null).SelectMany(g => g.GetComponentsInChildren<MonoBehaviour>());
 
-    /// <summary>A field of GameManager, or Type.field, then child indices: InventoryUI/16/2.</summary>
+    /// <summary>
+    /// A field of GameManager, or Type.field, or a scene component's own object by its Type, then
+    /// child indices: InventoryUI/16/2, MapGenerator/57 (a map cell).
+    /// </summary>
     public GameObject Resolve(string path)
     {
         var parts = path.Split('/');
@@ -131,9 +134,9 @@ public class GameScene
         string field = parts[0];
         int dot = field.IndexOf('.');
         if (dot > 0) { owner = Component(field.Substring(0, dot)); field = field.Substring(dot + 1); }
-        var info = owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-            ?? throw new MissingFieldException(owner.GetType().Name, field);
-        var value = info.GetValue(owner);
+        var info = owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        object value = info != null ? info.GetValue(owner)
+            : dot < 0 && char.IsUpper(field[0]) ? Component(field) : throw new MissingFieldException(owner.GetType().Name, field);
         var go = value as GameObject ?? (value as Component)?.gameObject ?? throw new ArgumentException(path + " is not a scene object");
         Transform t = go.transform;
         foreach (var index in parts.Skip(1)) t = t.GetChild(int.Parse(index));

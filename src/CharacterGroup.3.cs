@@ -980,6 +980,7 @@ public partial class CharacterGroup : MonoBehaviour
         characterNpcSurvivorUI.transform.GetChild(5).GetComponent<TextMeshPro>().text = GetMaxTotalAttack() + "";
         characterNpcSurvivorUI.transform.GetChild(7).GetComponent<TextMeshPro>().text =
             "HP: " + GetTotalHealthOfAllGroupCombined();
+        UpdateReputationVisual();
     }
 
     /// <summary>

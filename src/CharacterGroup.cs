@@ -2504,11 +2504,13 @@ public partial class CharacterGroup : MonoBehaviour
     }
 
     /// <summary>
-    /// Adds the change to the reputation. There is no clamp, so it can drop below 0.
+    /// Adds the change to the reputation. There is no clamp, so it can drop below 0. The flag over
+    /// the gang, and over its camp, takes the colour of the new tier.
     /// </summary>
     public void SetReputation(int reputationChange)
     {
         currentReputation += reputationChange;
+        UpdateReputationVisual();
     }
 
     public List<int> GetCurrentTradeDeals()

@@ -418,8 +418,16 @@ public partial class GameManager : MonoBehaviour {
 
 			mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup> ().GetItemsInInventory ().Clear ();
 
-			foreach(Item i in aux_itemOnListOfSelectedChars){
-				mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup> ().GetItemsInInventory ().Add (i);
+			// As in the split/join accept, the items the panel marks past the carry limit (the
+			// living members' carry) are removed.
+			int deadCarryValue = 0;
+			foreach (CharacterStats s in aux_currentListOfSelectedChars) {
+				if (s.currentHealth <= 0) {
+					deadCarryValue += s.GetCarryValueOfCharacter ();
+				}
+			}
+			for (int i = 0; i < aux_itemOnListOfSelectedChars.Count && i < GetMaxCarryValueFromListOfStats (aux_currentListOfSelectedChars) - deadCarryValue; i++) {
+				mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup> ().GetItemsInInventory ().Add (aux_itemOnListOfSelectedChars [i]);
 			}
 
 			// Storing costs the group its jobs and all its action points.

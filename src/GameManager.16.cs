@@ -514,9 +514,15 @@ public partial class GameManager : MonoBehaviour
         TooltipPerk.SetActive(false);
     }
 
+    /// <summary>
+    /// The body condition is drawn on the stats panel's figure (children 27 to 32: infected parts
+    /// red, missing limbs pale, prosthetics grey), so it is shown by opening that panel for the
+    /// selected character. The code gives no other view of it.
+    /// </summary>
     public void ShowBodyConditionOfCharacter()
     {
-        
+        characterStatsPanel.SetActive(true);
+        RefreshCharacterStats();
     }
 
     public void OpenInjectZVirusPanel()

@@ -681,12 +681,12 @@ public partial class GameManager : MonoBehaviour
         {
             case 0:
                 // The NPC branch is taken only when auxCharacterGroup exists, there is an NPC
-                // group at the target, and the group is npcSupport. Otherwise the target is
+                // group at the target, and the group is the player's. Otherwise the target is
                 // treated as a zombie.
                 if (auxCharacterGroup &&
                     mapGenerator.HasNPCSurvivorGroup(auxPointToAttackOrMove) &&
                     auxCharacterGroup.GetComponent<CharacterGroup>().SupportFaction ==
-                    CharacterGroup.Faction.npcSupport)
+                    CharacterGroup.Faction.survivor)
                 {
                     // A ranged attack is used at distance 2, or at greater distance up to the
                     // maximum when the group has a sniper on a tower. Any other distance falls

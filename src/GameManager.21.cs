@@ -695,8 +695,9 @@ public partial class GameManager : MonoBehaviour {
 
 	public void PressSaveGame()
 	{
-		// Shows the saving text, then goes to the menu scene through ExitGameplay.
+		// Shows the saving text, saves the session, then goes to the menu scene through ExitGameplay.
 		savingGameText.SetActive (true);
+		StartCoroutine ("SaveLateGame");
 		StartCoroutine ("ExitGameplay");
 	}
 
@@ -757,12 +758,17 @@ public partial class GameManager : MonoBehaviour {
 
     public void PressCloseGameRules()
     {
-        soundClickSelect.Play();
+        CloseExtraInfoPanel();
     }
 
+    /// <summary>
+    /// The game rules are the survival book's pages: opens the extra information panel on the book
+    /// with rule value showing and its entry marked.
+    /// </summary>
     public void SetGameRules(int value)
     {
-        soundClickSelect.Play();
+        currentRuleOpen = value;
+        PressExtraInfoButton(2);
     }
 
     GameObject CreateNotificationOrReUseAndReturn()

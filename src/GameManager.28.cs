@@ -1933,11 +1933,13 @@ public partial class GameManager : MonoBehaviour
             case 232:
                 if (answerNumber == 0)
                 {
-                    // Slot 5 is set to 1 and the airport's Location is marked for plane departure.
-                    // The other answer leaves slot 5 alone.
+                    // Slot 5 is set to 1 and the airport's Location is marked for plane departure,
+                    // which ends the game with the military ending. The other answer leaves slot 5
+                    // alone.
                     GetQuests()[5] = 1;
                     mapGenerator.GetLocationWithThePoint(mapGenerator.GetAirportPoint()).GetComponent<Location>().SetPlaneEvacuationDeparture();
                     ShowQuestUpdateInformation();
+                    SetFinal1Ending();
                 }
                 if (answerNumber == 1)
                 {
@@ -2042,10 +2044,11 @@ public partial class GameManager : MonoBehaviour
                     //enable starting point
                     GetQuests()[6] = 6;
                     // Enabling departure marks the city point's Location and takes every item with
-                    // id 1010 from the group.
+                    // id 1010 from the group; the chopper's departure is the civilian ending.
                     mapGenerator.GetLocationWithThePoint(mapGenerator.GetCityPoint()).GetComponent<Location>().SetChopperDeparture();
                     auxCharacterInEvent.GetComponent<CharacterGroup>().RemoveItemsWithId(1010);
                     ShowQuestUpdateInformation();
+                    SetFinal2Ending();
                 }
                 if (answerNumber == 1)
                 {

@@ -1152,9 +1152,6 @@ public partial class GameManager : MonoBehaviour
         {
             text = "<color=#ff0002>O grupo já está coletando madeira</color>";
         }
-        // The finished string is joined to itself with a newline, so the notice is posted as two
-        // identical lines in one console entry.
-        text = text + "\n" + text;
         base.StartCoroutine(this.SetTextConsoleScrollCorrect(text));
     }
 

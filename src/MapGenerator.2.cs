@@ -348,14 +348,17 @@ public partial class MapGenerator : MonoBehaviour
 
                                 Camera.main.GetComponent<CameraRTS>().target.transform.position = GetLocationWithThePoint(listOfPlayerGroups[i].GetComponent<CharacterGroup>().currentPositionCell).transform.position + new Vector3(0, 60, 0);
                             }
-                            // When city quest stage 4 has finished its countdown, the chopper is
-                            // sent in directly, without calling SetGameEvent.
+                            // When city quest stage 4 has finished its countdown, the chopper
+                            // arrives and event 246 asks the group to board it.
                             if (gameManager.GetQuests()[6] == 4 && gameManager.GetQuests()[7] >= maxturnsEvacuationFinal2 && IsInLocationCity(listOfPlayerGroups[i]))
                             {
                                 gameManager.ShowQuestUpdateInformation();
                                 gameManager.RefuelPanel.SetActive(false);
                                 Camera.main.GetComponent<CameraRTS>().target.transform.position = GetLocationWithThePoint(listOfPlayerGroups[i].GetComponent<CharacterGroup>().currentPositionCell).transform.position + new Vector3(0, 60, 0);
                                 GetLocationWithThePoint(listOfPlayerGroups[i].GetComponent<CharacterGroup>().currentPositionCell).GetComponent<Location>().SetChopperArrive();
+                                hasEventHappen = true;
+                                gameManager.SetGameEvent(246, listOfPlayerGroups[i], j);
+                                infoOnEvent = (246 + ";" + GetIndexOfCharacterGroupForSaving(listOfPlayerGroups[i]) + ";" + j);
                             }
                         }
 

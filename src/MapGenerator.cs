@@ -1668,6 +1668,11 @@ public partial class MapGenerator : MonoBehaviour
                 group.currentPositionCell = nextPoint;
                 grid[nextPoint].IsOcupied = true;
                 playerGroup.transform.position = grid[nextPoint].transform.position + characterVecCompensator;
+                // With camera following on, the camera keeps the walking group in view, as selecting it does.
+                if (gameManager.IsCameraFollowGroup())
+                {
+                    Camera.main.GetComponent<CameraRTS>().target.transform.position = playerGroup.transform.position + new Vector3(0f, 60f, 0f);
+                }
                 group.SetSortingLayer(grid[nextPoint].hexObject.GetComponent<SpriteRenderer>().sortingOrder);
                 group.SetActionPoints(group.actionPoints - 1);
                 group.RefreshActionPointsUI();

@@ -1,12 +1,13 @@
 using System.Linq;
 using Gamelogic.Grids;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 /// <summary>
 /// One hex of MapGenerator's grid: its ground sprites, fog, occupancy, placed mine and the effects
 /// played on it.
 /// </summary>
-public class WalkableNodeCell : MonoBehaviour
+public class WalkableNodeCell : MonoBehaviour, IPointerClickHandler
 {
     public GameObject hexObject;
     public GameObject hexVegetation;
@@ -45,6 +46,15 @@ public class WalkableNodeCell : MonoBehaviour
     public void ExplosionCharacter(int typeOfExplosion)
     {
         explosionCharacterEffects.transform.GetChild(typeOfExplosion).gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// A click on the cell is handed to GameManager.OnClick_MapCell with the cell's point.
+    /// </summary>
+    public void OnPointerClick(PointerEventData eventData)
+    {
+        MapGenerator mapGenerator = GameObject.FindGameObjectWithTag("generator").GetComponent<MapGenerator>();
+        mapGenerator.gameManager.OnClick_MapCell(mapGenerator.GetGrid().Points.First(p => mapGenerator.GetGrid()[p] == this));
     }
 
     /// <summary>

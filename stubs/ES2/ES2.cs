@@ -44,7 +44,7 @@ public static class ES2
     public static void Delete(string identifier)
     {
         var (path, tag) = Parse(identifier);
-        if (tag == null) { File.Delete(path); return; }
+        if (tag == null) { if (File.Exists(path)) File.Delete(path); return; }
         var data = Read(path);
         if (data.Remove(tag)) File.WriteAllText(path, data.ToJsonString());
     }

@@ -17,8 +17,11 @@ namespace UnityEngine
             foreach (var root in roots) root.Wake();
         }
 
-        /// <summary>How many blank entries an array of scene references gets.</summary>
-        public static int ArrayLength = 64;
+        /// <summary>
+        /// How many blank entries an array of scene references gets: enough for the highest index the
+        /// game's code reaches, the perk sprites of the profession perks up to 66.
+        /// </summary>
+        public static int ArrayLength = 67;
 
         /// <summary>
         /// Fills each public field of the component that is null and holds an engine object (a game
