@@ -104,7 +104,10 @@ public class GameScene
             .FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length)
             ?? throw new MissingMethodException(target.GetType().Name, name + " with " + args.Length + " arguments");
         var values = method.GetParameters().Select((p, i) => Argument(args[i], p.ParameterType)).ToArray();
-        if (method.Invoke(target, values) is IEnumerator routine) ((MonoBehaviour)target).StartCoroutine(routine);
+        // The button bound to the method is pressed with the left mouse button.
+        Input.pressed.Add(0);
+        try { if (method.Invoke(target, values) is IEnumerator routine) ((MonoBehaviour)target).StartCoroutine(routine); }
+        finally { Input.pressed.Clear(); }
     }
 
     object Argument(string text, Type type)

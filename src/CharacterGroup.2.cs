@@ -1088,7 +1088,7 @@ public partial class CharacterGroup : MonoBehaviour
     /// Returns a damage roll for the selected throwable: 0 means item 101 and 1 means item 102. Any
     /// other selection returns 0 damage.
     /// </summary>
-    int GetThrowableDamageBeingUse()
+    public int GetThrowableDamageBeingUse()
     {
         Item getThrowableItem;
         int dmgAmount = 0;
@@ -1109,7 +1109,7 @@ public partial class CharacterGroup : MonoBehaviour
     /// <summary>
     /// Removes only one matching item from the inventory. If none is found, nothing happens.
     /// </summary>
-    void RemoveThrowableItem()
+    public void RemoveThrowableItem()
     {
         if (gameManager.currentThrowableSelected == 0)
         {

@@ -306,7 +306,7 @@ public partial class CharacterGroup : MonoBehaviour
         SetMineSetMessageOnChar();
     }
 
-    void SetThrowableItemWeapon(int weaponID, PointyHexPoint thisPoint)
+    public void SetThrowableItemWeapon(int weaponID, PointyHexPoint thisPoint)
     {
 
         // Only IDs 101 and 102 set a sprite. Any other ID is thrown with whatever sprite was last

@@ -1580,27 +1580,16 @@ public partial class MapGenerator : MonoBehaviour
     }
 
     /// <summary>
-    /// Throws the selected item at the point for one action point: the item leaves the inventory,
-    /// its blast plays on the cell, and its damage roll is returned.
+    /// Throws the selected item at the point for one action point: the group throws it (its arc and
+    /// its blast on the cell), it leaves the inventory, and its damage roll is returned.
     /// </summary>
     int ThrowSelectedItem(GameObject attackingGroup, PointyHexPoint point)
     {
         CharacterGroup group = attackingGroup.GetComponent<CharacterGroup>();
         SpendActionPoint(attackingGroup);
-        Item throwable = new Item(gameManager.currentThrowableSelected == 1 ? 102 : 101);
-        group.RemoveItemsWithId(new List<int> { group.GetItemsInInventory().FindIndex(i => i.GetItemID() == throwable.GetItemID()) });
-        if (throwable.GetItemID() == 101)
-        {
-            gameManager.grenadeExplosionSound.Play();
-            grid[point].GrenadeExplosionEffect.SetActive(true);
-            gameManager.PunchCamera();
-        }
-        else
-        {
-            gameManager.molotovExplosionSound.Play();
-            grid[point].MolotovExplosionEffect.SetActive(true);
-        }
-        return Random.Range(throwable.GetMinAttackBonus(), throwable.GetMaxAttackBonus());
+        group.SetThrowableItemWeapon(gameManager.currentThrowableSelected == 1 ? 102 : 101, point);
+        group.RemoveThrowableItem();
+        return group.GetThrowableDamageBeingUse();
     }
 
     // Selection, movement and the map's markers.

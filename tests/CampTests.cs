@@ -1,58 +1,16 @@
 using System;
-using System.IO;
 using System.Linq;
 using Gamelogic.Grids;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class CampTests : IDisposable
+public class CampTests : SceneTest
 {
-    readonly string data = Path.Combine(Path.GetTempPath(), "zombie-camp-test-" + Guid.NewGuid());
-    public void Dispose() { Frames.Reset(); if (Directory.Exists(data)) Directory.Delete(data, true); }
-
-    GameScene scene;
-    MapGenerator map => scene.Generator;
-    GameManager manager => scene.Manager;
-    CharacterGroup group => map.selectedCharacterGroup.GetComponent<CharacterGroup>();
-
-    GameScene Start()
-    {
-        scene = GameScene.Load(7, data);
-        Assert.DoesNotContain("exception", scene.TakeOutput());
-        return scene;
-    }
-
-    bool IsFree(PointyHexPoint p) => map.GetGrid().Contains(p) && !map.IsCellRoad(map.GetGrid()[p]) && !map.GetGrid()[p].IsLocation
-        && !map.GetGrid()[p].hexVegetation.activeSelf && !map.HasAnyCharacterGroup(p);
-
-    // The selected group walks to the point and starts a new turn there.
-    void MoveGroupTo(PointyHexPoint point)
-    {
-        map.GetGrid()[group.currentPositionCell].IsOcupied = false;
-        group.currentPositionCell = point;
-        group.currentPositionToGo = point;
-        map.GetGrid()[point].IsOcupied = true;
-        group.ResetActionPoints();
-    }
-
-    // The group sets up a camp where it stands through the build confirmation.
-    Location BuildCampAt(PointyHexPoint point)
-    {
-        MoveGroupTo(point);
-        Assert.DoesNotContain("exception", scene.Run("OnClick_AcceptBuildEncampment"));
-        return map.GetLocationWithThePoint(point).GetComponent<Location>();
-    }
-
-    void Store(Location camp, int itemID, int count)
-    {
-        for (int i = 0; i < count; i++) camp.AddResourceToLocation(new Item(itemID));
-    }
-
     [Fact]
     public void J20_AGroupSetsUpACampNamesItAndPacksItUp()
     {
-        Start();
+        Start(7);
         PointyHexPoint point = map.GetGrid().Points.First(IsFree);
         MoveGroupTo(point);
         group.GiveItemToGroupAccordingToID(1000);
@@ -94,7 +52,7 @@ public class CampTests : IDisposable
     [Fact]
     public void J21_ABuildingIsPaidForAndItsBuildersFinishItInTheirTurns()
     {
-        Start();
+        Start(7);
         Location camp = BuildCampAt(map.GetGrid().Points.First(IsFree));
         Store(camp, 1001, 40);
         Store(camp, 1002, 12);
@@ -133,7 +91,7 @@ public class CampTests : IDisposable
     [Fact]
     public void BuildingMoreThanTheCampHoldsIsRefused()
     {
-        Start();
+        Start(7);
         Location camp = BuildCampAt(map.GetGrid().Points.First(IsFree));
         Store(camp, 1001, 5);
         scene.Run("OnClick_ManageEncampment");
@@ -146,7 +104,7 @@ public class CampTests : IDisposable
     [Fact]
     public void WallsAndGateRaiseTheDefenceByTheirCondition()
     {
-        Start();
+        Start(7);
         Location camp = BuildCampAt(map.GetGrid().Points.First(IsFree));
         camp.SetHasThisBuilding((int)Location.PossibleBuildingsForEncampment.Walls, true);
         camp.RefreshEncampmentBuildings();
@@ -169,7 +127,7 @@ public class CampTests : IDisposable
     [Fact]
     public void AnExplorersZoneTypeRaisesItsOwnAreaOfTheLocation()
     {
-        Start();
+        Start(7);
         Location Of(int type) => map.GetListOfLocations().Select(l => l.GetComponent<Location>()).First(l => l.GetTypeOfLocation() == type);
         Location city = Of(0), town = Of(2);
 
@@ -192,7 +150,7 @@ public class CampTests : IDisposable
     [Fact]
     public void J14_AFarmGrowsEachTurnAndIsHarvestedWhenReady_LootComesBackAfter200()
     {
-        Start();
+        Start(7);
         TempLocation loot = map.listOfTempLocations.Select(t => t.GetComponent<TempLocation>()).First(t => t.GetTypeOfTempLocation() <= 3);
         Assert.True(loot.IsReadyToBeLoot());
         Assert.False(loot.IsReadyToBeLoot());

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -8,12 +6,8 @@ using Xunit;
 /// <summary>
 /// A group's fights, cards and inventory, from the start.
 /// </summary>
-public class FightTests : IDisposable
+public class FightTests : SceneTest
 {
-    readonly string data = Path.Combine(Path.GetTempPath(), "zombie-test-" + Guid.NewGuid());
-    public void Dispose() { Frames.Reset(); if (Directory.Exists(data)) Directory.Delete(data, true); }
-
-    GameScene scene;
     CharacterGroup player, horde;
 
     /// <summary>
@@ -38,12 +32,30 @@ public class FightTests : IDisposable
     /// <summary>
     /// Attacks the horde as the player's yes to the attack question does.
     /// </summary>
-    string AttackTheHorde()
+    string AttackTheHorde() => AnswerYesToActOn(player, horde);
+
+    [Fact]
+    public void ClickingTheHordeAttacksItAndThrowModeThrowsTheGrenadeAtIt()
     {
-        scene.Manager.questionType = 0;
-        scene.Manager.auxCharacterGroup = player.gameObject;
-        scene.Manager.auxPointToAttackOrMove = horde.currentPositionCell;
-        return scene.Run("OnClick_QuestionPanelYes");
+        StartWithHordeNextToPlayer();
+        player.SetActionPoints(2);
+        string cell = "click MapGenerator/" + map.GetGrid()[horde.currentPositionCell].numberInGrid;
+        int before = horde.numberOfZombies;
+        Run(cell);
+        Assert.Equal(0, manager.questionType);
+        Run("OnClick_QuestionPanelYes");
+        Assert.True(horde.numberOfZombies < before);
+
+        before = horde.numberOfZombies;
+        player.GetItemsInInventory().Add(new Item(101));
+        Run("OnClick_ThrowableItem");
+        Assert.True(map.GetGrid()[horde.currentPositionCell].possibleActionHex.activeSelf);
+        Run(cell);
+        Assert.Equal(7, manager.questionType);
+        Run("OnClick_QuestionPanelYes");
+        Assert.True(horde.numberOfZombies < before);
+        Assert.DoesNotContain(player.GetItemsInInventory(), i => i.GetItemID() == 101);
+        Assert.True(map.GetGrid()[horde.currentPositionCell].GrenadeExplosionEffect.activeSelf);
     }
 
     [Fact]

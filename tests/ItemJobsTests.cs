@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Gamelogic.Grids;
 using UnityEngine;
@@ -10,56 +8,11 @@ using Xunit;
 // The item jobs run from the start, in Spanish (language 1). The map click that picks a hex for
 // split/join or store, and the slot drags that pick items, are not in the first commit's code: the
 // tests set what they would set (aux_pointClicked, numberOfCharacterCardBeingDragged, ...).
-public class ItemJobsTests : IDisposable
+public class ItemJobsTests : SceneTest
 {
-    readonly string data = Path.Combine(Path.GetTempPath(), "zombie-items-test-" + Guid.NewGuid());
-    public void Dispose() { Frames.Reset(); if (Directory.Exists(data)) Directory.Delete(data, true); }
-
-    GameScene scene;
-    MapGenerator map => scene.Generator;
-    GameManager manager => scene.Manager;
-    CharacterGroup group => map.selectedCharacterGroup.GetComponent<CharacterGroup>();
-
-    void Start()
-    {
-        Directory.CreateDirectory(data);
-        Application.persistentDataPath = data;
-        ES2.Save(1, "settings.txt?tag=language");
-        scene = GameScene.Load(7, data);
-        Assert.DoesNotContain("exception", scene.TakeOutput());
-    }
-
-    string Run(string line)
-    {
-        string output = scene.Run(line);
-        Assert.DoesNotContain("exception", output);
-        return output;
-    }
-
     string Text(GameObject go) => go.GetComponent<Text>().text;
     static int[] Ids(IEnumerable<Item> items) => items.Select(i => i.GetItemID()).ToArray();
     void Give(List<Item> inventory, params int[] ids) { foreach (int id in ids) inventory.Add(new Item(id)); }
-
-    bool IsFree(PointyHexPoint p) => map.GetGrid().Contains(p) && !map.IsCellRoad(map.GetGrid()[p]) && !map.GetGrid()[p].IsLocation
-        && !map.GetGrid()[p].hexVegetation.activeSelf && !map.HasAnyCharacterGroup(p);
-
-    // The selected group walks to the point and starts a new turn there.
-    void MoveGroupTo(PointyHexPoint point)
-    {
-        map.GetGrid()[group.currentPositionCell].IsOcupied = false;
-        group.currentPositionCell = point;
-        group.currentPositionToGo = point;
-        map.GetGrid()[point].IsOcupied = true;
-        group.ResetActionPoints();
-    }
-
-    Location BuildCampWhereTheGroupStands()
-    {
-        PointyHexPoint point = map.GetGrid().Points.First(IsFree);
-        MoveGroupTo(point);
-        Run("OnClick_AcceptBuildEncampment");
-        return map.GetLocationWithThePoint(point).GetComponent<Location>();
-    }
 
     int[] Resources(Location camp) => new[] { camp.GetWoodInNumber(), camp.GetConstructionMaterialsNumber(), camp.GetToolsNumber(),
         camp.GetMechanicPiecesNumber(), camp.GetCircuitsNumber(), camp.GetAdvancedToolsNumber() };
@@ -67,7 +20,7 @@ public class ItemJobsTests : IDisposable
     [Fact]
     public void J9_TheInventoryOpensSortsThrowsAwaySwapsWeaponsAndShowsTooltips()
     {
-        Start();
+        Start(7, 1);
         Give(group.GetItemsInInventory(), 2000, 3000, 6000, 1001, 5000);
         Run("OnClick_OpenInventory true");
         Assert.True(manager.InventoryUI.activeSelf);
@@ -133,8 +86,8 @@ public class ItemJobsTests : IDisposable
     [Fact]
     public void J10_TheCampStorageTabTransfersItemsAndScrapsThemOnConfirmation()
     {
-        Start();
-        Location camp = BuildCampWhereTheGroupStands();
+        Start(7, 1);
+        Location camp = BuildCampAt(map.GetGrid().Points.First(IsFree));
         Give(group.GetItemsInInventory(), 2000, 3000, 4000);
         Give(camp.GetItemsInInventory(), 5000, 5001);
         Run("OnClick_ManageEncampment");
@@ -178,7 +131,7 @@ public class ItemJobsTests : IDisposable
     [Fact]
     public void J11_AGroupSplitsOffASurvivorWithItemsAndJoinsItAgain()
     {
-        Start();
+        Start(7, 1);
         PointyHexPoint here = map.GetGrid().Points.First(p => IsFree(p) && map.GetGrid().GetNeighbors(p).Any(IsFree));
         MoveGroupTo(here);
         PointyHexPoint there = map.GetGrid().GetNeighbors(here).First(IsFree);
@@ -235,8 +188,8 @@ public class ItemJobsTests : IDisposable
     [Fact]
     public void J12_AGroupStoresItemsAtItsCampAndTakesResourcesBack()
     {
-        Start();
-        Location camp = BuildCampWhereTheGroupStands();
+        Start(7, 1);
+        Location camp = BuildCampAt(map.GetGrid().Points.First(IsFree));
         Give(group.GetItemsInInventory(), 2000, 1001, 1002, 6000);
         Give(camp.GetItemsInInventory(), 4000, 4001);
         group.ResetActionPoints();

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using Steamworks;
 using UnityEngine;
@@ -9,13 +7,8 @@ using Xunit;
 
 // Options (J26), notifications (J29), the main menu's tooltips (J33), achievements (J36), and the
 // GameManager rules they rest on.
-public class OptionsTests : IDisposable
+public class OptionsTests : SceneTest
 {
-    readonly string data = Path.Combine(Path.GetTempPath(), "zombie-test-" + Guid.NewGuid());
-    public void Dispose() { Frames.Reset(); if (Directory.Exists(data)) Directory.Delete(data, true); }
-
-    static string TextOf(Transform t) => t.GetComponent<Text>().text;
-
     [Fact]
     public void OptionsChangeTheGameAndSettingsKeepTheNewValues()
     {
@@ -129,9 +122,7 @@ public class OptionsTests : IDisposable
     [Fact]
     public void MainMenuButtonTooltipShowsItsTextInTheMenuLanguage()
     {
-        Directory.CreateDirectory(data);
-        Application.persistentDataPath = data;
-        ES2.Save(1, "settings.txt?tag=language");
+        SaveLanguage(1);
         var menu = new GameObject("Menu").GetComponent<MainMenu>();
         var button = new GameObject("PortraitButton").AddComponent<TooltipMainMenu>();
         button.mainmenu = menu;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -9,26 +8,11 @@ using Xunit;
 
 // The panels, console, tutorial, animation and sound jobs (J25, J27, J28, J30 to J32, J34, J35),
 // each run from the start as the scene's buttons run it.
-public class PanelJobsTests : IDisposable
+public class PanelJobsTests : SceneTest
 {
-    readonly string data = Path.Combine(Path.GetTempPath(), "zombie-panels-" + Guid.NewGuid());
-    public void Dispose() { Frames.Reset(); if (Directory.Exists(data)) Directory.Delete(data, true); }
+    GameManager gm => manager;
+    CharacterGroup player => group;
 
-    GameScene scene;
-    GameManager gm => scene.Manager;
-    MapGenerator map => scene.Generator;
-    CharacterGroup player => map.selectedCharacterGroup.GetComponent<CharacterGroup>();
-
-    void Start(int seed = 1, int language = 0)
-    {
-        Directory.CreateDirectory(data);
-        Application.persistentDataPath = data;
-        ES2.Save(language, "settings.txt?tag=language");
-        scene = GameScene.Load(seed, data);
-        Assert.DoesNotContain("exception", scene.TakeOutput());
-    }
-
-    static string TextOf(Transform t) => t.GetComponent<Text>().text;
     static bool Shown(Transform t) => t.gameObject.activeSelf;
     int Plays(string name) => typeof(GameManager).GetFields().Where(f => f.FieldType == typeof(AudioSource) && f.Name.Contains(name))
         .Sum(f => ((AudioSource)f.GetValue(gm)).timesPlayed);
@@ -53,7 +37,7 @@ public class PanelJobsTests : IDisposable
     [Fact]
     public void J25_ExtraInformationShowsObjectivesGangsLocationsAndTheBook()
     {
-        Start();
+        Start(1, 0);
         scene.Run("PressExtraInfoButton 0");
         var quests = gm.ExtraInfoObjectiveHolder.transform.GetChild(1).GetChild(0).GetChild(0).GetChild(0);
         Assert.Equal(new[] { "军方救援", "平民救援" }, new[] { TextOf(quests.GetChild(0).GetChild(1)), TextOf(quests.GetChild(1).GetChild(1)) });
@@ -83,7 +67,7 @@ public class PanelJobsTests : IDisposable
     [Fact]
     public void J27_SavingWritesTheSessionAndLeavesForTheMenuAndTryAgainForgetsIt()
     {
-        Start();
+        Start(1, 0);
         SceneManager.requestedScene = null;
         scene.Run("PressSaveGame");
         Assert.True(gm.savingGameText.activeSelf);
@@ -115,7 +99,7 @@ public class PanelJobsTests : IDisposable
     [Fact]
     public void J28_GameRulesOpenTheSurvivalBookAtTheFirstRuleAndClose()
     {
-        Start();
+        Start(1, 0);
         scene.Run("PressGameRulesButton");
         Assert.True(gm.ExtraInformationPanel.activeSelf && gm.ExtraInfoSurvivalBookHolder.activeSelf);
         Assert.True(Shown(gm.ExtraInformationPanel.transform.GetChild(6).GetChild(1)));
@@ -161,7 +145,7 @@ public class PanelJobsTests : IDisposable
     [Fact]
     public void J31_QuestionPanelAsksBeforeChoppingWoodAndBeforeWalkingAwayFromIt()
     {
-        Start();
+        Start(1, 0);
         player.SetActionPoints(0);
         Assert.Equal("<color=#ff0002>行动点不足</color>\n", scene.Run("PressCollectWood"));
         Assert.False(gm.QuestionConfirmationPanel.activeSelf);
@@ -194,7 +178,7 @@ public class PanelJobsTests : IDisposable
     [Fact]
     public void J32_TutorialStepsBlockMovesUntilTheMapStepsAndTooltipsCloseForGood()
     {
-        Start();
+        Start(1, 0);
         gm.Tut1.SetActive(true); // the scene opens on the tutorial's first step
         Assert.True(gm.AnyTutorialActive());
         string click = FreeCellBeside();
@@ -226,7 +210,7 @@ public class PanelJobsTests : IDisposable
     [Fact]
     public void J34_AxeChopsWhileTheGroupCollectsAndTheButtonsFlashUntilSeen()
     {
-        Start();
+        Start(1, 0);
         var axe = player.characterWoodAxe;
         axe.SetActive(false);
         axe.transform.SetParent(player.transform, false); // the group's prefab holds its axe
@@ -270,7 +254,7 @@ public class PanelJobsTests : IDisposable
     [Fact]
     public void J35_ADeathByTheVirusCriesAndFadesTheMusicForTheSadSongAndTheBruteBringsItsOwn()
     {
-        Start(3);
+        Start(3, 0);
         gm.SetCurrentMusicPlaying(gm.music1); // the track the scene plays
         gm.music1.Play();
         var victim = player.GetListOfCharacters()[0];

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using Gamelogic.Grids;
 using UnityEngine;
@@ -10,23 +8,15 @@ using Xunit;
 /// Gangs, events and endings, from the start: diplomacy (J16), trade (J17), events (J18) and
 /// endings (J19).
 /// </summary>
-public class PeopleJobsTests : IDisposable
+public class PeopleJobsTests : SceneTest
 {
-    readonly string data = Path.Combine(Path.GetTempPath(), "zombie-people-test-" + Guid.NewGuid());
-    public void Dispose() { Frames.Reset(); if (Directory.Exists(data)) Directory.Delete(data, true); }
-
-    GameScene scene;
-    GameManager manager => scene.Manager;
-    MapGenerator map => scene.Generator;
     CharacterGroup player, gang;
     Transform Chat(int i) => manager.DiplomaticChatPanel.transform.GetChild(i);
     Transform Event(int i) => manager.EventPanel.transform.GetChild(i);
 
     void Start()
     {
-        Directory.CreateDirectory(data);
-        scene = GameScene.Load(3, data);
-        Ok(scene.TakeOutput());
+        Start(3);
         player = map.selectedCharacterGroup.GetComponent<CharacterGroup>();
         gang = map.GetListOfCharactersGroup().Select(g => g.GetComponent<CharacterGroup>()).First(g => g.SupportFaction == CharacterGroup.Faction.npcSurvivor);
     }
@@ -50,10 +40,7 @@ public class PeopleJobsTests : IDisposable
     /// </summary>
     string TalkToTheGang()
     {
-        manager.questionType = 0;
-        manager.auxCharacterGroup = player.gameObject;
-        manager.auxPointToAttackOrMove = gang.currentPositionCell;
-        string output = scene.Run("OnClick_QuestionPanelYes");
+        string output = AnswerYesToActOn(player, gang);
         Assert.True(manager.AttackDialogPanelChoice.activeSelf);
         return output + scene.Run("PressDialogueFromChoice");
     }

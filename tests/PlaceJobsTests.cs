@@ -1,56 +1,29 @@
-using System;
-using System.IO;
 using System.Linq;
 using Gamelogic.Grids;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class PlaceJobsTests : IDisposable
+public class PlaceJobsTests : SceneTest
 {
-    readonly string data = Path.Combine(Path.GetTempPath(), "zombie-places-test-" + Guid.NewGuid());
-    public void Dispose() { Frames.Reset(); if (Directory.Exists(data)) Directory.Delete(data, true); }
+    // Here a free cell also has no temp location.
+    protected override bool IsFree(PointyHexPoint p) => base.IsFree(p) && !map.HasAnyTempLocation(p);
 
-    GameScene scene;
-    MapGenerator map => scene.Generator;
-    GameManager manager => scene.Manager;
-    CharacterGroup group => map.selectedCharacterGroup.GetComponent<CharacterGroup>();
-
-    void Start() => Assert.DoesNotContain("exception", (scene = GameScene.Load(7, data)).TakeOutput());
-
-    string Run(string line)
+    // The move also refreshes the group's info, as the scene shows it.
+    protected override void MoveGroupTo(PointyHexPoint point)
     {
-        string output = scene.Run(line);
-        return output.Contains("exception") ? throw new Exception(line + ": " + output) : output;
-    }
-
-    bool IsFree(PointyHexPoint p) => map.GetGrid().Contains(p) && !map.IsCellRoad(map.GetGrid()[p]) && !map.GetGrid()[p].IsLocation
-        && !map.GetGrid()[p].hexVegetation.activeSelf && !map.HasAnyCharacterGroup(p) && !map.HasAnyTempLocation(p);
-
-    // The selected group walks to the point and starts a new turn there.
-    void MoveGroupTo(PointyHexPoint point)
-    {
-        map.GetGrid()[group.currentPositionCell].IsOcupied = false;
-        group.currentPositionCell = point;
-        group.currentPositionToGo = point;
-        map.GetGrid()[point].IsOcupied = true;
-        group.ResetActionPoints();
+        base.MoveGroupTo(point);
         manager.ShowAndRefreshCharacterGroupInfo(map.selectedCharacterGroup);
     }
 
     Location BuildCampWith(params int[] buildings)
     {
         PointyHexPoint point = map.GetGrid().Points.First(p => IsFree(p) && map.GetGrid().GetNeighbors(p).Count(IsFree) >= 2);
-        MoveGroupTo(point);
-        Run("OnClick_AcceptBuildEncampment");
-        Location camp = map.GetLocationWithThePoint(point).GetComponent<Location>();
+        Location camp = BuildCampAt(point);
         foreach (int building in buildings) camp.SetHasThisBuilding(building, true);
         camp.RefreshEncampmentBuildings();
         return camp;
     }
-
-    static void Store(Location camp, int itemID, int count) =>
-        Enumerable.Range(0, count).ToList().ForEach(_ => camp.AddResourceToLocation(new Item(itemID)));
 
     // The card slots of a list, hidden as the scene holds them until a survivor takes one.
     static Transform Slots(Transform list, int count = 4)
@@ -74,7 +47,7 @@ public class PlaceJobsTests : IDisposable
     [Fact]
     public void J13_SurvivorsExploreACityZoneTurnByTurn_AndAGroupInTheForestChopsWood()
     {
-        Start();
+        Start(7);
         Location city = map.GetListOfLocations().Select(l => l.GetComponent<Location>()).First(l => l.GetTypeOfLocation() == 0);
         Run("click mapGenerator/" + map.GetGrid()[city.myPointyHexPoint].numberInGrid);
         Run("MapGenerator.ClickOn_NextTurn");
@@ -128,7 +101,7 @@ public class PlaceJobsTests : IDisposable
     [Fact]
     public void J22_AFarmIsBoughtBesideTheWateredCampAndItsWorkersGrowIt()
     {
-        Start();
+        Start(7);
         Location camp = BuildCampWith((int)Location.PossibleBuildingsForEncampment.WaterTower);
         Store(camp, 1001, 20);
         Store(camp, 1002, 3);
@@ -180,7 +153,7 @@ public class PlaceJobsTests : IDisposable
     [Fact]
     public void J23_CampFacilitiesTakeTheirWatchersTraineesAndSwitchesAndAMineIsLaid()
     {
-        Start();
+        Start(7);
         Location camp = BuildCampWith(1, 6, 10, 14);
         Run("OnClick_ManageEncampment");
 
@@ -231,7 +204,7 @@ public class PlaceJobsTests : IDisposable
     [Fact]
     public void J24_TheWorkshopCraftsAKnifeWithItsCrafters_TheLabAsksForItsExpert()
     {
-        Start();
+        Start(7);
         Location camp = BuildCampWith(12, 13);
         foreach (int id in new[] { 1001, 1002, 1005 }) Store(camp, id, 10);
         Run("OnClick_ManageEncampment");

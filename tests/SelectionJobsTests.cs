@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -8,77 +6,74 @@ using Xunit;
 /// <summary>
 /// Selecting and moving groups, the character card, dismissing and the cheats, from the start.
 /// </summary>
-public class SelectionJobsTests : IDisposable
+public class SelectionJobsTests : SceneTest
 {
-    readonly string data = Path.Combine(Path.GetTempPath(), "zombie-test-" + Guid.NewGuid());
-    public void Dispose() { Frames.Reset(); if (Directory.Exists(data)) Directory.Delete(data, true); }
-
     [Fact]
     public void SelectingAGroupTurningItsPortraitsAndMovingItByAClickFollowedByTheCamera()
     {
-        var scene = GameScene.Load(1, data);
+        Start(1);
         var gm = scene.Manager;
         var map = scene.Generator;
         var player = map.selectedCharacterGroup.GetComponent<CharacterGroup>();
         var corner = gm.CharacterUI_ContainerCorner.transform.GetChild(0).GetChild(0).GetChild(0).GetComponent<Image>();
 
-        Run(scene, "SelectNextPlayerGroup");
+        Run("SelectNextPlayerGroup");
         Assert.Same(player.gameObject, map.selectedCharacterGroup);
         Assert.Equal("3/" + gm.GetCharacterMaxLimit(), gm.CharacterSelectionUI.transform.GetChild(6).GetComponent<Text>().text);
         var firstPortrait = corner.sprite;
-        Run(scene, "PressPreviousPortrait");
+        Run("PressPreviousPortrait");
         Assert.Equal(2, player.currentIndexOfFrontCharacter);
         Assert.NotSame(firstPortrait, corner.sprite);
-        Run(scene, "PressNextPortrait");
+        Run("PressNextPortrait");
         Assert.Equal(0, player.currentIndexOfFrontCharacter);
         Assert.Same(firstPortrait, corner.sprite);
 
-        Assert.Contains("ButtonFollowGroupCamear/2: ON", Run(scene, "CameraFollowsGroup") + Run(scene, "show ButtonFollowGroupCamear"));
+        Assert.Contains("ButtonFollowGroupCamear/2: ON", Run("CameraFollowsGroup") + Run("show ButtonFollowGroupCamear"));
         var home = player.currentPositionCell;
-        Run(scene, "OnClick_SetEncampment");
-        Run(scene, "OnClick_QuestionPanelYes");
-        Run(scene, "PressCollectWood");
-        Run(scene, "OnClick_QuestionPanelYes");
+        Run("OnClick_SetEncampment");
+        Run("OnClick_QuestionPanelYes");
+        Run("PressCollectWood");
+        Run("OnClick_QuestionPanelYes");
         Assert.True(player.isChoppingWood);
 
         // A click on the map while the inventory is open does nothing.
         var grid = map.GetGrid();
         var to = grid.GetNeighbors(player.currentPositionCell).First(p => !grid[p].IsOcupied);
         gm.InventoryUI.SetActive(true);
-        Run(scene, "click mapGenerator/" + grid[to].numberInGrid);
+        Run("click mapGenerator/" + grid[to].numberInGrid);
         Assert.False(gm.QuestionConfirmationPanel.activeSelf);
         gm.InventoryUI.SetActive(false);
 
         // The move would stop the wood collecting, so it is asked first; the yes sets it.
-        Run(scene, "click mapGenerator/" + grid[to].numberInGrid);
+        Run("click mapGenerator/" + grid[to].numberInGrid);
         Assert.True(gm.QuestionConfirmationPanel.activeSelf);
         Assert.Equal(4, gm.questionType);
-        Run(scene, "OnClick_QuestionPanelYes");
+        Run("OnClick_QuestionPanelYes");
         Assert.False(player.isChoppingWood);
         Assert.True(grid[to].TargetHexPosition.activeSelf);
 
         // Both action points went on the camp and the wood, so the group sets off next turn.
-        Run(scene, "MapGenerator.ClickOn_NextTurn");
+        Run("MapGenerator.ClickOn_NextTurn");
         Assert.Equal(home, player.currentPositionCell);
-        Run(scene, "MapGenerator.ClickOn_NextTurn");
+        Run("MapGenerator.ClickOn_NextTurn");
         Assert.Equal(to, player.currentPositionCell);
         Assert.True(grid[to].IsOcupied);
         var camera = Camera.main.GetComponent<CameraRTS>().target.transform;
         Assert.Equal(player.transform.position + new Vector3(0f, 60f, 0f), camera.position);
-        Run(scene, "SelectHomePoint");
+        Run("SelectHomePoint");
         Assert.Equal(grid[home].transform.position + new Vector3(0f, 60f, 0f), camera.position);
     }
 
     [Fact]
     public void TheCharacterCardSpendsLevelPointsOnAStatAndAPerkAndRenamesTheCharacter()
     {
-        var scene = GameScene.Load(1, data);
+        Start(1);
         var gm = scene.Manager;
         var panel = gm.characterStatsPanel.transform;
         var c = scene.Generator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[1];
         c.IncreaseXP(130);
 
-        Run(scene, "OnClick_CharacterCard 1");
+        Run("OnClick_CharacterCard 1");
         Assert.True(gm.characterStatsPanel.activeSelf);
         Assert.True(gm.characterGroupListingList[1].transform.GetChild(6).gameObject.activeSelf);
         Assert.Equal(c.CharacterName, panel.GetChild(3).GetComponent<InputField>().text);
@@ -86,16 +81,16 @@ public class SelectionJobsTests : IDisposable
         Assert.Equal("2", panel.GetChild(43).GetChild(0).GetChild(0).GetComponent<Text>().text);
 
         int strength = c.GetStrengh();
-        Run(scene, "IncreaseStatButton 0");
+        Run("IncreaseStatButton 0");
         Assert.Equal("" + (strength + 1), panel.GetChild(8).GetComponent<Text>().text);
         Assert.Equal(1, c.unspendedLevelPoint);
 
         // Perk 1 needs perk 0 first: picking it offers nothing to accept.
-        Run(scene, "SelectPerk 1");
+        Run("SelectPerk 1");
         Assert.False(panel.GetChild(49).GetChild(3).gameObject.activeSelf);
-        Run(scene, "SelectPerk 3");
+        Run("SelectPerk 3");
         Assert.True(panel.GetChild(49).GetChild(2).GetChild(3).GetChild(1).gameObject.activeSelf);
-        Run(scene, "PressAcceptPerk");
+        Run("PressAcceptPerk");
         Assert.Contains(3, c.GetPerkList());
         Assert.False(panel.GetChild(43).gameObject.activeSelf);
 
@@ -106,23 +101,23 @@ public class SelectionJobsTests : IDisposable
         Assert.Equal("目光如炬", gm.TooltipPerk.transform.GetChild(1).GetComponent<Text>().text);
 
         bool moreStats = panel.GetChild(58).gameObject.activeSelf;
-        Run(scene, "ShowMoreStatsOfCharacter");
+        Run("ShowMoreStatsOfCharacter");
         Assert.Equal(!moreStats, panel.GetChild(58).gameObject.activeSelf);
-        Run(scene, "ShowStatsOnPress characterStatsPanel/8");
+        Run("ShowStatsOnPress characterStatsPanel/8");
         Assert.Equal(1.04f, panel.GetChild(8).GetComponent<RectTransform>().localScale.x);
 
         panel.GetChild(3).GetComponent<InputField>().text = "Zed";
-        Run(scene, "RenameCharacter");
+        Run("RenameCharacter");
         Assert.Equal("Zed", c.CharacterName);
 
-        Run(scene, "OnClick_CloseCharacterCard");
+        Run("OnClick_CloseCharacterCard");
         Assert.False(gm.characterStatsPanel.activeSelf);
         Assert.False(gm.TooltipPerk.activeSelf);
         Assert.False(gm.characterGroupListingList[1].transform.GetChild(6).gameObject.activeSelf);
 
         // The body condition shows on the panel's figure: an infected head in red.
         c.InfectedInTheHead = true;
-        Run(scene, "ShowBodyConditionOfCharacter");
+        Run("ShowBodyConditionOfCharacter");
         Assert.True(gm.characterStatsPanel.activeSelf);
         Assert.Equal(new Color(1f, 0f, 0f), panel.GetChild(27).GetComponent<Image>().color);
     }
@@ -130,87 +125,80 @@ public class SelectionJobsTests : IDisposable
     [Fact]
     public void ADismissedSurvivorLeavesTheGroupAndAnInfectedOneTakesAction()
     {
-        var scene = GameScene.Load(1, data);
+        Start(1);
         var gm = scene.Manager;
         var player = scene.Generator.selectedCharacterGroup.GetComponent<CharacterGroup>();
         var leaving = player.GetListOfCharacters()[2];
         var bitten = player.GetListOfCharacters()[0];
 
-        Run(scene, "OnClick_CharacterCard 2");
-        Run(scene, "OnClick_DismissSurvivor");
+        Run("OnClick_CharacterCard 2");
+        Run("OnClick_DismissSurvivor");
         Assert.True(gm.QuestionConfirmationPanel.activeSelf);
-        Run(scene, "OnClick_QuestionPanelYes");
+        Run("OnClick_QuestionPanelYes");
         Assert.True(leaving.isCharacterLeaving);
         Assert.Equal("Leaving", gm.characterGroupListingList[2].transform.GetChild(3).GetChild(1).GetComponent<Text>().text);
 
-        Run(scene, "OnClick_CharacterCard 0");
-        Run(scene, "OpenInjectZVirusPanel");
-        Run(scene, "PressInfectBodyPart 2");
-        Run(scene, "MapGenerator.ClickOn_NextTurn");
+        Run("OnClick_CharacterCard 0");
+        Run("OpenInjectZVirusPanel");
+        Run("PressInfectBodyPart 2");
+        Run("MapGenerator.ClickOn_NextTurn");
         Assert.DoesNotContain(leaving, player.GetListOfCharacters());
         Assert.Equal(1, bitten.TurnsInfected);
 
-        Run(scene, "OnClick_TakeActionCharacter");
+        Run("OnClick_TakeActionCharacter");
         Assert.True(gm.EventPanel.activeSelf);
         Assert.Equal(1, gm.currentEventNumber);
         Assert.Same(player.gameObject, gm.characterGroupInEvent);
 
         // No dismissing while the event is open.
-        Assert.Contains("行动暂不可用。", Run(scene, "OnClick_DismissSurvivor"));
+        Assert.Contains("行动暂不可用。", Run("OnClick_DismissSurvivor"));
         Assert.False(gm.QuestionConfirmationPanel.activeSelf);
     }
 
     [Fact]
     public void TheZVirusAndCheatsPanelsAndTheConsoleCodes()
     {
-        var scene = GameScene.Load(1, data);
+        Start(1);
         var gm = scene.Manager;
         var map = scene.Generator;
         var infect = gm.characterStatsPanel.transform.GetChild(52);
         var c = map.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[1];
 
-        Run(scene, "PressCheats");
+        Run("PressCheats");
         Assert.True(gm.CheatsPanel.activeSelf);
-        Run(scene, "CloseCheatsPanel");
+        Run("CloseCheatsPanel");
         Assert.False(gm.CheatsPanel.activeSelf);
 
-        Run(scene, "OnClick_CharacterCard 1");
-        Run(scene, "OpenInjectZVirusPanel");
+        Run("OnClick_CharacterCard 1");
+        Run("OpenInjectZVirusPanel");
         Assert.True(infect.gameObject.activeSelf);
         Assert.True(infect.GetChild(2).gameObject.activeSelf);
-        Assert.NotEqual("", Run(scene, "PressInfectBodyPart 0"));
+        Assert.NotEqual("", Run("PressInfectBodyPart 0"));
         Assert.True(c.InfectedInTheHead);
         Assert.False(infect.gameObject.activeSelf);
         Assert.Equal(new Color(1f, 0f, 0f), gm.characterStatsPanel.transform.GetChild(27).GetComponent<Image>().color);
         Assert.True(gm.characterGroupListingList[1].GetComponent<CardListing>().warningSign.activeSelf);
         // The infected head can't be picked again.
-        Run(scene, "OpenInjectZVirusPanel");
+        Run("OpenInjectZVirusPanel");
         Assert.False(infect.GetChild(2).gameObject.activeSelf);
         Assert.True(infect.GetChild(3).gameObject.activeSelf);
-        Run(scene, "CloseInjectZVirusPanel");
+        Run("CloseInjectZVirusPanel");
         Assert.False(infect.gameObject.activeSelf);
 
         var text = gm.TextInputed.GetComponent<Text>();
         text.text = "SetCheatsOn";
-        Run(scene, "InputText");
+        Run("InputText");
         Assert.True(gm.ButtonCheats.activeSelf);
         // Codes are case-sensitive: a wrong one does nothing.
         text.text = "seeall";
-        Assert.Equal("", Run(scene, "InputText"));
+        Assert.Equal("", Run("InputText"));
         Assert.Contains(map.GetGrid().Points, p => map.GetGrid()[p].fogHex.activeSelf);
         text.text = "SeeAll";
-        Assert.Contains("Everything is visible", Run(scene, "InputText"));
+        Assert.Contains("Everything is visible", Run("InputText"));
         Assert.DoesNotContain(map.GetGrid().Points, p => map.GetGrid()[p].fogHex.activeSelf);
         text.text = "SetCheatsOff";
-        Run(scene, "InputText");
+        Run("InputText");
         Assert.False(gm.ButtonCheats.activeSelf);
         Assert.False(gm.InputCodeField.activeSelf);
-    }
-
-    static string Run(GameScene scene, string line)
-    {
-        string output = scene.Run(line);
-        Assert.DoesNotContain("exception", output);
-        return output;
     }
 }

@@ -1,21 +1,14 @@
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class StartTests : IDisposable
+public class StartTests : SceneTest
 {
-    readonly string data = Path.Combine(Path.GetTempPath(), "zombie-test-" + Guid.NewGuid());
-    public void Dispose() { Frames.Reset(); if (Directory.Exists(data)) Directory.Delete(data, true); }
-
     [Fact]
     public void StartLaysOutTheMapWithItsGroupsAndWritesTheLabels()
     {
-        var scene = GameScene.Load(7, data);
-        Assert.DoesNotContain("exception", scene.TakeOutput());
-        var map = scene.Generator;
+        Start(7);
 
         Assert.Equal(map.mapWidth * map.mapHeight, map.GetGrid().Points.Count());
         var types = map.GetListOfLocations().Select(l => l.GetComponent<Location>().GetTypeOfLocation()).ToList();
@@ -40,9 +33,7 @@ public class StartTests : IDisposable
     [Fact]
     public void StartReadsTheLanguageAndOptionsFromSettings()
     {
-        Directory.CreateDirectory(data);
-        UnityEngine.Application.persistentDataPath = data;
-        ES2.Save(1, "settings.txt?tag=language");
+        SaveLanguage(1);
         ES2.Save(false, "settings.txt?tag=hasGrids");
         var scene = GameScene.Load(7, data);
         Assert.Equal(1, scene.Manager.GetLanguage());

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Gamelogic.Grids;
 using UnityEngine;
@@ -12,20 +10,9 @@ using Xunit;
 /// on: what a zombie group does next to survivors, which cells are free, what the player sees, and
 /// the lost game.
 /// </summary>
-public class TurnTests : IDisposable
+public class TurnTests : SceneTest
 {
-    readonly string data = Path.Combine(Path.GetTempPath(), "zombie-turn-test-" + Guid.NewGuid());
-    public void Dispose() { Frames.Reset(); if (Directory.Exists(data)) Directory.Delete(data, true); }
-
-    GameScene scene;
-    MapGenerator map => scene.Generator;
-    CharacterGroup player => map.selectedCharacterGroup.GetComponent<CharacterGroup>();
-
-    void Start(int seed)
-    {
-        scene = GameScene.Load(seed, data);
-        Assert.DoesNotContain("exception", scene.TakeOutput());
-    }
+    CharacterGroup player => group;
 
     List<CharacterGroup> Zombies() => map.GetListOfCharactersGroup().Select(g => g.GetComponent<CharacterGroup>())
         .Where(g => g.isCharacterGroupActive && g.SupportFaction == CharacterGroup.Faction.zombie).ToList();

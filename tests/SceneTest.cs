@@ -1,0 +1,91 @@
+using System;
+using System.IO;
+using Gamelogic.Grids;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// What the tests that open the game scene share: a data folder of their own, deleted with the
+/// engine's clock after each test; the scene and its map, manager and selected group; the start;
+/// and the moves and clicks more than one class makes.
+/// </summary>
+public abstract class SceneTest : IDisposable
+{
+    protected readonly string data;
+
+    protected SceneTest() => data = Path.Combine(Path.GetTempPath(), "zombie-" + GetType().Name + "-" + Guid.NewGuid());
+
+    public void Dispose() { Frames.Reset(); if (Directory.Exists(data)) Directory.Delete(data, true); }
+
+    protected GameScene scene;
+    protected MapGenerator map => scene.Generator;
+    protected GameManager manager => scene.Manager;
+    protected CharacterGroup group => map.selectedCharacterGroup.GetComponent<CharacterGroup>();
+
+    /// <summary>Saves the language in the data folder's settings, where the start reads it.</summary>
+    protected void SaveLanguage(int language)
+    {
+        Directory.CreateDirectory(data);
+        Application.persistentDataPath = data;
+        ES2.Save(language, "settings.txt?tag=language");
+    }
+
+    /// <summary>
+    /// Opens the scene with the seed, in the saved language if one is given (else with no
+    /// settings saved), and checks that the start threw nothing.
+    /// </summary>
+    protected GameScene Start(int seed, int? language = null)
+    {
+        if (language.HasValue) SaveLanguage(language.Value);
+        scene = GameScene.Load(seed, data);
+        Assert.DoesNotContain("exception", scene.TakeOutput());
+        return scene;
+    }
+
+    /// <summary>Runs a command line, fails on an exception in what it printed, and returns that.</summary>
+    protected string Run(string line)
+    {
+        string output = scene.Run(line);
+        Assert.False(output.Contains("exception"), line + ": " + output);
+        return output;
+    }
+
+    protected static string TextOf(Transform t) => t.GetComponent<Text>().text;
+
+    /// <summary>A cell on the map with no road, location, forest or group.</summary>
+    protected virtual bool IsFree(PointyHexPoint p) => map.GetGrid().Contains(p) && !map.IsCellRoad(map.GetGrid()[p]) && !map.GetGrid()[p].IsLocation
+        && !map.GetGrid()[p].hexVegetation.activeSelf && !map.HasAnyCharacterGroup(p);
+
+    // The selected group walks to the point and starts a new turn there.
+    protected virtual void MoveGroupTo(PointyHexPoint point)
+    {
+        map.GetGrid()[group.currentPositionCell].IsOcupied = false;
+        group.currentPositionCell = point;
+        group.currentPositionToGo = point;
+        map.GetGrid()[point].IsOcupied = true;
+        group.ResetActionPoints();
+    }
+
+    // The group sets up a camp where it stands through the build confirmation.
+    protected Location BuildCampAt(PointyHexPoint point)
+    {
+        MoveGroupTo(point);
+        Run("OnClick_AcceptBuildEncampment");
+        return map.GetLocationWithThePoint(point).GetComponent<Location>();
+    }
+
+    protected static void Store(Location camp, int itemID, int count)
+    {
+        for (int i = 0; i < count; i++) camp.AddResourceToLocation(new Item(itemID));
+    }
+
+    /// <summary>The player's yes to acting on the target's cell, as the attack question (type 0) asks it.</summary>
+    protected string AnswerYesToActOn(CharacterGroup actor, CharacterGroup target)
+    {
+        manager.questionType = 0;
+        manager.auxCharacterGroup = actor.gameObject;
+        manager.auxPointToAttackOrMove = target.currentPositionCell;
+        return scene.Run("OnClick_QuestionPanelYes");
+    }
+}
