@@ -2595,6 +2595,25 @@ public partial class CharacterGroup : MonoBehaviour
         mapGenerator.GetGrid()[currentPositionCell].IsOcupied = true;
         SetSortingLayer(mapGenerator.GetGrid()[currentPositionCell].hexObject.GetComponent<SpriteRenderer>().sortingOrder);
 
+        // A mine that the player set blows under a zombie or gang group that walks onto its cell.
+        WalkableNodeCell cell = mapGenerator.GetGrid()[currentPositionCell];
+        if (cell.hasProxMine && SupportFaction != Faction.survivor)
+        {
+            cell.hasProxMine = false;
+            cell.proxMine.SetActive(false);
+            cell.GrenadeExplosionEffect.SetActive(true);
+            gameManager.grenadeExplosionSound.Play();
+            if (SupportFaction == Faction.zombie)
+            {
+                ZombieTakeDamageFromProxMine();
+            }
+            else
+            {
+                NPCGroupTakeDamageFromProxMine();
+            }
+            UpdateCharacterGroup(2);
+        }
+
         Vector3 targetPosition = mapGenerator.GetGrid()[currentPositionCell].transform.position + mapGenerator.characterVecCompensator;
         LeanTween.cancel(gameObject);
         // A path of four points, a Bezier curve as LeanTween takes it, here a straight line.

@@ -59,6 +59,21 @@ public class FightTests : SceneTest
     }
 
     [Fact]
+    public void AMineThePlayerSetBlowsUnderTheHordeThatWalksOntoIt()
+    {
+        StartWithHordeNextToPlayer();
+        player.GetItemsInInventory().Add(new Item(104));
+        Run("PressProximityMine");
+        var mined = player.currentPositionCell;
+        Assert.True(map.GetGrid()[mined].hasProxMine);
+        player.MoveNPCGroupTo(map.GetGrid().GetNeighbors(mined).First(p => !map.GetGrid()[p].IsOcupied));
+        int before = horde.GetListOfCharacters().Count;
+        horde.MoveZombieGroup(mined);
+        Assert.True(horde.GetListOfCharacters().Count < before);
+        Assert.False(map.GetGrid()[mined].hasProxMine);
+    }
+
+    [Fact]
     public void PlayerGroupFightsTheHordeNextToItInMeleeAndWithAFirearm()
     {
         StartWithHordeNextToPlayer();
