@@ -91,6 +91,7 @@ public class GameScene
             case "enter": Send<IPointerEnterHandler>(args[0], h => h.OnPointerEnter(new PointerEventData())); return;
             case "exit": Send<IPointerExitHandler>(args[0], h => h.OnPointerExit(new PointerEventData())); return;
             case "show": Show(Resolve(args[0])); return;
+            case "type": Resolve(args[0]).GetComponent<Text>().text = string.Join(" ", args.Skip(1)); return;
         }
         object target = Manager;
         string name = verb;

@@ -5,9 +5,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The item jobs run from the start, in Spanish (language 1). The map click that picks a hex for
-// split/join or store, and the slot drags that pick items, are not in the first commit's code: the
-// tests set what they would set (aux_pointClicked, numberOfCharacterCardBeingDragged, ...).
+// The item jobs run from the start, in Spanish (language 1). The slot drags that pick items are not
+// in the first commit's code: the tests set what they would set (numberOfCharacterCardBeingDragged,
+// ...).
 public class ItemJobsTests : SceneTest
 {
     string Text(GameObject go) => go.GetComponent<Text>().text;
@@ -148,8 +148,7 @@ public class ItemJobsTests : SceneTest
         Assert.True(map.GetGrid()[there].possibleActionHex.activeSelf);
 
         // The player picks the free hex beside the group and opens the panel.
-        manager.aux_pointClicked = there;
-        Run("ConfirmAction_OpenSplitJoin");
+        Run("click MapGenerator/" + map.GetGrid()[there].numberInGrid);
         Assert.True(manager.SplitJoinGroupPanel.activeSelf);
         Assert.False(map.GetGrid()[there].possibleActionHex.activeSelf);
 
@@ -178,7 +177,8 @@ public class ItemJobsTests : SceneTest
         // Next turn the group joins the survivor with everything it carries.
         group.ResetActionPoints();
         Run("OnPressSplitJoinGroup");
-        manager.aux_pointClicked = there;
+        Run("click MapGenerator/" + map.GetGrid()[there].numberInGrid);
+        Assert.True(manager.ConfirmActionForDouble.activeSelf);
         Run("ConfirmAction_Movejoin");
         Assert.Equal(3, split.GetListOfCharacters().Count);
         Assert.Equal(carryOfTheTwoStaying + 1, split.GetItemsInInventory().Count);
@@ -194,8 +194,8 @@ public class ItemJobsTests : SceneTest
         Give(camp.GetItemsInInventory(), 4000, 4001);
         group.ResetActionPoints();
 
-        manager.aux_pointClicked = group.currentPositionCell;
-        Run("ConfirmAction_StoreResources");
+        Run("OnPressSplitJoinGroup");
+        Run("click MapGenerator/" + map.GetGrid()[group.currentPositionCell].numberInGrid);
         Assert.True(manager.StoreAtCampPanel.activeSelf);
         Assert.Equal("4/" + group.GetMaxCarryValue(), Text(manager.StoreAtCampPanel.transform.GetChild(9).gameObject));
         Run("click StoreAtCampItemsInCharacterSelected/0");
