@@ -88,6 +88,7 @@ public class GameScene
         {
             case "click": Send<IPointerClickHandler>(args[0], h => h.OnPointerClick(new PointerEventData())); return;
             case "drop": Send<IDropHandler>(args[0], h => h.OnDrop(new PointerEventData())); return;
+            case "drag": Send<IBeginDragHandler>(args[0], h => h.OnBeginDrag(new PointerEventData())); return;
             case "enter": Send<IPointerEnterHandler>(args[0], h => h.OnPointerEnter(new PointerEventData())); return;
             case "exit": Send<IPointerExitHandler>(args[0], h => h.OnPointerExit(new PointerEventData())); return;
             case "show": Show(Resolve(args[0])); return;
@@ -129,7 +130,8 @@ public class GameScene
 
     /// <summary>
     /// A field of GameManager, or Type.field, or a scene component's own object by its Type, then
-    /// child indices: InventoryUI/16/2, MapGenerator/57 (a map cell).
+    /// child indices (an array field's first index picks the entry): InventoryUI/16/2,
+    /// MapGenerator/57 (a map cell), characterGroupListingList/0 (the first character card).
     /// </summary>
     public GameObject Resolve(string path)
     {
@@ -141,9 +143,12 @@ public class GameScene
         var info = owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         object value = info != null ? info.GetValue(owner)
             : dot < 0 && char.IsUpper(field[0]) ? Component(field) : throw new MissingFieldException(owner.GetType().Name, field);
+        var indices = parts.Skip(1).Select(int.Parse).ToList();
+        // In an array of scene objects the first index picks the entry.
+        if (value is GameObject[] array) { value = array[indices[0]]; indices.RemoveAt(0); }
         var go = value as GameObject ?? (value as Component)?.gameObject ?? throw new ArgumentException(path + " is not a scene object");
         Transform t = go.transform;
-        foreach (var index in parts.Skip(1)) t = t.GetChild(int.Parse(index));
+        foreach (var index in indices) t = t.GetChild(index);
         return t.gameObject;
     }
 

@@ -1,9 +1,11 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 /// <summary>
-/// A character card of the selected group's listing.
+/// A character card of the selected group's listing. Dragging it carries its character to the drop
+/// zones that give jobs (AssignBuilderDropCard, AssignTrainStatsDropCard).
 /// </summary>
-public class CardListing : MonoBehaviour
+public class CardListing : MonoBehaviour, IBeginDragHandler
 {
     // The flashing sign (WarningSign) over the card.
     public GameObject warningSign;
@@ -19,5 +21,12 @@ public class CardListing : MonoBehaviour
     public void DisableWarning()
     {
         warningSign.SetActive(false);
+    }
+
+    public void OnBeginDrag(PointerEventData eventData)
+    {
+        GameManager gameManager = GameObject.FindGameObjectWithTag("manager").GetComponent<GameManager>();
+        gameManager.isDraggingCharacterCard = true;
+        gameManager.numberOfCharacterCardBeingDragged = System.Array.IndexOf(gameManager.characterGroupListingList, gameObject);
     }
 }

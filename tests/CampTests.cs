@@ -25,7 +25,7 @@ public class CampTests : SceneTest
         for (int i = 0; i < 4; i++) group.GetItemsInInventory().Add(new Item(1001));
         group.GetItemsInInventory().Add(new Item(1005));
         manager.StoreCharacterGroupResourcesOnStorage(map.selectedCharacterGroup);
-        Assert.Empty(group.GetItemsInInventory().Where(item => item.isUseResource()));
+        Assert.DoesNotContain(group.GetItemsInInventory(), item => item.isUseResource());
 
         Assert.DoesNotContain("exception", scene.Run("OnClick_ManageEncampment"));
         Assert.True(manager.EncampmentManagerPanel.activeSelf);
@@ -70,9 +70,8 @@ public class CampTests : SceneTest
         manager.EncampmentAssignWorkersBuild.AddComponent<AssignBuilderDropCard>();
         for (int i = 0; i < group.GetListOfCharacters().Count; i++)
         {
-            manager.isDraggingCharacterCard = true;
-            manager.numberOfCharacterCardBeingDragged = i;
-            Assert.DoesNotContain("exception", scene.Run("drop EncampmentAssignWorkersBuild"));
+            Run("drag characterGroupListingList/" + i);
+            Run("drop EncampmentAssignWorkersBuild");
         }
         Assert.Equal(3, group.GetNumberOfCharactersBuildBuilding(3));
 

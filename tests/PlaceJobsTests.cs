@@ -34,8 +34,7 @@ public class PlaceJobsTests : SceneTest
 
     void Drag(int character, string target)
     {
-        manager.isDraggingCharacterCard = true;
-        manager.numberOfCharacterCardBeingDragged = character;
+        Run("drag characterGroupListingList/" + character);
         Run("drop " + target);
     }
 
@@ -237,9 +236,9 @@ public class PlaceJobsTests : SceneTest
         int turns = (knife.GetTimeToMake() + 2) / 3;
         int sounds = manager.notificationSound.timesPlayed;
         for (int turn = 1; turn < turns; turn++) Run("MapGenerator.ClickOn_NextTurn");
-        Assert.Empty(camp.GetItemsInInventory().Where(i => i.GetItemID() == 2000));
+        Assert.DoesNotContain(camp.GetItemsInInventory(), i => i.GetItemID() == 2000);
         Run("MapGenerator.ClickOn_NextTurn");
-        Assert.Single(camp.GetItemsInInventory().Where(i => i.GetItemID() == 2000));
+        Assert.Single(camp.GetItemsInInventory(), i => i.GetItemID() == 2000);
         Assert.Equal(sounds + 1, manager.notificationSound.timesPlayed);
         Assert.Contains(manager.NotificationArea.GetComponentsInChildren<NotificationScript>(), n => n.gameObject.activeSelf);
 
