@@ -144,6 +144,8 @@ public partial class MapGenerator : MonoBehaviour
         {
             playerGroup.GetComponent<CharacterGroup>().AddNewCharacterBasedWithID(gameManager.GeneratePossiblePlayerCharacterID());
         }
+        // The group carries the survival tent its first camp is built with (packing up gives it back).
+        playerGroup.GetComponent<CharacterGroup>().GiveItemToGroupAccordingToID(1000);
         playerGroup.GetComponent<CharacterGroup>().UpdateCharacterSprite();
         playerGroup.GetComponent<CharacterGroup>().ResetActionPoints();
 

@@ -13,7 +13,7 @@ public class CampTests : SceneTest
         Start(7);
         PointyHexPoint point = map.GetGrid().Points.First(IsFree);
         MoveGroupTo(point);
-        group.GiveItemToGroupAccordingToID(1000);
+        Assert.Contains(group.GetItemsInInventory(), item => item.GetItemID() == 1000);
         Assert.DoesNotContain("exception", scene.Run("OnClick_SetEncampment"));
         Assert.True(manager.QuestionConfirmationPanel.activeSelf);
         Assert.DoesNotContain("exception", scene.Run("OnClick_QuestionPanelYes"));

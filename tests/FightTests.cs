@@ -27,6 +27,7 @@ public class FightTests : SceneTest
         Assert.False(map.GetGrid()[oldCell].IsOcupied);
         Assert.True(map.GetGrid()[next].IsOcupied);
         Assert.Same(horde.gameObject, map.ReturnCharacterGroupIn(next));
+        player.ClearInventory(); // the fights start from an empty inventory, not the start's tent
     }
 
     /// <summary>
@@ -184,6 +185,7 @@ public class FightTests : SceneTest
     {
         scene = GameScene.Load(5, data);
         player = scene.Generator.selectedCharacterGroup.GetComponent<CharacterGroup>();
+        player.ClearInventory();
         var items = player.GetItemsInInventory();
 
         int food = player.GiveRandomFarmedFood();

@@ -21,6 +21,7 @@ public class ItemJobsTests : SceneTest
     public void J9_TheInventoryOpensSortsThrowsAwaySwapsWeaponsAndShowsTooltips()
     {
         Start(7, 1);
+        group.ClearInventory(); // these jobs start from an empty inventory, not the start's tent
         Give(group.GetItemsInInventory(), 2000, 3000, 6000, 1001, 5000);
         Run("OnClick_OpenInventory true");
         Assert.True(manager.InventoryUI.activeSelf);
@@ -87,6 +88,7 @@ public class ItemJobsTests : SceneTest
     public void J10_TheCampStorageTabTransfersItemsAndScrapsThemOnConfirmation()
     {
         Start(7, 1);
+        group.ClearInventory(); // these jobs start from an empty inventory, not the start's tent
         Location camp = BuildCampAt(map.GetGrid().Points.First(IsFree));
         Give(group.GetItemsInInventory(), 2000, 3000, 4000);
         Give(camp.GetItemsInInventory(), 5000, 5001);
@@ -132,6 +134,7 @@ public class ItemJobsTests : SceneTest
     public void J11_AGroupSplitsOffASurvivorWithItemsAndJoinsItAgain()
     {
         Start(7, 1);
+        group.ClearInventory(); // these jobs start from an empty inventory, not the start's tent
         PointyHexPoint here = map.GetGrid().Points.First(p => IsFree(p) && map.GetGrid().GetNeighbors(p).Any(IsFree));
         MoveGroupTo(here);
         PointyHexPoint there = map.GetGrid().GetNeighbors(here).First(IsFree);
@@ -189,6 +192,7 @@ public class ItemJobsTests : SceneTest
     public void J12_AGroupStoresItemsAtItsCampAndTakesResourcesBack()
     {
         Start(7, 1);
+        group.ClearInventory(); // these jobs start from an empty inventory, not the start's tent
         Location camp = BuildCampAt(map.GetGrid().Points.First(IsFree));
         Give(group.GetItemsInInventory(), 2000, 1001, 1002, 6000);
         Give(camp.GetItemsInInventory(), 4000, 4001);

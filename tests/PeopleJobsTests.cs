@@ -18,6 +18,7 @@ public class PeopleJobsTests : SceneTest
     {
         Start(3);
         player = map.selectedCharacterGroup.GetComponent<CharacterGroup>();
+        player.ClearInventory(); // the jobs here start from an empty inventory, not the start's tent
         gang = map.GetListOfCharactersGroup().Select(g => g.GetComponent<CharacterGroup>()).First(g => g.SupportFaction == CharacterGroup.Faction.npcSurvivor);
     }
 
