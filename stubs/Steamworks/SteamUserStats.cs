@@ -1,6 +1,5 @@
-// Stand-in for the Steam platform's user stats (SteamUserStats of the Steamworks.NET bindings),
-// written from the game's callers: each achievement set is recorded as unlocked, in memory for the
-// process; nothing reaches Steam.
+// Stand-in for the Steam platform's user stats (SteamUserStats), written from the game's callers:
+// each achievement set is recorded as unlocked, in memory for the process; nothing reaches Steam.
 using System.Collections.Generic;
 
 namespace Steamworks
@@ -9,24 +8,24 @@ namespace Steamworks
     {
         static readonly HashSet<string> unlocked = new HashSet<string>();
 
-        public static bool SetAchievement(string pchName)
+        public static bool SetAchievement(string name)
         {
-            unlocked.Add(pchName);
+            unlocked.Add(name);
             return true;
         }
 
-        public static bool GetAchievement(string pchName, out bool pbAchieved)
+        public static bool GetAchievement(string name, out bool achieved)
         {
-            pbAchieved = unlocked.Contains(pchName);
+            achieved = unlocked.Contains(name);
             return true;
         }
 
         /// <summary>Sends the stats and achievements set to Steam: here they are already kept.</summary>
         public static bool StoreStats() => true;
 
-        public static bool ResetAllStats(bool bAchievementsToo)
+        public static bool ResetAllStats(bool achievementsToo)
         {
-            if (bAchievementsToo) unlocked.Clear();
+            if (achievementsToo) unlocked.Clear();
             return true;
         }
     }
