@@ -27,6 +27,8 @@ public class GameScene
     public MapGenerator Generator { get; private set; }
     readonly StringBuilder output = new StringBuilder();
     string[] consoleSeen = new string[0];
+    // The object the last drag started on, which a drop carries.
+    GameObject dragged;
 
     public static GameScene Load(int? seed = null, string dataDir = null)
     {
@@ -42,6 +44,7 @@ public class GameScene
         scene.Generator = generator.AddComponent<MapGenerator>();
         foreach (var component in new MonoBehaviour[] { localization, scene.Manager, scene.Generator })
             SceneLayout.Fill(component);
+        HoldItemSlots(scene.Manager);
         foreach (var field in typeof(GameManager).GetFields().Where(f => f.FieldType == typeof(GameObject) && HiddenAtLoad.IsMatch(f.Name)))
             ((GameObject)field.GetValue(scene.Manager)).SetActive(false);
         foreach (var (name, length) in ListLengths)
@@ -56,6 +59,32 @@ public class GameScene
         });
         scene.Settle();
         return scene;
+    }
+
+    /// <summary>
+    /// The item slots and survivor cards that the scene and its prefabs hold with their
+    /// components: the inventory slot prefab, its selection mark (child 1) hidden; the stats
+    /// panel's equipment slots, numbered as SetCorrectTooltip reads them; the split/join panel's
+    /// two lists of cards, each list a drop zone.
+    /// </summary>
+    static void HoldItemSlots(GameManager manager)
+    {
+        manager.InventorySlotItemPrefab.AddComponent<ItemSlotScript>();
+        manager.InventorySlotItemPrefab.transform.GetChild(1).gameObject.SetActive(false);
+        int[] equipmentSlots = { 18, 19, 20, 33, 54, 56 }; // weapon, cloth, utility 1 and 2, helmet, secondary weapon (RefreshCharacterStats)
+        for (int i = 0; i < equipmentSlots.Length; i++)
+        {
+            var slot = manager.characterStatsPanel.transform.GetChild(equipmentSlots[i]).gameObject.AddComponent<ItemSlotScript>();
+            slot.isCharacterSlot = true;
+            slot.indexInTheInventory = i;
+        }
+        foreach (var (list, isSelected) in new[] { (manager.SplitJoinListOfCharactersSelected, true), (manager.SplitJoinListOfCharactersDestiny, false) })
+        {
+            list.AddComponent<SplitJoinDropCard>().isSelectedCharacterGroupList = isSelected;
+            // The code gives no number of cards: 12 a list.
+            for (int i = 0; i < 12; i++)
+                list.transform.GetChild(i).gameObject.AddComponent<SplitJoinCharacterCard>().isFromSelectedCharacterGroup = isSelected;
+        }
     }
 
     static GameObject Root(string name, string tag)
@@ -86,9 +115,9 @@ public class GameScene
     {
         switch (verb)
         {
-            case "click": Send<IPointerClickHandler>(args[0], h => h.OnPointerClick(new PointerEventData())); return;
-            case "drop": Send<IDropHandler>(args[0], h => h.OnDrop(new PointerEventData())); return;
-            case "drag": Send<IBeginDragHandler>(args[0], h => h.OnBeginDrag(new PointerEventData())); return;
+            case "click": Send<IPointerClickHandler>(args[0], h => h.OnPointerClick(new PointerEventData { button = args.Length > 1 && args[1] == "right" ? PointerEventData.InputButton.Right : PointerEventData.InputButton.Left })); return;
+            case "drop": Send<IDropHandler>(args[0], h => h.OnDrop(new PointerEventData { pointerDrag = dragged })); return;
+            case "drag": dragged = Resolve(args[0]); Send<IBeginDragHandler>(args[0], h => h.OnBeginDrag(new PointerEventData())); return;
             case "enter": Send<IPointerEnterHandler>(args[0], h => h.OnPointerEnter(new PointerEventData())); return;
             case "exit": Send<IPointerExitHandler>(args[0], h => h.OnPointerExit(new PointerEventData())); return;
             case "show": Show(Resolve(args[0])); return;

@@ -785,6 +785,7 @@ public partial class CharacterGroup : MonoBehaviour
     const int zResearchInformationItemID = 1010;
     const int firstAidKitItemID = 6001;
     const int medicBagItemID = 6010;
+    const int neuronolItemID = 6002, zVirusImmunityItemID = 6011, zVirusItemID = 6012;
     const int butcherPerkID = 11;
     const int evasionPerkID = 7;
     const int drugAddictPerkID = 14;
@@ -1332,6 +1333,70 @@ public partial class CharacterGroup : MonoBehaviour
             }
         }
         return false;
+    }
+
+    /// <summary>
+    /// The character eats or takes the inventory item as its tooltip tells: food fills the
+    /// character as the auto feeding does, and the item restores its HP, the medic bag's (6010,
+    /// only with a doctor in the group) to everyone and Neuronol's (6002) as action points; the
+    /// Z virus immunity (6011) makes the character immune and the Z virus (6012) opens the
+    /// injection panel.
+    /// </summary>
+    public void UseItem(int characterIndex, int itemIndex)
+    {
+        Item item = itemsInInventory[itemIndex];
+        if (item.GetItemID() == medicBagItemID && !HasDoctor())
+        {
+            gameManager.SetMessageOnlyMedicCanConsume();
+            return;
+        }
+        itemsInInventory.RemoveAt(itemIndex);
+        if (item.IsFood())
+            listOfCharacters[characterIndex].HungryLevel = fullHungerLevel;
+        if (item.GetItemID() == medicBagItemID)
+            RestoreHP(item.GetHpRestore());
+        else if (item.GetItemID() == neuronolItemID)
+            actionPoints += item.GetHpRestore();
+        else
+            RestoreHP(characterIndex, item.GetHpRestore());
+        if (item.GetItemID() == zVirusImmunityItemID)
+            listOfCharacters[characterIndex].GetPerkList().Add(immuneToVirusPerkID);
+        if (item.GetItemID() == zVirusItemID)
+            gameManager.OpenInjectZVirusPanel();
+        gameManager.SetMessageItemConsumed(item.GetItemID());
+        gameManager.SetConsumeItemSound(item.GetItemID());
+    }
+
+    /// <summary>
+    /// Gathers every ammo stack (item 100) of the inventory into the one at itemIndex. The code
+    /// gives no stack limit, so one stack takes all the rounds.
+    /// </summary>
+    public void GroupAmmo(int itemIndex)
+    {
+        Item stack = itemsInInventory[itemIndex];
+        for (int i = itemsInInventory.Count - 1; i >= 0; i--)
+        {
+            if (itemsInInventory[i] != stack && itemsInInventory[i].GetItemID() == ammoItemID)
+            {
+                stack.InsertQuantity(itemsInInventory[i].GetQuantity());
+                itemsInInventory.RemoveAt(i);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The group's in-game weapon once the weapon of the character in front changed: bare hands,
+    /// the melee weapon or the firearm, with its sound.
+    /// </summary>
+    public void ShowInGameWeapon()
+    {
+        CharacterStats front = listOfCharacters[currentIndexOfFrontCharacter];
+        if (front.GetTypeOfWeapon() == 0)
+            SetUnnamedWeapon();
+        if (front.GetTypeOfWeapon() == 1)
+            SetMeleeWeapon();
+        if (front.GetTypeOfWeapon() == 2)
+            SetFireArmWeapon(front.EquipmentWeaponItem, currentIndexOfFrontCharacter);
     }
     #endregion
 

@@ -74,8 +74,8 @@ public class CharacterStats
     /// <summary>
     /// Item numbers of the prosthetics (accessories, worn in a utility slot).
     /// </summary>
-    const int prostheticArmItemID = 5013;
-    const int prostheticLegItemID = 5014;
+    public const int prostheticArmItemID = 5013;
+    public const int prostheticLegItemID = 5014;
 
     /// <summary>
     /// Turns left before a resting survivor heals again. MapGenerator heals at 1 or less and then

@@ -187,12 +187,17 @@ public partial class GameManager : MonoBehaviour
 
     /// <summary>
     /// boolValue true means the index points into location storage; false means it points into the
-    /// selected group's inventory.
+    /// selected group's inventory. With the scrap confirmation off the item is scrapped at once.
     /// </summary>
     public void DisplayScrapConfirmationPanel(bool boolValue, int intValue)
     {
         this.auxIsToScrapStorageItem = boolValue;
         this.auxIndexOnTheStorageToAction = intValue;
+        if (!this.IsScrapConfirmation())
+        {
+            this.PressConfirmScrapYes();
+            return;
+        }
         this.EncampmentStorageStuffHolder.transform.GetChild(9).gameObject.SetActive(true);
     }
 

@@ -5,9 +5,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The item jobs run from the start, in Spanish (language 1). The slot drags that pick items are not
-// in the first commit's code: the tests set what they would set (numberOfCharacterCardBeingDragged,
-// ...).
+// The item jobs run from the start, in Spanish (language 1), through the slots' and cards' pointer
+// input and the panels' buttons.
 public class ItemJobsTests : SceneTest
 {
     string Text(GameObject go) => go.GetComponent<Text>().text;
@@ -29,19 +28,24 @@ public class ItemJobsTests : SceneTest
 
         Run("SortInventoryItemsBy " + (int)Item.TypeOfItem.isFood);
         Assert.Equal(new[] { 6000, 2000, 3000, 1001, 5000 }, Ids(group.GetItemsInInventory()));
-        Run("SetCorrectTooltip false InventoryContent/0 0 false false false false");
+        Run("enter InventoryContent/0");
         Assert.True(manager.TooltipItemSlot.activeSelf);
         Assert.Equal("[Comida]", Text(manager.TooltipItemSlot.transform.GetChild(2).gameObject));
+        Run("exit InventoryContent/0");
+        Assert.False(manager.TooltipItemSlot.activeSelf);
 
-        // A slot clicked twice is deselected; the player says no, then removes two items.
-        Run("SelectItemOnInventory 1 false false");
-        Run("SelectItemOnInventory 1 false false");
-        Run("SelectItemOnInventory 0 false false");
-        Run("SelectItemOnInventory 3 false false");
+        // A slot clicked twice is deselected, right clicked twice it stays selected; the player
+        // says no, then removes two items.
+        Run("click InventoryContent/1");
+        Run("click InventoryContent/1");
+        Run("click InventoryContent/0 right");
+        Run("click InventoryContent/0 right");
+        Run("click InventoryContent/3");
+        Assert.Equal(new[] { false, true, true }, new[] { 1, 0, 3 }.Select(i => manager.InventoryContent.transform.GetChild(i).GetChild(1).gameObject.activeSelf));
         Run("PressRemoveSelectedItems");
         Run("PressNoThrowAway");
-        Run("SelectItemOnInventory 0 false false");
-        Run("SelectItemOnInventory 3 false false");
+        Run("click InventoryContent/0");
+        Run("click InventoryContent/3");
         Run("PressRemoveSelectedItems");
         Run("PressYesThrowItem");
         Assert.Equal(new[] { 2000, 3000, 5000 }, Ids(group.GetItemsInInventory()));
@@ -49,21 +53,26 @@ public class ItemJobsTests : SceneTest
         Assert.Equal(1, manager.itemThrowAwaySound.timesPlayed);
 
         // The binoculars being dragged fit a utility slot, not the weapon slot.
-        manager.currentSlotIndexBeingDragged = 2;
+        Run("OnClick_CharacterCard 1");
+        Run("drag InventoryContent/2");
         Assert.True(manager.IsInventoryItemDraggedUtility());
         Assert.False(manager.IsInventoryItemDraggedWeapon());
+        Run("drop characterStatsPanel/18");
+        Assert.Equal(3, group.GetItemsInInventory().Count);
 
+        // The pistol dropped on the secondary weapon slot is the alternative weapon.
         CharacterStats survivor = group.GetListOfCharacters()[1];
         Assert.Contains("no tiene arma alternativa", Run("SwapToTheAlternativeWeapon 1"));
-        survivor.EquipmentWeaponSecondaryItem = new Item(3001);
+        Run("drag InventoryContent/1");
+        Run("drop characterStatsPanel/56");
+        Assert.Equal(new[] { 2000, 5000 }, Ids(group.GetItemsInInventory()));
         Run("SwapToTheAlternativeWeapon 1");
-        Assert.Equal(3001, survivor.EquipmentWeaponItem.GetItemID());
+        Assert.Equal(3000, survivor.EquipmentWeaponItem.GetItemID());
 
-        Run("OnClick_CharacterCard 1");
         Run("PressAutoFeed");
         Assert.True(survivor.hasAutoFeed);
         Assert.Equal("ON", Text(manager.characterStatsPanel.transform.GetChild(26).GetChild(3).gameObject));
-        Run("SetCorrectTooltip true InventoryContent/0 0 false false false false");
+        Run("enter characterStatsPanel/18");
         Assert.Equal(survivor.EquipmentWeaponItem.GetItemName(1), Text(manager.TooltipItemSlot.transform.GetChild(1).gameObject));
 
         // The swap button and a sort button of the inventory carry their tooltips.
@@ -85,6 +94,61 @@ public class ItemJobsTests : SceneTest
     }
 
     [Fact]
+    public void J9_TheItemTooltipButtonsEquipUnequipUseGroupAndDiscard()
+    {
+        Start(7, 1);
+        group.ClearInventory(); // these jobs start from an empty inventory, not the start's tent
+        foreach (CharacterStats character in group.GetListOfCharacters()) character.GetPerkList().Remove(50); // no doctor
+        Give(group.GetItemsInInventory(), 2000, 3000, 5013, 6000, 6010, 100, 100);
+        int front = group.currentIndexOfFrontCharacter;
+        CharacterStats survivor = group.GetListOfCharacters()[front];
+        Run("OnClick_OpenInventory true");
+        Run("OnClick_CharacterCard " + front);
+        GameObject Button(int child) => manager.TooltipItemSlot.transform.GetChild(child).gameObject;
+
+        // The knife is equipped from its tooltip and is the group's weapon on the map; the pistol
+        // goes to the secondary slot; the prosthesis needs an amputee.
+        Run("enter InventoryContent/0");
+        Assert.Equal("equipar", Text(Button(6).transform.GetChild(0).gameObject));
+        Run("PressItemTooltipButton 6");
+        Assert.Equal(2000, survivor.EquipmentWeaponItem.GetItemID());
+        Assert.Equal(manager.meleeWeaponsInGameSprites[0], group.characterWeapon.GetComponent<SpriteRenderer>().sprite);
+        Run("enter InventoryContent/0");
+        Run("PressItemTooltipButton 10");
+        Assert.Equal(3000, survivor.EquipmentWeaponSecondaryItem.GetItemID());
+        Run("enter InventoryContent/0");
+        Assert.Contains("Solo el amputado", Run("PressItemTooltipButton 6"));
+
+        // Unequipped, the knife goes back to the inventory.
+        Run("enter characterStatsPanel/18");
+        Assert.Equal("desequipar", Text(Button(6).transform.GetChild(0).gameObject));
+        Run("PressItemTooltipButton 6");
+        Assert.Null(survivor.EquipmentWeaponItem);
+        Assert.Equal(new[] { 5013, 6000, 6010, 100, 100, 2000 }, Ids(group.GetItemsInInventory()));
+
+        // The survivor eats; the medic bag needs a doctor.
+        survivor.HungryLevel = 100;
+        Run("enter InventoryContent/1");
+        Assert.Equal("consumir", Text(Button(6).transform.GetChild(0).gameObject));
+        Assert.Contains("consumado", Run("PressItemTooltipButton 6"));
+        Assert.Equal(400, survivor.HungryLevel);
+        Run("enter InventoryContent/1");
+        Assert.Contains("Solo el Médico", Run("PressItemTooltipButton 6"));
+
+        // The two ammo stacks are grouped; the prosthesis is discarded after a confirmation.
+        Run("enter InventoryContent/2");
+        Assert.True(Button(9).activeSelf);
+        Run("PressItemTooltipButton 9");
+        Assert.Equal(new[] { 5013, 6010, 100, 2000 }, Ids(group.GetItemsInInventory()));
+        Assert.Equal(200, group.GetItemsInInventory()[2].GetQuantity());
+        Run("enter InventoryContent/0");
+        Run("PressItemTooltipButton 7");
+        Assert.True(manager.InventoryUI.transform.GetChild(15).gameObject.activeSelf);
+        Run("PressYesThrowItem");
+        Assert.Equal(new[] { 6010, 100, 2000 }, Ids(group.GetItemsInInventory()));
+    }
+
+    [Fact]
     public void J10_TheCampStorageTabTransfersItemsAndScrapsThemOnConfirmation()
     {
         Start(7, 1);
@@ -95,39 +159,45 @@ public class ItemJobsTests : SceneTest
         Run("OnClick_ManageEncampment");
         Run("PressButtonSetStorage");
 
-        manager.encampmentSelectedItems.AddRange(new[] { 0, 2 });
-        manager.wasGroupInventoryLastSelection = true;
+        // A storage item clicked, then two group items: the transfer moves the group's.
+        Run("click EncampmentStorageStuffHolder/3/0");
+        Run("click EncampmentStorageStuffHolder/2/0");
+        Run("click EncampmentStorageStuffHolder/2/2");
         Run("PressTransferItems");
         Assert.Equal(new[] { 3000 }, Ids(group.GetItemsInInventory()));
         Assert.Equal(new[] { 5000, 5001, 2000, 4000 }, Ids(camp.GetItemsInInventory()));
 
         // A full group takes nothing from storage.
         while (!group.InventoryIsFull()) group.GetItemsInInventory().Add(new Item(1100));
-        manager.encampmentSelectedItems.Add(0);
-        manager.wasStorageInventoryLastSelection = true;
-        Assert.Contains("No se puede transferir", Run("PressTransferItems"));
+        Run("enter EncampmentStorageStuffHolder/3/0");
+        Assert.Contains("No se puede transferir", Run("PressItemTooltipButton 6"));
         Assert.Equal(4, camp.GetItemsInInventory().Count);
         group.RemoveItemsWithId(1100);
 
         Run("PressConfirmToScrap 0");
         Assert.True(manager.IsScrapConfirmation());
         Assert.True(ES2.Load<bool>("settings.txt?tag=scrapConfirmation"));
-        Run("DisplayScrapConfirmationPanel true 0");
+        Run("enter EncampmentStorageStuffHolder/3/0");
+        Run("PressItemTooltipButton 7");
         Assert.True(manager.EncampmentStorageStuffHolder.transform.GetChild(9).gameObject.activeSelf);
         Run("PressConfirmScrapNo");
         Assert.False(manager.EncampmentStorageStuffHolder.transform.GetChild(9).gameObject.activeSelf);
         Assert.Equal(4, camp.GetItemsInInventory().Count);
 
+        // With the confirmation off the group's pistol is scrapped at once; resources can't be.
+        Run("PressConfirmToScrap 1");
+        Assert.False(ES2.Load<bool>("settings.txt?tag=scrapConfirmation"));
         int[] before = Resources(camp);
-        Run("DisplayScrapConfirmationPanel false 0");
-        Run("PressConfirmScrapYes");
+        Run("enter EncampmentStorageStuffHolder/2/0");
+        Run("PressItemTooltipButton 7");
         Assert.Empty(group.GetItemsInInventory());
         Assert.Equal(before.Zip(new Item(3000).GetCost(), (had, cost) => had + cost / 2), Resources(camp));
         Assert.Equal(1, manager.ScrapItemSound1.timesPlayed + manager.ScrapItemSound2.timesPlayed
             + manager.ScrapItemSound3.timesPlayed + manager.ScrapItemSound4.timesPlayed);
-
-        Run("PressConfirmToScrap 1");
-        Assert.False(ES2.Load<bool>("settings.txt?tag=scrapConfirmation"));
+        Give(camp.GetItemsInInventory(), 1001);
+        Run("PressButtonSetStorage");
+        Run("enter EncampmentStorageStuffHolder/3/4");
+        Assert.Contains("No se puede desguazar", Run("PressItemTooltipButton 7"));
     }
 
     [Fact]
@@ -155,10 +225,17 @@ public class ItemJobsTests : SceneTest
         Assert.True(manager.SplitJoinGroupPanel.activeSelf);
         Assert.False(map.GetGrid()[there].possibleActionHex.activeSelf);
 
-        // The first survivor is dragged across; two items go with them and one comes back.
-        manager.numberOfCharacterCardBeingDragged = 0;
-        Run("MoveAuxCharacterToDestiny");
-        Run("RefreshSplitJoinCharactersPortraits");
+        // The first survivor, dragged across and back, is the last card; dragged across again,
+        // two items go with them and one comes back.
+        Run("drag SplitJoinListOfCharactersSelected/0");
+        Run("drop SplitJoinListOfCharactersDestiny");
+        Run("drag SplitJoinListOfCharactersDestiny/0");
+        Run("drop SplitJoinListOfCharactersSelected");
+        Run("enter SplitJoinListOfCharactersSelected/2");
+        Assert.Equal(survivors[0].CharacterName, Text(manager.SplitJoinCharacterCardInfo.transform.GetChild(1).gameObject));
+        Run("drag SplitJoinListOfCharactersSelected/2");
+        Run("drop SplitJoinListOfCharactersDestiny");
+        Assert.False(manager.SplitJoinListOfCharactersSelected.transform.GetChild(2).gameObject.activeSelf);
         Run("click SplitJoinItemsInCharacterSelected/1");
         Run("click SplitJoinItemsInCharacterSelected/1");
         Run("click SplitJoinItemsInCharacterDestiny/1");

@@ -206,10 +206,9 @@ public class OptionsTests : SceneTest
         Assert.Equal(0, storageSlots.Cast<Transform>().Count(s => s.gameObject.activeSelf));
 
         // The player picks the group's second item and transfers it.
-        gm.encampmentSelectedItems.Add(1);
-        gm.wasGroupInventoryLastSelection = true;
-        groupSlots.GetChild(1).GetChild(1).gameObject.SetActive(true);
-        gm.PressTransferItems();
+        scene.Run("click EncampmentStorageStuffHolder/2/1");
+        Assert.True(groupSlots.GetChild(1).GetChild(1).gameObject.activeSelf);
+        scene.Run("PressTransferItems");
         Assert.Equal(new[] { 1001, 1005 }, group.GetItemsInInventory().Select(i => i.GetItemID()));
         Assert.Equal(1002, Assert.Single(camp.GetComponent<Location>().GetItemsInInventory()).GetItemID());
         Assert.Equal(2, groupSlots.Cast<Transform>().Count(s => s.gameObject.activeSelf));

@@ -74,8 +74,6 @@ public class PeopleJobsTests : SceneTest
         // An offer of food raises the reputation by the items given, and takes them.
         player.ResetActionPoints();
         player.GiveItemToGroupAccordingToID(6000);
-        // The slot prefab's selection mark starts hidden, as the scene's prefab holds it.
-        manager.InventorySlotItemPrefab.transform.GetChild(1).gameObject.SetActive(false);
         TalkToTheGang();
         scene.Run("ChooseDiplomacyOption 1");
         Assert.True(manager.InventoryUI.activeSelf);

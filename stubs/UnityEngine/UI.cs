@@ -54,6 +54,8 @@ namespace UnityEngine.EventSystems
     {
         public GameObject pointerDrag;
         public Vector2 position;
+        public InputButton button;
+        public enum InputButton { Left, Right }
     }
 
     public interface IEventSystemHandler { }
