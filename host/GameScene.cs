@@ -23,6 +23,11 @@ public class GameScene
     static readonly (string, int)[] ListLengths = { ("EncampmentBuildings", 16), ("EncampmentExtensionBuildBuildings", 1),
         ("EncampmentExtensionManagerBuildingList", 1), ("GameRulesPanelWithInfosContent", 16) };
 
+    /// <summary>Components that the scene's objects and the prefabs of its rows and cards carry, by path.</summary>
+    static readonly (string, Type)[] Carried = { ("EncampmentExtensionManager/12/4", typeof(AssignBuilderDropCard)),
+        ("WorkshopItem", typeof(ArmouryItem)), ("WoprkshopUpgradableItem", typeof(ArmouryItem)),
+        ("LocationInformationPrefab/3", typeof(LocationInfo)), ("GroupInformationPrefab/7", typeof(NPCGroupsInfo)) };
+
     public GameManager Manager { get; private set; }
     public MapGenerator Generator { get; private set; }
     readonly StringBuilder output = new StringBuilder();
@@ -49,6 +54,13 @@ public class GameScene
             var field = typeof(GameManager).GetField(name);
             field.SetValue(scene.Manager, ((GameObject[])field.GetValue(scene.Manager)).Take(length).ToArray());
         }
+        foreach (var (path, type) in Carried)
+            SceneLayout.Fill(scene.Resolve(path).AddComponent(type));
+        foreach (var card in scene.Manager.characterGroupListingList)
+            SceneLayout.Fill(card.AddComponent<CardListing>());
+        // The farm workers' card slots, one for each survivor a group can hold, hidden until a survivor takes one.
+        for (int i = 0; i < scene.Manager.GetCharacterMaxLimit(); i++)
+            scene.Resolve("EncampmentExtensionManager/12/4/1/" + i).SetActive(false);
         scene.Guard(() =>
         {
             SceneLayout.Open(roots.Concat(new[] { localization.gameObject, manager, generator }).ToArray());

@@ -202,7 +202,12 @@ public partial class GameManager : MonoBehaviour
 
 	public void PressEncampmentExtensionBuilding(int buildingNumber)
 	{
+		soundClickSelect.Play();
 
+		// The workers view (12/4) opens on this building's workers, where cards are dropped.
+		currentEncampmentExtensionBuildingOpen = buildingNumber;
+		EncampmentExtensionManager.transform.GetChild(12).GetChild(4).gameObject.SetActive(true);
+		RefreshEncampmentExtensionManagerWorkersPanel();
 	}
 
 	public void OnClick_ManageEncampmentExtension()

@@ -133,12 +133,9 @@ public class PlaceJobsTests : SceneTest
         Run("OnClick_ManageEncampmentExtension");
         Run("PressEncampmentExtensionManagerBuilding 0");
         Assert.Equal("FARM", Label(manager.EncampmentExtensionManager, 12, 1, 0));
-        // The workers view, opened by its tab in the scene, takes survivors dragged onto it.
-        GameObject workers = manager.EncampmentExtensionManager.transform.GetChild(12).GetChild(4).gameObject;
-        workers.SetActive(true);
-        workers.AddComponent<AssignBuilderDropCard>();
-        manager.EncampmentAssignWorkersBuild.SetActive(false);
-        Transform cards = Slots(workers.transform.GetChild(1));
+        // The farm's button opens its workers view, which takes survivors dragged onto it.
+        Run("PressEncampmentExtensionBuilding 0");
+        Transform cards = manager.EncampmentExtensionManager.transform.GetChild(12).GetChild(4).GetChild(1);
         for (int i = 0; i < 2; i++) Drag(i, "EncampmentExtensionManager/12/4");
         Assert.Equal(2, group.GetListOfCharacters().Count(c => c.currentJob == CharacterStats.Job.farming));
         Assert.Equal(2, Shown(cards));
