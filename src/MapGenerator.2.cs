@@ -320,6 +320,17 @@ public partial class MapGenerator : MonoBehaviour
                             }
                             else
                             {
+                                // The runway's cleaners have filled its bar (RefreshLocationActionArea
+                                // shows 100%): the military chopper's first call, event 230.
+                                if (!hasEventHappen && gameManager.GetQuests()[2] == 100 && gameManager.GetQuests()[3] == 0 && IsInLocationAirport(listOfPlayerGroups[i])
+                                    && GetLocationWithThePoint(listOfPlayerGroups[i].GetComponent<CharacterGroup>().currentPositionCell).GetComponent<Location>().GetLocationActionPercentage() >= 100f)
+                                {
+                                    hasEventHappen = true;
+                                    gameManager.SetGameEvent(230, listOfPlayerGroups[i], j);
+                                    infoOnEvent = (230 + ";" + GetIndexOfCharacterGroupForSaving(listOfPlayerGroups[i]) + ";" + j);
+
+                                    Camera.main.GetComponent<CameraRTS>().target.transform.position = GetLocationWithThePoint(listOfPlayerGroups[i].GetComponent<CharacterGroup>().currentPositionCell).transform.position + new Vector3(0, 60, 0);
+                                }
                                 continue;
                             }
                         }

@@ -210,6 +210,37 @@ public class PeopleJobsTests : SceneTest
     }
 
     [Fact]
+    public void J19_TheRunwayClearedAtTheAirportCallsTheMilitaryChopper_AndItsSecondCallStartsTheMilitaryEnding()
+    {
+        Start();
+        manager.GetQuests()[2] = 100; // the father's quest is done
+        MovePlayerTo(map.GetAirportPoint());
+        Ok(scene.Run("OnClick_EnterLocation"));
+        Assert.True(manager.LocationAreaAction.activeSelf);
+        Ok(scene.Run("SelectLocationDropZone 4"));
+        Ok(scene.Run("OnClick_CharacterCard 0"));
+
+        // One cleaner's turn short of a full bar: no call; the turn that fills it calls.
+        Location airport = map.GetLocationWithThePoint(map.GetAirportPoint()).GetComponent<Location>();
+        for (int i = 0; i < 98; i++) airport.IncreaseExploredAreas((int)LocationActionZones.LocationActionZones.cleaning);
+        Ok(scene.Run("MapGenerator.ClickOn_NextTurn"));
+        Assert.False(manager.EventPanel.activeSelf);
+        Ok(scene.Run("MapGenerator.ClickOn_NextTurn"));
+        Assert.Equal(230, manager.currentEventNumber);
+        Assert.True(manager.EventPanel.activeSelf);
+
+        // Waiting to prepare first leaves the second call pending at the airport; its yes starts the refuelling.
+        Ok(scene.Run("OnClick_ChooseCharacterEventAnswer 1"));
+        Assert.Equal(2, manager.GetQuests()[3]);
+        Ok(scene.Run("OnClick_EnterLocation"));
+        Ok(scene.Run("SetEventByQuestLocation LocationButtonEvent"));
+        Assert.Equal(231, manager.currentEventNumber);
+        Ok(scene.Run("OnClick_ChooseCharacterEventAnswer 0"));
+        Assert.Equal((3, 1), (manager.GetQuests()[3], manager.GetQuests()[4]));
+        Assert.True(manager.RefuelPanel.activeSelf);
+    }
+
+    [Fact]
     public void J19_TheChopperEndsTheGameThenPlayGoesOnUntilEverySurvivorIsDead()
     {
         Start();
