@@ -123,6 +123,17 @@ public class SelectionJobsTests : SceneTest
     }
 
     [Fact]
+    public void AHoverOnACharacterCardThatLastsShowsItsTooltip_AndLeavingHidesIt()
+    {
+        Start(1);
+        Run("enter characterGroupListingList/0");
+        Assert.True(manager.TooltipCharCards.activeSelf);
+        Run("exit characterGroupListingList/0");
+        Assert.False(manager.TooltipCharCards.activeSelf);
+        Assert.Equal(0, manager.timerMouseOnCards);
+    }
+
+    [Fact]
     public void ADismissedSurvivorLeavesTheGroupAndAnInfectedOneTakesAction()
     {
         Start(1);
