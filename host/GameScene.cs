@@ -98,11 +98,11 @@ public class GameScene
     {
         switch (verb)
         {
-            case "click": Send<IPointerClickHandler>(args[0], h => h.OnPointerClick(new PointerEventData())); return;
-            case "drop": Send<IDropHandler>(args[0], h => h.OnDrop(new PointerEventData())); return;
-            case "drag": Send<IBeginDragHandler>(args[0], h => h.OnBeginDrag(new PointerEventData())); return;
-            case "enter": Send<IPointerEnterHandler>(args[0], h => h.OnPointerEnter(new PointerEventData())); return;
-            case "exit": Send<IPointerExitHandler>(args[0], h => h.OnPointerExit(new PointerEventData())); return;
+            case "click": Send<IPointerClickHandler>(args[0], (h, e) => h.OnPointerClick(e)); return;
+            case "drop": Send<IDropHandler>(args[0], (h, e) => h.OnDrop(e)); return;
+            case "drag": Send<IBeginDragHandler>(args[0], (h, e) => h.OnBeginDrag(e)); return;
+            case "enter": Send<IPointerEnterHandler>(args[0], (h, e) => h.OnPointerEnter(e)); return;
+            case "exit": Send<IPointerExitHandler>(args[0], (h, e) => h.OnPointerExit(e)); return;
             case "show": Show(Resolve(args[0])); return;
             case "type": Resolve(args[0]).GetComponent<Text>().text = string.Join(" ", args.Skip(1)); return;
         }
@@ -164,10 +164,21 @@ public class GameScene
         return t.gameObject;
     }
 
-    void Send<T>(string path, Action<T> send)
+    // As the event system does: a graphic that is no raycast target lets the pointer through to what
+    // is behind it (its parent), and the event goes to the nearest object from the one under the
+    // pointer up that handles it, telling it what was under the pointer.
+    void Send<T>(string path, Action<T, PointerEventData> send)
     {
-        foreach (var handler in Resolve(path).GetComponentsInChildren<T>().Where(h => ((Component)(object)h).gameObject == Resolve(path)))
-            send(handler);
+        GameObject hit = Resolve(path);
+        while (hit.transform.parent != null && hit.GetComponentsInChildren<Graphic>().Any(g => g.gameObject == hit && !g.raycastTarget))
+            hit = hit.transform.parent.gameObject;
+        var eventData = new PointerEventData { pointerCurrentRaycast = new RaycastResult { gameObject = hit } };
+        for (Transform t = hit.transform; t != null; t = t.parent)
+        {
+            var handlers = t.GetComponentsInChildren<T>().Where(h => ((Component)(object)h).gameObject == t.gameObject).ToList();
+            handlers.ForEach(h => send(h, eventData));
+            if (handlers.Count > 0) return;
+        }
     }
 
     void Show(GameObject root)

@@ -208,9 +208,9 @@ public class PlaceJobsTests : SceneTest
         Run("PressCraftEquipment");
         Run("SelectEquipmentTab 1");
         GameObject craftButton = manager.EncampmentArmouryPanel.transform.GetChild(4).GetChild(8).gameObject;
-        Run("SelectThisCraftableItem 5");
+        Run("click EncampmentArmouryWorkshopList/5");
         Assert.False(craftButton.activeSelf);
-        Run("SelectThisCraftableItem 0");
+        Run("click EncampmentArmouryWorkshopList/0");
         Assert.True(craftButton.activeSelf);
 
         Item knife = new Item(2000);
@@ -224,7 +224,7 @@ public class PlaceJobsTests : SceneTest
 
         Run("PressCraftEquipment");
         Run("SelectEquipmentTab 1");
-        Run("SelectThisCraftableItem 0");
+        Run("click EncampmentArmouryWorkshopList/0");
         Run("PressAcceptCraftItem");
         Transform crafters = Slots(manager.EncampmentArmouryPanel.transform.GetChild(1).GetChild(2), 6);
         for (int i = 0; i < 3; i++) Run("OnClick_CharacterCard " + i);
@@ -242,15 +242,28 @@ public class PlaceJobsTests : SceneTest
         // The lab makes a first aid kit only with a chemist among the producers.
         Run("OnMouseClick_PressEncampmentBuilding 13");
         Run("PressCraftMedEquipment");
-        Run("SelectThisCraftableItem 0");
+        Run("click EncampmentArmouryWorkshopList/0");
         Run("PressAcceptCraftItem");
         Assert.Equal(6001, camp.GetMedBeingCrafted().GetItemID());
         Assert.Contains("需要化学专家特性", Run("OnClick_CharacterCard 0"));
 
-        // The upgrade list shows each equipped firearm with its bearer.
-        group.GetListOfCharacters()[0].EquipmentWeaponItem = new Item(3001);
+        // The upgrade list shows each equipped firearm with its bearer; a free mod slot's button buys
+        // that mod for the costs it shows, none while one shows red.
+        Item rifle = group.GetListOfCharacters()[0].EquipmentWeaponItem = new Item(3001);
         Run("OnMouseClick_PressEncampmentBuilding 12");
         Run("PressUpgradeEquipment");
         Assert.EndsWith(group.GetListOfCharacters()[0].CharacterName, Label(manager.EncampmentArmouryWorkshopUpgradeList, 0, 1));
+        Run("click EncampmentArmouryWorkshopUpgradeList/0/4");
+        Assert.Equal(0, rifle.GetMods()[1]);
+        Store(camp, 1002, 3);
+        Store(camp, 1004, 3);
+        Run("PressUpgradeEquipment");
+        int materials = camp.GetConstructionMaterialsNumber();
+        Assert.Equal("6", Label(manager.EncampmentArmouryWorkshopUpgradeList, 0, 4, 2, 3));
+        Run("click EncampmentArmouryWorkshopUpgradeList/0/4");
+        Assert.Equal(new[] { 0, 1, 0 }, rifle.GetMods());
+        Assert.Equal((materials - 6, 0), (camp.GetConstructionMaterialsNumber(), camp.GetMechanicPiecesNumber()));
+        Run("click EncampmentArmouryWorkshopUpgradeList/0/4");
+        Assert.Equal(materials - 6, camp.GetConstructionMaterialsNumber());
     }
 }

@@ -54,6 +54,13 @@ namespace UnityEngine.EventSystems
     {
         public GameObject pointerDrag;
         public Vector2 position;
+        public RaycastResult pointerCurrentRaycast;
+    }
+
+    /// <summary>What the pointer's ray hit: the object under the pointer.</summary>
+    public struct RaycastResult
+    {
+        public GameObject gameObject;
     }
 
     public interface IEventSystemHandler { }
