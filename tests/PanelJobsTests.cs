@@ -58,6 +58,16 @@ public class PanelJobsTests : SceneTest
         Assert.Equal(map.GetListOfLocations().Count - 2, places.Count);
         Assert.All(places, p => Assert.Equal("已探索：0.0%", TextOf(p.GetChild(2))));
 
+        // A row's click brings the camera over its location or gang.
+        var camera = Camera.main.GetComponent<CameraRTS>().target.transform;
+        int position = places[1].GetChild(3).GetComponent<LocationInfo>().indexOfLocation;
+        Location place = map.GetListOfLocations().Select(l => l.GetComponent<Location>()).Single(l => l.locationPosition == position);
+        scene.Run("click ExtraInfoGroupsLocationHolder/2/0/0/" + places[1].GetSiblingIndex() + "/3");
+        Assert.Equal(map.GetGrid()[place.myPointyHexPoint].transform.position + new Vector3(0f, 60f, 0f), camera.position);
+        GameObject gang = map.listOfCharacterGroups[gangs[0].GetChild(7).GetComponent<NPCGroupsInfo>().indexOfGroup];
+        scene.Run("click ExtraInfoGroupsLocationHolder/1/0/0/" + gangs[0].GetSiblingIndex() + "/7");
+        Assert.Equal(gang.transform.position + new Vector3(0f, 60f, 0f), camera.position);
+
         scene.Run("PressExtraInfoButton 2");
         scene.Run("PressSurvivalBookRule 4");
         Assert.Equal(new[] { 4 }, RulePages());
