@@ -23,6 +23,11 @@ public class GameScene
     static readonly (string, int)[] ListLengths = { ("EncampmentBuildings", 16), ("EncampmentExtensionBuildBuildings", 1),
         ("EncampmentExtensionManagerBuildingList", 1), ("GameRulesPanelWithInfosContent", 16) };
 
+    /// <summary>Components that the scene's objects and the prefabs of its rows and cards carry, by path.</summary>
+    static readonly (string, Type)[] Carried = { ("EncampmentExtensionManager/12/4", typeof(AssignBuilderDropCard)),
+        ("WorkshopItem", typeof(ArmouryItem)), ("WoprkshopUpgradableItem", typeof(ArmouryItem)),
+        ("LocationInformationPrefab/3", typeof(LocationInfo)), ("GroupInformationPrefab/7", typeof(NPCGroupsInfo)) };
+
     public GameManager Manager { get; private set; }
     public MapGenerator Generator { get; private set; }
     readonly StringBuilder output = new StringBuilder();
@@ -52,6 +57,13 @@ public class GameScene
             var field = typeof(GameManager).GetField(name);
             field.SetValue(scene.Manager, ((GameObject[])field.GetValue(scene.Manager)).Take(length).ToArray());
         }
+        foreach (var (path, type) in Carried)
+            SceneLayout.Fill(scene.Resolve(path).AddComponent(type));
+        foreach (var card in scene.Manager.characterGroupListingList)
+            SceneLayout.Fill(card.AddComponent<CardListing>());
+        // The farm workers' card slots, one for each survivor a group can hold, hidden until a survivor takes one.
+        for (int i = 0; i < scene.Manager.GetCharacterMaxLimit(); i++)
+            scene.Resolve("EncampmentExtensionManager/12/4/1/" + i).SetActive(false);
         scene.Guard(() =>
         {
             SceneLayout.Open(roots.Concat(new[] { localization.gameObject, manager, generator }).ToArray());
@@ -115,11 +127,11 @@ public class GameScene
     {
         switch (verb)
         {
-            case "click": Send<IPointerClickHandler>(args[0], h => h.OnPointerClick(new PointerEventData { button = args.Length > 1 && args[1] == "right" ? PointerEventData.InputButton.Right : PointerEventData.InputButton.Left })); return;
-            case "drop": Send<IDropHandler>(args[0], h => h.OnDrop(new PointerEventData { pointerDrag = dragged })); return;
-            case "drag": dragged = Resolve(args[0]); Send<IBeginDragHandler>(args[0], h => h.OnBeginDrag(new PointerEventData())); return;
-            case "enter": Send<IPointerEnterHandler>(args[0], h => h.OnPointerEnter(new PointerEventData())); return;
-            case "exit": Send<IPointerExitHandler>(args[0], h => h.OnPointerExit(new PointerEventData())); return;
+            case "click": Send<IPointerClickHandler>(args[0], (h, e) => { e.button = args.Length > 1 && args[1] == "right" ? PointerEventData.InputButton.Right : PointerEventData.InputButton.Left; h.OnPointerClick(e); }); return;
+            case "drop": Send<IDropHandler>(args[0], (h, e) => { e.pointerDrag = dragged; h.OnDrop(e); }); return;
+            case "drag": dragged = Resolve(args[0]); Send<IBeginDragHandler>(args[0], (h, e) => h.OnBeginDrag(e)); return;
+            case "enter": Send<IPointerEnterHandler>(args[0], (h, e) => h.OnPointerEnter(e)); return;
+            case "exit": Send<IPointerExitHandler>(args[0], (h, e) => h.OnPointerExit(e)); return;
             case "show": Show(Resolve(args[0])); return;
             case "type": Resolve(args[0]).GetComponent<Text>().text = string.Join(" ", args.Skip(1)); return;
         }
@@ -181,10 +193,21 @@ public class GameScene
         return t.gameObject;
     }
 
-    void Send<T>(string path, Action<T> send)
+    // As the event system does: a graphic that is no raycast target lets the pointer through to what
+    // is behind it (its parent), and the event goes to the nearest object from the one under the
+    // pointer up that handles it, telling it what was under the pointer.
+    void Send<T>(string path, Action<T, PointerEventData> send)
     {
-        foreach (var handler in Resolve(path).GetComponentsInChildren<T>().Where(h => ((Component)(object)h).gameObject == Resolve(path)))
-            send(handler);
+        GameObject hit = Resolve(path);
+        while (hit.transform.parent != null && hit.GetComponentsInChildren<Graphic>().Any(g => g.gameObject == hit && !g.raycastTarget))
+            hit = hit.transform.parent.gameObject;
+        var eventData = new PointerEventData { pointerCurrentRaycast = new RaycastResult { gameObject = hit } };
+        for (Transform t = hit.transform; t != null; t = t.parent)
+        {
+            var handlers = t.GetComponentsInChildren<T>().Where(h => ((Component)(object)h).gameObject == t.gameObject).ToList();
+            handlers.ForEach(h => send(h, eventData));
+            if (handlers.Count > 0) return;
+        }
     }
 
     void Show(GameObject root)

@@ -56,6 +56,13 @@ namespace UnityEngine.EventSystems
         public Vector2 position;
         public InputButton button;
         public enum InputButton { Left, Right }
+        public RaycastResult pointerCurrentRaycast;
+    }
+
+    /// <summary>What the pointer's ray hit: the object under the pointer.</summary>
+    public struct RaycastResult
+    {
+        public GameObject gameObject;
     }
 
     public interface IEventSystemHandler { }
