@@ -12,6 +12,7 @@ using System.Text.RegularExpressions;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public class GameScene
@@ -23,14 +24,44 @@ public class GameScene
     static readonly (string, int)[] ListLengths = { ("EncampmentBuildings", 16), ("EncampmentExtensionBuildBuildings", 1),
         ("EncampmentExtensionManagerBuildingList", 1), ("GameRulesPanelWithInfosContent", 16) };
 
+    /// <summary>
+    /// The card slot lists the scene holds, their slots hidden until a survivor takes one: as many
+    /// as the code lets work there, or where it names no number one for each survivor a group can
+    /// hold (GetCharacterMaxLimit, 20).
+    /// </summary>
+    static readonly (string, int)[] CardSlots = { ("LocationAreaType1/4", 20), ("LocationAreaType2/4", 20),
+        ("LocationAreaType3/4", 20), ("LocationAreaType4/4", 20), ("LocationAreaAction/4", 20),
+        ("EncampmentTrainStatPanel/1/1", 3), ("EncampmentTrainStatPanel/2/1", 3), ("EncampmentTrainStatPanel/3/1", 3),
+        ("EncampmentTrainStatPanel/4/1", 3), ("EncampmentTrainStatPanel/5/1", 3), ("EncampmentAssignWorkersBuild/1", 20),
+        ("EncampmentWatchTowerPanel/2", 3), ("EncampmentWoodHousesRecoverPanel/2", 21), ("EncampmentArmouryPanel/1/2", 6),
+        ("EncampmentArmouryPanel/3/2", 6), ("EncampmentExtensionManager/12/4/1", 20) };
+
+    /// <summary>
+    /// TooltipScript's tooltips (on TooltipButton) on the objects they tell of, by their number: the
+    /// stats panel's body figure (head, torso, arms, legs), its stats and damage, and the quest event
+    /// button, whose number the code sets.
+    /// </summary>
+    static readonly (string, int)[] Tooltips = { ("characterStatsPanel/27", 14), ("characterStatsPanel/28", 19),
+        ("characterStatsPanel/29", 15), ("characterStatsPanel/30", 16), ("characterStatsPanel/31", 17), ("characterStatsPanel/32", 18),
+        ("characterStatsPanel/8", 20), ("characterStatsPanel/10", 21), ("characterStatsPanel/12", 22), ("characterStatsPanel/14", 23),
+        ("characterStatsPanel/16", 24), ("characterStatsPanel/22", 25), ("LocationButtonEvent", 50) };
+
+    /// <summary>TooltipSmall's one-line tooltips (on TooltipOneLine) on the buttons they name.</summary>
+    static readonly (string, int)[] SmallTooltips = { ("ButtonQuests", 1), ("ButtonShowGrid", 8),
+        ("ButtonFollowGroupCamear", 9), ("ButtonSwapAll", 11) };
+
     public GameManager Manager { get; private set; }
     public MapGenerator Generator { get; private set; }
+    /// <summary>The main menu, once the game has asked for its scene.</summary>
+    public MainMenu Menu { get; private set; }
     readonly StringBuilder output = new StringBuilder();
     string[] consoleSeen = new string[0];
 
     public static GameScene Load(int? seed = null, string dataDir = null)
     {
         Frames.Reset();
+        SceneManager.requestedScene = null;
+        SceneLayout.Prefab = Prefab;
         if (seed.HasValue) UnityEngine.Random.InitState(seed.Value);
         if (dataDir != null) Application.persistentDataPath = dataDir;
         var scene = new GameScene();
@@ -52,10 +83,85 @@ public class GameScene
         scene.Guard(() =>
         {
             SceneLayout.Open(roots.Concat(new[] { localization.gameObject, manager, generator }).ToArray());
+            scene.Layout();
             Frames.Step();
         });
         scene.Settle();
         return scene;
+    }
+
+    // What the scene holds beyond blank references, laid out once its roots have woken.
+    void Layout()
+    {
+        // A new game opens on the tutorial's first step.
+        Manager.Tut1.SetActive(true);
+        Manager.TutBlock.SetActive(true);
+        // A card's speech bubble (child 20) and children 21, 22 and 24 show only when the game sets them.
+        foreach (var card in Manager.characterGroupListingList)
+            foreach (int child in new[] { 20, 21, 22, 24 }) card.transform.GetChild(child).gameObject.SetActive(false);
+        // The ending screen's labels and buttons (children 3 to 8) show only with their ending.
+        for (int child = 3; child <= 8; child++) Manager.BlackFader.transform.GetChild(child).gameObject.SetActive(false);
+        // An inventory slot's selection mark (child 1) shows only while the slot is selected.
+        Manager.InventorySlotItemPrefab.transform.GetChild(1).gameObject.SetActive(false);
+        foreach (var (path, count) in CardSlots)
+            for (int i = 0; i < count; i++) Resolve(path).transform.GetChild(i).gameObject.SetActive(false);
+        // The drop zones: the gym's columns (children 1 to 5 train stats 0 to 4), and the zones of the
+        // panels AssignBuilderDropCard serves.
+        for (int stat = 0; stat < 5; stat++) Resolve("EncampmentTrainStatPanel/" + (stat + 1)).AddComponent<AssignTrainStatsDropCard>().stat = stat;
+        foreach (var zone in new[] { "EncampmentAssignWorkersBuild", "EncampmentWatchTowerPanel", "EncampmentWoodHousesRecoverPanel", "EncampmentExtensionManager/12/4" })
+            Resolve(zone).AddComponent<AssignBuilderDropCard>();
+        foreach (var (path, number) in Tooltips)
+        {
+            var tip = Resolve(path).AddComponent<TooltipScript>();
+            (tip.tooltip, tip.tooltipNumber) = (Manager.TooltipButton, number);
+        }
+        foreach (var (path, number) in SmallTooltips)
+        {
+            var tip = Resolve(path).AddComponent<TooltipSmall>();
+            (tip.tooltip, tip.tooltipNumber) = (Manager.TooltipOneLine, number);
+        }
+        // The console's code field shows what is typed in it in its text, TextInputed.
+        Manager.TextInputed.transform.SetParent(Manager.InputCodeField.transform, false);
+        Manager.InputCodeField.GetComponent<InputField>().textComponent = Manager.TextInputed.GetComponent<Text>();
+        // A track plays from the start; the code names none, so the first.
+        Manager.currentMusicPlaying = Manager.music1;
+        Manager.music1.Play();
+    }
+
+    // What the prefabs hold on the objects their components reference: a group's wood axe (a child
+    // of the group) and warning sign, a card's warning sign, and a map cell's trees.
+    static void Prefab(Component component)
+    {
+        switch (component)
+        {
+            case CharacterGroup group:
+                Hidden<WoodAxeScript>(group.characterWoodAxe).transform.SetParent(group.transform, false);
+                Hidden<WarningSign>(group.characterWarningSign);
+                break;
+            case CardListing card: Hidden<WarningSign>(card.warningSign); break;
+            case WalkableNodeCell cell: cell.hexVegetation.AddComponent<TreeWind>(); break;
+        }
+    }
+
+    // The object starts hidden, with the component that acts while the game shows it.
+    static T Hidden<T>(GameObject go) where T : Component
+    {
+        go.SetActive(false);
+        return go.AddComponent<T>();
+    }
+
+    // The game asked for the menu scene: it replaces the game scene, with the menu's shared tooltip
+    // and the portrait button, the one button TooltipMainMenu has a text for.
+    void OpenMenu()
+    {
+        Frames.Reset();
+        Menu = Root("Menu", "Untagged").AddComponent<MainMenu>();
+        SceneLayout.Fill(Menu);
+        Menu.TooltipButton.SetActive(false);
+        var portrait = new GameObject("PortraitButton").AddComponent<TooltipMainMenu>();
+        portrait.transform.SetParent(Menu.transform, false);
+        portrait.mainmenu = Menu;
+        SceneLayout.Open(Menu.gameObject);
     }
 
     static GameObject Root(string name, string tag)
@@ -72,6 +178,7 @@ public class GameScene
         if (words.Length == 0) return "";
         Guard(() => Execute(words[0], words.Skip(1).ToArray()));
         Settle();
+        if (SceneManager.requestedScene == "menu" && Menu == null) Guard(OpenMenu);
         return TakeOutput();
     }
 
@@ -92,7 +199,8 @@ public class GameScene
             case "enter": Send<IPointerEnterHandler>(args[0], h => h.OnPointerEnter(new PointerEventData())); return;
             case "exit": Send<IPointerExitHandler>(args[0], h => h.OnPointerExit(new PointerEventData())); return;
             case "show": Show(Resolve(args[0])); return;
-            case "type": Resolve(args[0]).GetComponent<Text>().text = string.Join(" ", args.Skip(1)); return;
+            case "type": Resolve(args[0]).GetComponent<InputField>().text = string.Join(" ", args.Skip(1)); return;
+            case "slide": Resolve(args[0]).GetComponent<Slider>().value = float.Parse(args[1], CultureInfo.InvariantCulture); return;
         }
         object target = Manager;
         string name = verb;
@@ -106,6 +214,9 @@ public class GameScene
             .FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length)
             ?? throw new MissingMethodException(target.GetType().Name, name + " with " + args.Length + " arguments");
         var values = method.GetParameters().Select((p, i) => Argument(args[i], p.ParameterType)).ToArray();
+        // A button bound to its own object's script passes that object: the method runs on the script there.
+        if (dot > 0 && values.FirstOrDefault() is GameObject own)
+            target = own.GetComponentsInChildren<MonoBehaviour>().FirstOrDefault(b => b.gameObject == own && b.GetType() == target.GetType()) ?? target;
         // The button bound to the method is pressed with the left mouse button.
         Input.pressed.Add(0);
         try { if (method.Invoke(target, values) is IEnumerator routine) ((MonoBehaviour)target).StartCoroutine(routine); }
@@ -121,12 +232,8 @@ public class GameScene
         return text;
     }
 
-    MonoBehaviour Component(string typeName) => GameObject.FindGameObjectWithTag("generator")
-        .GetComponentsInChildren<MonoBehaviour>().Concat(AllBehaviours())
+    MonoBehaviour Component(string typeName) => UnityEngine.Object.FindObjectsOfType<MonoBehaviour>()
         .FirstOrDefault(b => b.GetType().Name == typeName) ?? throw new ArgumentException("no " + typeName + " in the scene");
-
-    static IEnumerable<MonoBehaviour> AllBehaviours() => new[] { "manager", "generator", "canvas", "MainCamera" }
-        .Select(GameObject.FindGameObjectWithTag).Where(g => g != null).SelectMany(g => g.GetComponentsInChildren<MonoBehaviour>());
 
     /// <summary>
     /// A field of GameManager, or Type.field, or a scene component's own object by its Type, then

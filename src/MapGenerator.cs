@@ -2122,6 +2122,12 @@ public partial class MapGenerator : MonoBehaviour
                     rainSounds[i].Stop();
                 }
             }
+            // The forests' trees sway while it rains.
+            foreach (PointyHexPoint point in grid.Points.Where(p => grid[p].hexVegetation.activeSelf))
+            {
+                if (currentRainLevel > 0) grid[point].hexVegetation.GetComponent<TreeWind>().StartAnimation();
+                else grid[point].hexVegetation.GetComponent<TreeWind>().StopAnimation();
+            }
         }
     }
 

@@ -1,50 +1,57 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class AnimationTests : IDisposable
+// The trees' sway, the bitten survivor's warning signs (J34) and the card's speech bubble (J5), as
+// the scene and its prefabs hold them.
+public class AnimationTests : SceneTest
 {
-    public AnimationTests() { Frames.Reset(); UnityEngine.Random.InitState(1); }
-    public void Dispose() => Frames.Reset();
-
     [Fact]
-    public void TreeSwaysOutAndBackThenStopsAtRest()
+    public void TheForestsTreesSwayOutAndBackOnceItRains()
     {
-        var tree = new GameObject("tree").AddComponent<TreeWind>();
-        tree.StartAnimation();
+        Start(1);
+        var tree = map.GetGrid().Points.Select(p => map.GetGrid()[p].hexVegetation).First(v => v.activeSelf).transform;
+        for (int turn = 0; turn < 100 && map.GetCurrentRainLevel() == 0; turn++)
+        {
+            Assert.Equal(0f, tree.localEulerAngles.z);
+            Run("MapGenerator.ClickOn_NextTurn");
+        }
         float highest = 0, lowest = 0;
         for (int i = 0; i < 30 * 16; i++)
         {
             Frames.Step();
-            float z = tree.transform.localEulerAngles.z;
-            highest = Math.Max(highest, z);
-            lowest = Math.Min(lowest, z);
+            highest = Math.Max(highest, tree.localEulerAngles.z);
+            lowest = Math.Min(lowest, tree.localEulerAngles.z);
         }
         Assert.Equal(1.75f, highest, 2);
         Assert.Equal(-1.75f, lowest, 2);
-
-        tree.StopAnimation();
-        Assert.True(Frames.RunUntilIdle());
-        Assert.Equal(0f, tree.transform.localEulerAngles.z, 3);
     }
 
     [Fact]
-    public void WarningSignFlashesOnAndOffUntilDisabled()
+    public void ABittenSurvivorsSignsFlashOnItsCardAndOverItsGroup()
     {
-        Time.timeScale = 0f; // the flash keeps going while the game is paused
-        var sign = new GameObject("sign");
-        var image = sign.GetComponent<Image>();
-        sign.AddComponent<WarningSign>();
-        Assert.True(image.enabled);
-        Frames.Run(0.9f);
-        Assert.True(image.enabled);
-        Frames.Run(0.2f);
-        Assert.False(image.enabled);
-        Frames.Run(0.5f);
-        Assert.True(image.enabled);
+        Start(1);
+        Run("OnClick_CharacterCard 1");
+        Run("OpenInjectZVirusPanel");
+        Run("PressInfectBodyPart 0");
+        foreach (var sign in new[] { manager.characterGroupListingList[1].GetComponent<CardListing>().warningSign, group.characterWarningSign })
+        {
+            var image = sign.GetComponent<Image>();
+            // On for 1 s, off for 0.5 s.
+            Assert.Equal(2, Enumerable.Range(0, 45).Select(_ => { Frames.Step(); return image.enabled; }).Distinct().Count());
+        }
+    }
 
-        sign.SetActive(false);
-        Assert.False(Frames.Busy);
+    [Fact]
+    public void ASurvivorSaysWhatItFoundInItsCardsBubble()
+    {
+        Start(1);
+        var bubble = manager.characterGroupListingList[0].transform.GetChild(20);
+        Assert.False(bubble.gameObject.activeSelf);
+        Run("SetCharacterTalkFoundWeapon 0");
+        Assert.NotEqual("", TextOf(bubble.GetChild(0)));
+        Assert.False(bubble.gameObject.activeSelf || manager.isRunningASpeech);
     }
 }

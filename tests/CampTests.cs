@@ -32,10 +32,10 @@ public class CampTests : SceneTest
         Assert.Equal("4", manager.EncampmentResourcesHolder.transform.GetChild(1).GetComponent<Text>().text);
         Assert.Equal("1", manager.EncampmentResourcesHolder.transform.GetChild(5).GetComponent<Text>().text);
 
-        manager.EncampmentManagerPanel.transform.GetChild(2).GetComponent<InputField>().text = "Haven";
+        scene.Run("type EncampmentManagerPanel/2 Haven");
         scene.Run("RenameEncampment");
         scene.Run("OnClick_ManageEncampment");
-        manager.EncampmentManagerPanel.transform.GetChild(2).GetComponent<InputField>().text = "";
+        scene.Run("type EncampmentManagerPanel/2");
         scene.Run("OnClick_ManageEncampment");
         Assert.Equal("Haven", manager.EncampmentManagerPanel.transform.GetChild(2).GetComponent<InputField>().text);
 
@@ -67,7 +67,6 @@ public class CampTests : SceneTest
         Assert.Equal(5 - Discounted(3, architect), camp.GetToolsNumber());
 
         // Each of the three survivors is dragged onto the builders' panel.
-        manager.EncampmentAssignWorkersBuild.AddComponent<AssignBuilderDropCard>();
         for (int i = 0; i < group.GetListOfCharacters().Count; i++)
         {
             Run("drag characterGroupListingList/" + i);

@@ -66,18 +66,13 @@ public class ItemJobsTests : SceneTest
         Run("SetCorrectTooltip true InventoryContent/0 0 false false false false");
         Assert.Equal(survivor.EquipmentWeaponItem.GetItemName(1), Text(manager.TooltipItemSlot.transform.GetChild(1).gameObject));
 
-        // The swap button and a sort button of the inventory carry their tooltips.
-        TooltipSmall swapTip = manager.InventoryUI.transform.GetChild(4).gameObject.AddComponent<TooltipSmall>();
-        swapTip.tooltip = manager.TooltipOneLine;
-        swapTip.tooltipNumber = 7;
-        Run("enter InventoryUI/4");
-        Assert.Equal("Cambia al arma alternativa", Text(manager.TooltipOneLine.transform.GetChild(0).gameObject));
-        TooltipScript sortTip = manager.InventoryUI.transform.GetChild(5).gameObject.AddComponent<TooltipScript>();
-        sortTip.tooltip = manager.TooltipButton;
-        sortTip.tooltipNumber = 6;
-        Run("enter InventoryUI/5");
-        Assert.Equal("Recursos", Text(manager.TooltipButton.transform.GetChild(1).gameObject));
-        Run("exit InventoryUI/5");
+        // The group's swap button and the card's damage carry their tooltips.
+        Run("enter ButtonSwapAll");
+        Assert.Equal("Cambia al arma alternativa de todos los miembros del grupo.", Text(manager.TooltipOneLine.transform.GetChild(0).gameObject));
+        Run("enter characterStatsPanel/22");
+        Item weapon = survivor.EquipmentWeaponItem;
+        Assert.Contains(" -> " + weapon.GetMinAttackBonus() + "-" + weapon.GetMaxAttackBonus(), Text(manager.TooltipButton.transform.GetChild(1).gameObject));
+        Run("exit characterStatsPanel/22");
         Assert.False(manager.TooltipButton.activeSelf);
 
         Run("OnClick_CloseInventory");

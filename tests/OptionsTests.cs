@@ -34,12 +34,12 @@ public class OptionsTests : SceneTest
         Assert.Equal(337.5f, Camera.main.orthographicSize);
         Assert.Equal(0, QualitySettings.vSyncCount);
         Assert.False(Camera.main.GetComponent<CameraFilterPack_Film_Grain>().enabled);
-        gm.OptionsVideoHolder.transform.GetChild(20).GetComponent<Slider>().value = 0.5f;
+        scene.Run("slide OptionsVideoHolder/20 0.5");
         scene.Run("PressUIScaleChangeValue OptionsVideoHolder/20");
         Assert.Equal(1.2f, gm.canvas.GetComponent<CanvasScaler>().scaleFactor, 4);
 
         scene.Run("PressOptionsAudio");
-        gm.OptionsSoundHolder.transform.GetChild(8).GetComponent<Slider>().value = 0.25f;
+        scene.Run("slide OptionsSoundHolder/8 0.25");
         Assert.Equal("", scene.Run("PressMusicChangeValue OptionsSoundHolder/8"));
         Assert.Equal("25", TextOf(gm.OptionsSoundHolder.transform.GetChild(7)));
         Assert.Equal(0.25f, gm.music3.volume);
@@ -64,20 +64,18 @@ public class OptionsTests : SceneTest
     {
         var scene = GameScene.Load(3, data);
         var gm = scene.Manager;
-        gm.OptionsSoundHolder.transform.GetChild(8).GetComponent<Slider>().value = 0.6f;
+        scene.Run("slide OptionsSoundHolder/8 0.6");
         scene.Run("PressMusicChangeValue OptionsSoundHolder/8");
-        gm.SetCurrentMusicPlaying(gm.music2);
-        gm.music2.Play();
 
         gm.GetSoundWhenBittenByZombie();
         Frames.Run(1f);
-        Assert.Equal(0f, gm.music2.volume);
-        Assert.True(gm.music2.isPlaying);
+        Assert.Equal(0f, gm.music1.volume);
+        Assert.True(gm.music1.isPlaying);
         Frames.Run(4f);
-        Assert.InRange(gm.music2.volume, 0.01f, 0.59f);
+        Assert.InRange(gm.music1.volume, 0.01f, 0.59f);
         Frames.RunUntilIdle();
-        Assert.Equal(0.6f, gm.music2.volume);
-        Assert.Equal(1, gm.music2.timesPlayed);
+        Assert.Equal(0.6f, gm.music1.volume);
+        Assert.Equal(1, gm.music1.timesPlayed);
     }
 
     [Fact]
@@ -122,18 +120,14 @@ public class OptionsTests : SceneTest
     [Fact]
     public void MainMenuButtonTooltipShowsItsTextInTheMenuLanguage()
     {
-        SaveLanguage(1);
-        var menu = new GameObject("Menu").GetComponent<MainMenu>();
-        var button = new GameObject("PortraitButton").AddComponent<TooltipMainMenu>();
-        button.mainmenu = menu;
-        menu.TooltipButton.SetActive(false);
-
-        button.OnMouseEnter_Button(button.gameObject);
-        Assert.True(menu.TooltipButton.activeSelf);
-        Assert.Equal("Cambiar retrato", TextOf(menu.TooltipButton.transform.GetChild(1)));
-        Assert.Equal("Haga clic para cambiar el retrato del sobreviviente", TextOf(menu.TooltipButton.transform.GetChild(2)));
-        button.OnMouseExit_Button(button.gameObject);
-        Assert.False(menu.TooltipButton.activeSelf);
+        Start(1, 1);
+        Run("PressExitToMenu");
+        Run("PressYesExitApplication");
+        Run("TooltipMainMenu.OnMouseEnter_Button MainMenu/0");
+        Assert.Equal("TooltipButton/1: Cambiar retrato\nTooltipButton/2: Haga clic para cambiar el retrato del sobreviviente\n",
+            Run("show MainMenu.TooltipButton"));
+        Run("TooltipMainMenu.OnMouseExit_Button MainMenu/0");
+        Assert.False(scene.Menu.TooltipButton.activeSelf);
     }
 
     [Fact]

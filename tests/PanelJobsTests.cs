@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -49,7 +48,7 @@ public class PanelJobsTests : SceneTest
         Assert.False(Shown(detail.GetChild(4)));
 
         // With the fog lifted by a console code, the gangs and all but their camps are listed.
-        gm.TextInputed.GetComponent<Text>().text = "SeeAll";
+        scene.Run("type InputCodeField SeeAll");
         scene.Run("InputText");
         scene.Run("PressExtraInfoButton 1");
         var gangs = gm.ExtraInfoGroupsLocationHolder.transform.GetChild(1).GetChild(0).GetChild(0).Cast<Transform>().Where(Shown).ToList();
@@ -68,28 +67,29 @@ public class PanelJobsTests : SceneTest
     public void J27_SavingWritesTheSessionAndLeavesForTheMenuAndTryAgainForgetsIt()
     {
         Start(1, 0);
-        SceneManager.requestedScene = null;
+        var names = player.GetListOfCharacters().Select(c => c.CharacterName).ToList();
         scene.Run("PressSaveGame");
         Assert.True(gm.savingGameText.activeSelf);
-        Assert.Equal("menu", SceneManager.requestedScene);
+        Assert.NotNull(scene.Menu);
         Assert.True(ES2.Load<bool>("settings.txt?tag=hasSavedGame"));
         Assert.Equal(1, ES2.Load<int>("savegame.txt?tag=turnCounter"));
         var saved = ES2.Load<List<List<string>>>("savegame.txt?tag=characters");
-        Assert.Contains(saved, g => g.Select(c => c.Split(';')[1]).SequenceEqual(player.GetListOfCharacters().Select(c => c.CharacterName)));
+        Assert.Contains(saved, g => g.Select(c => c.Split(';')[1]).SequenceEqual(names));
 
         // The quit question: no keeps the game, yes saves the turn reached and leaves.
+        Start(1, 0);
         scene.Run("MapGenerator.ClickOn_NextTurn");
-        ES2.Delete("savegame.txt");
-        SceneManager.requestedScene = null;
         scene.Run("PressExitToMenu");
         scene.Run("PressNoExitApplication");
         Assert.False(gm.QuitConfirmationPanel.activeSelf);
-        Assert.Null(SceneManager.requestedScene);
+        Assert.Null(scene.Menu);
         scene.Run("PressExitToMenu");
         scene.Run("PressYesExitApplication");
-        Assert.Equal("menu", SceneManager.requestedScene);
+        Assert.NotNull(scene.Menu);
         Assert.Equal(2, ES2.Load<int>("savegame.txt?tag=turnCounter"));
 
+        // Trying again after a lost game forgets the saved one.
+        Start(1, 0);
         scene.Run("PressTryAgain");
         Assert.False(ES2.Exists("savegame.txt"));
         Assert.False(ES2.Load<bool>("settings.txt?tag=hasSavedGame"));
@@ -134,8 +134,7 @@ public class PanelJobsTests : SceneTest
         Assert.Equal(0f, scroll.verticalNormalizedPosition);
 
         // The console keeps its last lines only, and each new one brings the view down to it.
-        gm.TextInputed.GetComponent<Text>().text = "SeeAll";
-        for (int i = 0; i < 60; i++) { scroll.verticalNormalizedPosition = 1f; scene.Run("InputText"); }
+        for (int i = 0; i < 60; i++) { scroll.verticalNormalizedPosition = 1f; scene.Run("type InputCodeField SeeAll"); scene.Run("InputText"); }
         Assert.Equal(0f, scroll.verticalNormalizedPosition);
         var lines = TextOf(gm.ConsoleText.transform).Split('\n');
         Assert.InRange(lines.Length, 45, 50);
@@ -179,8 +178,7 @@ public class PanelJobsTests : SceneTest
     public void J32_TutorialStepsBlockMovesUntilTheMapStepsAndTooltipsCloseForGood()
     {
         Start(1, 0);
-        gm.Tut1.SetActive(true); // the scene opens on the tutorial's first step
-        Assert.True(gm.AnyTutorialActive());
+        Assert.True(gm.Tut1.activeSelf && gm.TutBlock.activeSelf);
         string click = FreeCellBeside();
         for (int step = 0; step <= 3; step++) scene.Run("PressContinueTutorial " + step);
         Assert.True(gm.BlockingMoveTutsActive());
@@ -212,9 +210,7 @@ public class PanelJobsTests : SceneTest
     {
         Start(1, 0);
         var axe = player.characterWoodAxe;
-        axe.SetActive(false);
-        axe.transform.SetParent(player.transform, false); // the group's prefab holds its axe
-        axe.AddComponent<WoodAxeScript>();
+        Assert.Same(player.transform, axe.transform.parent);
         player.SetActionPoints(1);
         scene.Run("PressCollectWood");
         scene.Run("OnClick_QuestionPanelYes");
@@ -255,8 +251,7 @@ public class PanelJobsTests : SceneTest
     public void J35_ADeathByTheVirusCriesAndFadesTheMusicForTheSadSongAndTheBruteBringsItsOwn()
     {
         Start(3, 0);
-        gm.SetCurrentMusicPlaying(gm.music1); // the track the scene plays
-        gm.music1.Play();
+        Assert.True(gm.CurrentMusicPlaying() == gm.music1 && gm.music1.isPlaying);
         var victim = player.GetListOfCharacters()[0];
         victim.InfectedInTheLeftArm = true;
         victim.TurnsInfected = 4;

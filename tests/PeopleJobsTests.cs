@@ -74,8 +74,6 @@ public class PeopleJobsTests : SceneTest
         // An offer of food raises the reputation by the items given, and takes them.
         player.ResetActionPoints();
         player.GiveItemToGroupAccordingToID(6000);
-        // The slot prefab's selection mark starts hidden, as the scene's prefab holds it.
-        manager.InventorySlotItemPrefab.transform.GetChild(1).gameObject.SetActive(false);
         TalkToTheGang();
         scene.Run("ChooseDiplomacyOption 1");
         Assert.True(manager.InventoryUI.activeSelf);
@@ -213,8 +211,6 @@ public class PeopleJobsTests : SceneTest
     public void J19_TheChopperEndsTheGameThenPlayGoesOnUntilEverySurvivorIsDead()
     {
         Start();
-        foreach (int child in new[] { 3, 4, 6, 7, 8 })
-            manager.BlackFader.transform.GetChild(child).gameObject.SetActive(false);
         MovePlayerTo(map.GetCityPoint());
         player.GiveItemToGroupAccordingToID(1010);
         manager.GetQuests()[6] = 4;
@@ -230,6 +226,7 @@ public class PeopleJobsTests : SceneTest
         Assert.True(manager.BlackFader.activeSelf);
         Assert.Same(manager.endingImageSprites[1], manager.BlackFader.transform.GetChild(5).GetComponent<Image>().sprite);
         Assert.True(manager.BlackFader.transform.GetChild(8).gameObject.activeSelf);
+        Assert.False(manager.BlackFader.transform.GetChild(3).gameObject.activeSelf); // the lost game's label
         Steamworks.SteamUserStats.GetAchievement("ending2", out bool unlocked);
         Assert.True(unlocked);
 

@@ -25,13 +25,6 @@ public class PlaceJobsTests : SceneTest
         return camp;
     }
 
-    // The card slots of a list, hidden as the scene holds them until a survivor takes one.
-    static Transform Slots(Transform list, int count = 4)
-    {
-        Enumerable.Range(0, count).ToList().ForEach(i => list.GetChild(i).gameObject.SetActive(false));
-        return list;
-    }
-
     void Drag(int character, string target)
     {
         Run("drag characterGroupListingList/" + character);
@@ -53,7 +46,7 @@ public class PlaceJobsTests : SceneTest
         Assert.Equal(city.myPointyHexPoint, group.currentPositionCell);
         Assert.True(manager.ButtonEnterLocation.activeSelf);
 
-        Transform cards = Slots(manager.LocationAreaType2.transform.GetChild(4));
+        Transform cards = manager.LocationAreaType2.transform.GetChild(4);
         Run("OnClick_EnterLocation");
         Assert.True(manager.LocationPanel.activeSelf);
         Assert.Equal("CITY", Label(manager.LocationPanel, 2));
@@ -79,9 +72,6 @@ public class PlaceJobsTests : SceneTest
         PointyHexPoint forest = map.GetGrid().Points.First(p => map.GetGrid()[p].hexVegetation.activeSelf && !map.GetGrid()[p].IsOcupied && !map.GetGrid()[p].IsLocation);
         MoveGroupTo(forest);
         GameObject axe = group.characterWoodAxe;
-        axe.SetActive(false);
-        axe.transform.SetParent(group.transform, false);
-        axe.AddComponent<WoodAxeScript>();
         Assert.True(manager.ButtonCollectWood.activeSelf);
         group.SetActionPoints(0);
         Assert.Contains("行动点不足", Run("PressCollectWood"));
@@ -136,9 +126,7 @@ public class PlaceJobsTests : SceneTest
         // The workers view, opened by its tab in the scene, takes survivors dragged onto it.
         GameObject workers = manager.EncampmentExtensionManager.transform.GetChild(12).GetChild(4).gameObject;
         workers.SetActive(true);
-        workers.AddComponent<AssignBuilderDropCard>();
-        manager.EncampmentAssignWorkersBuild.SetActive(false);
-        Transform cards = Slots(workers.transform.GetChild(1));
+        Transform cards = workers.transform.GetChild(1);
         for (int i = 0; i < 2; i++) Drag(i, "EncampmentExtensionManager/12/4");
         Assert.Equal(2, group.GetListOfCharacters().Count(c => c.currentJob == CharacterStats.Job.farming));
         Assert.Equal(2, Shown(cards));
@@ -164,16 +152,14 @@ public class PlaceJobsTests : SceneTest
         Assert.True(camp.isEletricFenceOn);
         Assert.Equal("Kills: 0", Label(manager.EncampmentZombieKillsPanel, 0));
 
-        Transform watchers = Slots(manager.EncampmentWatchTowerPanel.transform.GetChild(2), 3);
+        Transform watchers = manager.EncampmentWatchTowerPanel.transform.GetChild(2);
         Run("OnMouseClick_PressEncampmentBuilding 1");
         Run("OnClick_CharacterCard 0");
         Assert.Equal(CharacterStats.Job.watching, group.GetListOfCharacters()[0].currentJob);
         Assert.Equal(1, Shown(watchers));
 
         // A survivor dragged onto the strength slot of the gym trains there, turn by turn.
-        for (int column = 1; column <= 5; column++) Slots(manager.EncampmentTrainStatPanel.transform.GetChild(column).GetChild(1), 3);
         Run("OnMouseClick_PressEncampmentBuilding 10");
-        manager.EncampmentTrainStatPanel.transform.GetChild(1).gameObject.AddComponent<AssignTrainStatsDropCard>().stat = 0;
         Drag(1, "EncampmentTrainStatPanel/1");
         Assert.Equal(CharacterStats.Job.training, group.GetListOfCharacters()[1].currentJob);
         Run("MapGenerator.ClickOn_NextTurn");
@@ -229,7 +215,7 @@ public class PlaceJobsTests : SceneTest
         Run("SelectEquipmentTab 1");
         Run("SelectThisCraftableItem 0");
         Run("PressAcceptCraftItem");
-        Transform crafters = Slots(manager.EncampmentArmouryPanel.transform.GetChild(1).GetChild(2), 6);
+        Transform crafters = manager.EncampmentArmouryPanel.transform.GetChild(1).GetChild(2);
         for (int i = 0; i < 3; i++) Run("OnClick_CharacterCard " + i);
         Assert.Equal(3, Shown(crafters));
         Assert.Equal("3/6", Label(manager.EncampmentArmouryPanel, 1, 5));

@@ -95,8 +95,7 @@ public class SelectionJobsTests : SceneTest
         Assert.False(panel.GetChild(43).gameObject.activeSelf);
 
         // The new perk's icon tells what it is.
-        var icon = gm.ContentPerks.transform.GetChild(c.GetPerkList().IndexOf(3)).gameObject;
-        icon.GetComponent<PerkScript>().OnMouseEnter_Button(icon);
+        Run("PerkScript.OnMouseEnter_Button ContentPerks/" + c.GetPerkList().IndexOf(3));
         Assert.True(gm.TooltipPerk.activeSelf);
         Assert.Equal("目光如炬", gm.TooltipPerk.transform.GetChild(1).GetComponent<Text>().text);
 
@@ -106,7 +105,7 @@ public class SelectionJobsTests : SceneTest
         Run("ShowStatsOnPress characterStatsPanel/8");
         Assert.Equal(1.04f, panel.GetChild(8).GetComponent<RectTransform>().localScale.x);
 
-        panel.GetChild(3).GetComponent<InputField>().text = "Zed";
+        Run("type characterStatsPanel/3 Zed");
         Run("RenameCharacter");
         Assert.Equal("Zed", c.CharacterName);
 
@@ -185,18 +184,17 @@ public class SelectionJobsTests : SceneTest
         Run("CloseInjectZVirusPanel");
         Assert.False(infect.gameObject.activeSelf);
 
-        var text = gm.TextInputed.GetComponent<Text>();
-        text.text = "SetCheatsOn";
+        Run("type InputCodeField SetCheatsOn");
         Run("InputText");
         Assert.True(gm.ButtonCheats.activeSelf);
         // Codes are case-sensitive: a wrong one does nothing.
-        text.text = "seeall";
+        Run("type InputCodeField seeall");
         Assert.Equal("", Run("InputText"));
         Assert.Contains(map.GetGrid().Points, p => map.GetGrid()[p].fogHex.activeSelf);
-        text.text = "SeeAll";
+        Run("type InputCodeField SeeAll");
         Assert.Contains("Everything is visible", Run("InputText"));
         Assert.DoesNotContain(map.GetGrid().Points, p => map.GetGrid()[p].fogHex.activeSelf);
-        text.text = "SetCheatsOff";
+        Run("type InputCodeField SetCheatsOff");
         Run("InputText");
         Assert.False(gm.ButtonCheats.activeSelf);
         Assert.False(gm.InputCodeField.activeSelf);

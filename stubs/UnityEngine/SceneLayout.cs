@@ -24,6 +24,12 @@ namespace UnityEngine
         public static int ArrayLength = 67;
 
         /// <summary>
+        /// What a prefab holds on the objects its component references, beyond blank ones (the
+        /// host's layout): run on each component once Fill has filled it, before it wakes.
+        /// </summary>
+        public static Action<Component> Prefab = component => { };
+
+        /// <summary>
         /// Fills each public field of the component that is null and holds an engine object (a game
         /// object, an engine component, a sprite or a clip, or an array of them) with blank ones.
         /// They hang under a root object of their own, so that the component's object keeps only
@@ -48,6 +54,7 @@ namespace UnityEngine
                 else if (IsEngineObject(type))
                     field.SetValue(component, Blank(type, field.Name, holder));
             }
+            Prefab(component);
         }
 
         static bool IsEngineObject(Type type) => typeof(Object).IsAssignableFrom(type) && !typeof(MonoBehaviour).IsAssignableFrom(type);

@@ -34,7 +34,10 @@ namespace UnityEngine.UI
 
     public class InputField : Behaviour
     {
-        public string text = "";
+        string value = "";
+        /// <summary>The label that shows the field's text.</summary>
+        public Text textComponent;
+        public string text { get => value; set { this.value = value; if (textComponent != null) textComponent.text = value; } }
     }
 
     public class ScrollRect : Behaviour
