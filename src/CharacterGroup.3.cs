@@ -47,10 +47,13 @@ public partial class CharacterGroup : MonoBehaviour
                 {
                     var instanceID = mapGenerator.selectedCharacterGroup.GetInstanceID();
                     // The selection is cleared only when the selected group is this one, so the UI
-                    // never keeps pointing at a dead group.
+                    // never keeps pointing at a dead group: the panels that show it close with it.
                     if (instanceID.Equals(gameObject.GetInstanceID()))
                     {
                         mapGenerator.DeselectAnyCharacterGroup();
+                        gameManager.LocationPanel.SetActive(false);
+                        gameManager.InventoryUI.SetActive(false);
+                        gameManager.characterStatsPanel.SetActive(false);
                     }
                 }
 

@@ -574,6 +574,35 @@ public partial class CharacterGroup : MonoBehaviour
         return 0;
     }
 
+    /// <summary>
+    /// The player's attack on the target as it shows: the character in front (in a ranged attack,
+    /// the first with a firearm) swings its weapon, or fires its firearm with the hit on the target;
+    /// one whose firearm had no ammo strikes bare-handed.
+    /// </summary>
+    public void SetSurvivorAttackAnimation(GameObject targetCharacterGroup, bool isRangedAttack)
+    {
+        CharacterStats attacker = isRangedAttack ? GetListOfCharactersWithFirearmsEquiped()[0] : listOfCharacters[currentIndexOfFrontCharacter];
+        bool isMoveLeftOrRight = IsMoveLeftOrRight(currentPositionCell, targetCharacterGroup.GetComponent<CharacterGroup>().currentPositionCell);
+        characterSprite.GetComponent<SpriteRenderer>().flipX = isMoveLeftOrRight;
+        characterWeapon.GetComponent<SpriteRenderer>().flipX = isMoveLeftOrRight;
+        if (attacker.GetTypeOfWeapon() != 2)
+        {
+            SetMeleeWeapon();
+            StartCoroutine(SurvivorAttackAnimation(isMoveLeftOrRight, targetCharacterGroup));
+        }
+        else if (frontCharacterDidNotHadAmmo && !isRangedAttack)
+        {
+            SetUnnamedWeapon();
+            StartCoroutine(SurvivorAttackAnimationUnarmed(isMoveLeftOrRight, targetCharacterGroup));
+        }
+        else
+        {
+            SetFireArmWeapon(attacker.EquipmentWeaponItem, GetCorrectCharacterIndex(attacker));
+            targetCharacterGroup.GetComponent<CharacterGroup>().SetFireArmHit(attacker.EquipmentWeaponItem.GetItemID());
+            StartCoroutine(SurvivorAttackAnimation(isMoveLeftOrRight, targetCharacterGroup));
+        }
+    }
+
     IEnumerator SurvivorAttackAnimation(bool isMoveLeftOrRight, GameObject targetCharacterGroup)
     {
         // This blocks further actions until the animation coroutine sets it back to true at the

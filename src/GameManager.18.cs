@@ -211,11 +211,11 @@ public partial class GameManager : MonoBehaviour
 
     public void HideAllCharactersThatCanAttackSignal()
     {
-        // Markers are cleared only for controllable npcSupport groups, but the damage preview is
-        // always hidden.
+        // Markers are cleared only for the player's groups (controllable survivors), but the damage
+        // preview is always hidden.
         if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().IsControllable &&
             mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().SupportFaction ==
-            CharacterGroup.Faction.npcSupport)
+            CharacterGroup.Faction.survivor)
         {
             for (int i = 0; i < mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>()
                     .GetListOfCharacters().Count; i++)
@@ -672,11 +672,12 @@ public partial class GameManager : MonoBehaviour
     /// <summary>
     /// Runs the action saved by SetQuestionPanel: 0 attack, 1 and 4 move, 2 build a camp, 3 collect
     /// wood, 5 pack up the camp, 6 dismiss, 7 throw at zombies, 8 throw at NPCs. The panel is
-    /// closed whatever the outcome.
+    /// closed whatever the outcome, and the attack preview with it.
     /// </summary>
     public void OnClick_QuestionPanelYes()
     {
         soundClickSelect.Play();
+        HideAllCharactersThatCanAttackSignal();
         switch (questionType)
         {
             case 0:
@@ -913,6 +914,7 @@ public partial class GameManager : MonoBehaviour
     public void OnClick_QuestionPanelNo()
     {
         soundClickSelect.Play();
+        HideAllCharactersThatCanAttackSignal();
         QuestionConfirmationPanel.SetActive(false);
     }
 

@@ -321,10 +321,16 @@ public partial class GameManager : MonoBehaviour
 
     /// <summary>
     /// Split/join and throw-item modes are turned off and the choice panel is closed before any
-    /// attack is attempted, even when a ranged attack is refused.
+    /// attack is attempted, even when a ranged attack is refused. With no action point left the
+    /// attack is refused as talking is, and the choice panel stays open.
     /// </summary>
     public void PressAttackFromChoice()
     {
+        if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().actionPoints <= 0)
+        {
+            SetMessageNotEnoughActionPoints();
+            return;
+        }
         DisableSplitJoinMode();
         DisableThrowItemMode();
         AttackDialogPanelChoice.SetActive(false);

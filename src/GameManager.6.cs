@@ -470,6 +470,7 @@ public partial class GameManager : MonoBehaviour
 	
 	public void CancelThrowGrenade()
 	{
+		DisableThrowItemMode();
 	}
 	
 	

@@ -320,8 +320,9 @@ public partial class MapGenerator : MonoBehaviour
                     MoveZombieExplorer(thisCharacterNPC);
                 }
                 break;
-            // Patrol and attacker groups never use ZombieCallerAbility; they always attack an
-            // adjacent survivor.
+            // Patrol and attacker groups never use ZombieCallerAbility; they attack an adjacent
+            // survivor, but the brute (type 5) calls a horde on it instead one time in three, as a
+            // screamer calls.
             case CharacterGroup.GroupBehavior.patrol:
                 if (!hasTakenAction && IsSurvivorGroupNextToThisZombieGroup(thisCharacterNPC, out survivorCharacterNextToZombie))//ZOMBIE INTERCEPTING A SURIVOR GROUP OF SURVIVOR
                 {
@@ -356,7 +357,19 @@ public partial class MapGenerator : MonoBehaviour
                 if (!hasTakenAction && IsSurvivorGroupNextToThisZombieGroup(thisCharacterNPC, out survivorCharacterNextToZombie))//ZOMBIE INTERCEPTING A SURIVOR GROUP OF SURVIVORS
                 {
                     hasTakenAction = true;
-                    thisCharacterNPC.GetComponent<CharacterGroup>().AttackCharacterSurvivorGroup(survivorCharacterNextToZombie);
+                    if (Random.Range(0, 3) == 1 && thisCharacterNPC.GetComponent<CharacterGroup>().typeOfZombieGroupValue == 5)
+                    {
+                        thisCharacterNPC.GetComponent<CharacterGroup>().ZombieBossCallEffect(survivorCharacterNextToZombie.GetComponent<CharacterGroup>().currentPositionCell);
+                    }
+                    else
+                    {
+                        thisCharacterNPC.GetComponent<CharacterGroup>().AttackCharacterSurvivorGroup(survivorCharacterNextToZombie);
+                    }
+                }
+                if (!hasTakenAction && PositionIsNearAPlayerEncampment(thisCharacterNPC))//ZOMBIE REACHED THE PLAYER'S ENCAMPMENT
+                {
+                    hasTakenAction = true;
+                    thisCharacterNPC.GetComponent<CharacterGroup>().SetDamageThisEncampment(GetPlayerEncampmentPoint());
                 }
                 if (!hasTakenAction && IsPlayerInLineOfSightOfZombie(thisCharacterNPC, out survivorCharacterNextToZombie))//ZOMBIE CHACING A SURVIVOR WITHIN ITS SIGHTS
                 {
@@ -1431,12 +1444,12 @@ public partial class MapGenerator : MonoBehaviour
     }
 
     /// <summary>
-    /// A gang is hostile when it raids or when its behaviour is 2, as a robbed or angered gang's is.
+    /// A gang is hostile when its behaviour is 2, as a robbed or angered gang's is (the code calls
+    /// 2 hostile and 1 neutral); a raider that is not is talked to first.
     /// </summary>
     public bool HasNPCSurvivorGroupIsHostile(GameObject characterGroup)
     {
-        CharacterGroup group = characterGroup.GetComponent<CharacterGroup>();
-        return group.CharacterGroupBehavior == CharacterGroup.GroupBehavior.raider || group.currentBehaviourNPC == 2;
+        return characterGroup.GetComponent<CharacterGroup>().currentBehaviourNPC == 2;
     }
 
     /// <summary>
@@ -1456,14 +1469,15 @@ public partial class MapGenerator : MonoBehaviour
     }
 
     /// <summary>
-    /// The group's melee attack on the zombie group on the point, for one action point. The console
-    /// gives the zombies killed, or the damage done to a brute.
+    /// The group's melee attack on the zombie group on the point, for one action point, shown by the
+    /// group's attack animation. The console gives the zombies killed, or the damage done to a brute.
     /// </summary>
     public void AttackEnemyCharacterZombie(GameObject attackingGroup, PointyHexPoint point)
     {
         GameObject target = ReturnCharacterGroupIn(point);
         SpendActionPoint(attackingGroup);
         int result = attackingGroup.GetComponent<CharacterGroup>().SetSurvivorAttackZombie(target);
+        attackingGroup.GetComponent<CharacterGroup>().SetSurvivorAttackAnimation(target, false);
         target.GetComponent<CharacterGroup>().GetHitByMelee(attackingGroup);
         EndAttackOnZombies(attackingGroup, target, result, 0);
     }
@@ -1476,6 +1490,7 @@ public partial class MapGenerator : MonoBehaviour
         GameObject target = ReturnCharacterGroupIn(point);
         SpendActionPoint(attackingGroup);
         int result = attackingGroup.GetComponent<CharacterGroup>().SetRangedSurvivorAttackZombie(target);
+        attackingGroup.GetComponent<CharacterGroup>().SetSurvivorAttackAnimation(target, true);
         EndAttackOnZombies(attackingGroup, target, result, 1);
     }
 
@@ -1487,6 +1502,7 @@ public partial class MapGenerator : MonoBehaviour
         GameObject target = ReturnCharacterGroupIn(point);
         SpendActionPoint(attackingGroup);
         attackingGroup.GetComponent<CharacterGroup>().SetSurvivorAttackNPCSurvivor(target);
+        attackingGroup.GetComponent<CharacterGroup>().SetSurvivorAttackAnimation(target, false);
         target.GetComponent<CharacterGroup>().GetHitByMelee(attackingGroup);
         target.GetComponent<CharacterGroup>().UpdateCharacterGroup(0);
         attackingGroup.GetComponent<CharacterGroup>().UpdateCharacterGroup(0);
@@ -1500,6 +1516,7 @@ public partial class MapGenerator : MonoBehaviour
         GameObject target = ReturnCharacterGroupIn(point);
         SpendActionPoint(attackingGroup);
         attackingGroup.GetComponent<CharacterGroup>().SetRangedSurvivorAttackNPCSurvivor(target);
+        attackingGroup.GetComponent<CharacterGroup>().SetSurvivorAttackAnimation(target, true);
         target.GetComponent<CharacterGroup>().UpdateCharacterGroup(1);
         attackingGroup.GetComponent<CharacterGroup>().UpdateCharacterGroup(1);
     }
@@ -2035,10 +2052,12 @@ public partial class MapGenerator : MonoBehaviour
     }
 
     /// <summary>
-    /// A gang's turn: the turns until it talks again and until new trade deals go down. It fights a
-    /// zombie group beside it; otherwise a raider not on retreat makes for the player's
-    /// encampment, and any other gang away from home walks back to its camp. The code gives gangs
-    /// no other moves.
+    /// A gang's turn: the turns until it talks again and until new trade deals go down; when the
+    /// first run out it is back to behaviour 0 and talks again. It fights a zombie group beside it;
+    /// otherwise a raider not on retreat pillages the player's encampment once beside it, or makes
+    /// for it, and any other gang away from home walks back to its camp. A gang not yet raiding and
+    /// hostile (reputation below 40) that stands beside a player group may then stop it with a
+    /// random encounter (events 200 to 202). The code gives gangs no other moves.
     /// </summary>
     void NpcSurvivorBehaviour(GameObject thisCharacterNPC)
     {
@@ -2046,6 +2065,10 @@ public partial class MapGenerator : MonoBehaviour
         if (group.GetCounterUntilCanTalkAgain() > 0)
         {
             group.ResetHostileCounter(group.GetCounterUntilCanTalkAgain() - 1);
+            if (group.GetCounterUntilCanTalkAgain() == 0)
+            {
+                group.currentBehaviourNPC = 0;
+            }
         }
         group.UpdateTradeDeals();
 
@@ -2055,6 +2078,16 @@ public partial class MapGenerator : MonoBehaviour
             group.SetNPCSurvivorAttackZombie(zombieGroup);
             // Attack type 4: zombies a gang kills leave no loot to the player.
             zombieGroup.GetComponent<CharacterGroup>().UpdateCharacterGroup(4);
+        }
+        else if (group.CharacterGroupBehavior == CharacterGroup.GroupBehavior.raider && group.currentBehaviourNPC != 3 && group.currentBehaviourNPC != 4 && HasPlayerBuiltAnEncampment() && PositionIsNearAPlayerEncampment(thisCharacterNPC))
+        {
+            // The code names no loss: the raiders take half of each resource the camp stores, then
+            // retreat (behaviour 4) as a beaten raider does.
+            Location camp = GetPlayerEncampment().GetComponent<Location>();
+            camp.SpendResources(camp.GetWoodInNumber() / 2, camp.GetConstructionMaterialsNumber() / 2, camp.GetToolsNumber() / 2, camp.GetMechanicPiecesNumber() / 2, camp.GetCircuitsNumber() / 2, camp.GetAdvancedToolsNumber() / 2);
+            group.currentBehaviourNPC = 4;
+            gameManager.SetNotificationEncampmentRaided(camp.gameObject);
+            gameManager.SetMessageYourEncampmentPillage();
         }
         else if (group.CharacterGroupBehavior == CharacterGroup.GroupBehavior.raider && group.currentBehaviourNPC != 3 && group.currentBehaviourNPC != 4 && HasPlayerBuiltAnEncampment())
         {
@@ -2067,6 +2100,15 @@ public partial class MapGenerator : MonoBehaviour
             {
                 group.MoveNPCGroupTo(path.ToPointList()[1]);
             }
+        }
+
+        // The code gives no odds: one turn in four, with one of the three encounters at random.
+        GameObject playerGroup = grid.GetNeighbors(group.currentPositionCell).Where(HasPlayerSurvivorGroup).Select(ReturnCharacterGroupIn).FirstOrDefault();
+        if (playerGroup != null && group.CharacterGroupBehavior != CharacterGroup.GroupBehavior.raider && group.currentReputation < 40 &&
+            !gameManager.EventPanel.activeSelf && Random.Range(0, 4) == 0)
+        {
+            gameManager.SetAuxNPCGroupInEvent(thisCharacterNPC);
+            gameManager.SetGameEvent(Random.Range(200, 203), playerGroup, 0);
         }
     }
 

@@ -7,7 +7,7 @@ using UnityEngine.EventSystems;
 /// One hex of MapGenerator's grid: its ground sprites, fog, occupancy, placed mine and the effects
 /// played on it.
 /// </summary>
-public class WalkableNodeCell : MonoBehaviour, IPointerClickHandler
+public class WalkableNodeCell : MonoBehaviour, IPointerClickHandler, IPointerEnterHandler, IPointerExitHandler
 {
     public GameObject hexObject;
     public GameObject hexVegetation;
@@ -55,6 +55,37 @@ public class WalkableNodeCell : MonoBehaviour, IPointerClickHandler
     {
         MapGenerator mapGenerator = GameObject.FindGameObjectWithTag("generator").GetComponent<MapGenerator>();
         mapGenerator.gameManager.OnClick_MapCell(mapGenerator.GetGrid().Points.First(p => mapGenerator.GetGrid()[p] == this));
+    }
+
+    /// <summary>
+    /// Pointing at a horde in sight shows its information in the group panel, as a selected group's
+    /// shows there; leaving it shows the selected group's again. Nothing changes while a menu is open.
+    /// </summary>
+    public void OnPointerEnter(PointerEventData eventData)
+    {
+        MapGenerator mapGenerator = GameObject.FindGameObjectWithTag("generator").GetComponent<MapGenerator>();
+        GameObject horde = HordeInSight(mapGenerator);
+        if (horde != null)
+        {
+            mapGenerator.gameManager.SetShowZombieCharacterInfo(horde);
+        }
+    }
+
+    public void OnPointerExit(PointerEventData eventData)
+    {
+        MapGenerator mapGenerator = GameObject.FindGameObjectWithTag("generator").GetComponent<MapGenerator>();
+        if (HordeInSight(mapGenerator) != null && mapGenerator.selectedCharacterGroup != null)
+        {
+            mapGenerator.gameManager.ShowAndRefreshCharacterGroupInfo(mapGenerator.selectedCharacterGroup);
+        }
+    }
+
+    GameObject HordeInSight(MapGenerator mapGenerator)
+    {
+        GameObject characterGroup = mapGenerator.ReturnCharacterGroupIn(mapGenerator.GetGrid().Points.First(p => mapGenerator.GetGrid()[p] == this));
+        bool isShown = characterGroup != null && characterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.zombie &&
+            characterGroup.GetComponent<CharacterGroup>().characterSprite.activeSelf && !mapGenerator.gameManager.HasAnyMenuOpen();
+        return isShown ? characterGroup : null;
     }
 
     /// <summary>

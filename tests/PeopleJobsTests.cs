@@ -92,13 +92,13 @@ public class PeopleJobsTests : SceneTest
         Assert.Contains("行动点", scene.Run("PressDialogueFromChoice"));
         Assert.False(manager.DiplomaticChatPanel.activeSelf);
 
-        // A raider demands everything the group carries, or one of its survivors; yes gives it.
-        // (A raider counts as hostile, so the map attacks it: its chat is pressed directly.)
+        // A wandering raider, not hostile by its behaviour, is talked to: it demands everything the
+        // group carries, or one of its survivors; yes gives it.
         player.ResetActionPoints();
         player.GiveItemToGroupAccordingToID(1001);
         gang.CharacterGroupBehavior = CharacterGroup.GroupBehavior.raider;
         gang.currentBehaviourNPC = (int)CharacterGroup.NPCSurvivorCurrentBehaviour.W_WANDER;
-        scene.Run("PressDialogueFromChoice");
+        Ok(TalkToTheGang());
         Assert.True(Chat(19).gameObject.activeSelf);
         bool wantsItems = Chat(16).GetComponent<Text>().raycastTarget;
         Assert.NotEqual(wantsItems, Chat(18).GetComponent<Text>().raycastTarget);
