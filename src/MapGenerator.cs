@@ -2079,19 +2079,22 @@ public partial class MapGenerator : MonoBehaviour
             // Attack type 4: zombies a gang kills leave no loot to the player.
             zombieGroup.GetComponent<CharacterGroup>().UpdateCharacterGroup(4);
         }
-        else if (group.CharacterGroupBehavior == CharacterGroup.GroupBehavior.raider && group.currentBehaviourNPC != 3 && group.currentBehaviourNPC != 4 && HasPlayerBuiltAnEncampment() && PositionIsNearAPlayerEncampment(thisCharacterNPC))
-        {
-            // The code names no loss: the raiders take half of each resource the camp stores, then
-            // retreat (behaviour 4) as a beaten raider does.
-            Location camp = GetPlayerEncampment().GetComponent<Location>();
-            camp.SpendResources(camp.GetWoodInNumber() / 2, camp.GetConstructionMaterialsNumber() / 2, camp.GetToolsNumber() / 2, camp.GetMechanicPiecesNumber() / 2, camp.GetCircuitsNumber() / 2, camp.GetAdvancedToolsNumber() / 2);
-            group.currentBehaviourNPC = 4;
-            gameManager.SetNotificationEncampmentRaided(camp.gameObject);
-            gameManager.SetMessageYourEncampmentPillage();
-        }
         else if (group.CharacterGroupBehavior == CharacterGroup.GroupBehavior.raider && group.currentBehaviourNPC != 3 && group.currentBehaviourNPC != 4 && HasPlayerBuiltAnEncampment())
         {
-            MoveNPCSurvivorGroupToRaid(thisCharacterNPC);
+            if (PositionIsNearAPlayerEncampment(thisCharacterNPC))
+            {
+                // The code names no loss: the raiders take half of each resource the camp stores,
+                // then retreat (behaviour 4) as a beaten raider does.
+                Location camp = GetPlayerEncampment().GetComponent<Location>();
+                camp.SpendResources(camp.GetWoodInNumber() / 2, camp.GetConstructionMaterialsNumber() / 2, camp.GetToolsNumber() / 2, camp.GetMechanicPiecesNumber() / 2, camp.GetCircuitsNumber() / 2, camp.GetAdvancedToolsNumber() / 2);
+                group.currentBehaviourNPC = 4;
+                gameManager.SetNotificationEncampmentRaided(camp.gameObject);
+                gameManager.SetMessageYourEncampmentPillage();
+            }
+            else
+            {
+                MoveNPCSurvivorGroupToRaid(thisCharacterNPC);
+            }
         }
         else if (!group.currentPositionCell.Equals(group.currentHomePoint))
         {
