@@ -475,6 +475,7 @@ public partial class GameManager : MonoBehaviour
 	
 	public void CancelThrowGrenade()
 	{
+		DisableThrowItemMode();
 	}
 	
 	
