@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Random = UnityEngine.Random;
 using Gamelogic;
+using TMPro;
 
 public partial class MapGenerator : MonoBehaviour
 {
@@ -64,6 +65,10 @@ public partial class MapGenerator : MonoBehaviour
     public bool isTestForPlaneEvent;
     public bool hasInstantBuilding;
 
+    // The kinds of horde that wander the map; attackers (3) come only where something draws them:
+    // the tutorial's scripted attack and an event's alarm.
+    static readonly int[] wanderingHordeTypes = { 0, 1, 2, 4 };
+
     #region Start
 
     void Awake()
@@ -117,9 +122,12 @@ public partial class MapGenerator : MonoBehaviour
             PlaceLocation(roadPoints[i], otherTypes[i]);
         }
 
-        // Gangs camp off the roads, in two opposite corners, each with its group beside the camp.
-        foreach (PointyHexPoint camp in new[] { new PointyHexPoint(2, 2), new PointyHexPoint(mapWidth - 3 - (mapHeight - 3) / 2, mapHeight - 3) })
+        // Gangs camp off the roads, as many as the session information shows, in turn in the top and
+        // the bottom rows, at the left, the middle and the right (the code gives no places).
+        for (int i = 0; i < gameManager.GetNPCSurvivorEncampments(); i++)
         {
+            int row = i % 2 == 0 ? 2 : mapHeight - 3;
+            PointyHexPoint camp = new PointyHexPoint(2 + i / 2 * (mapWidth - 5) / 2 - row / 2, row);
             Location location = PlaceLocation(camp, 9);
             location.SetGroupNameAndFlagIDAssociated(gameManager.GeneratePossibleNPCGroupNamesAndFlagID());
             SpawnNPCGroupAccordingToGroupID(camp, location.GetGroupNameAndFlagIDAssociated());
@@ -131,9 +139,25 @@ public partial class MapGenerator : MonoBehaviour
         {
             PlaceTempLocation(open[i], i % 5);
         }
+        // Three satellite towers (7) with their dishes up, a counter of 1, for the three dishes the
+        // radio tower quest needs, and a military vehicle (8); the code gives no number of vehicles.
+        for (int i = 12; i < 15; i++)
+        {
+            TempLocation tower = PlaceTempLocation(open[i], 7);
+            tower.SetReadyToBeLooted(1);
+            tower.UpdateSateliteTower();
+        }
+        PlaceTempLocation(open[15], 8);
+        // A tiny town (10) on each road, whose houses follow the road's sprite, away from the city
+        // where the first group starts; the code gives no number of towns.
+        foreach (Sprite roadSprite in new[] { roadsSprites[0], roadsSprites[1] })
+        {
+            PlaceTempLocation(grid.Points.Where(p => IsCellRoad(grid[p]) && !grid[p].IsLocation && p.DistanceFrom(city) > 1
+                && grid[p].road.GetComponent<SpriteRenderer>().sprite == roadSprite).ToList().RandomItem(), 10);
+        }
 
         // Trees grow on a fifth of the open ground that is left.
-        foreach (PointyHexPoint point in open.Skip(12))
+        foreach (PointyHexPoint point in open.Skip(16))
         {
             grid[point].hexVegetation.SetActive(Random.Range(0, 5) == 0);
         }
@@ -149,10 +173,10 @@ public partial class MapGenerator : MonoBehaviour
         playerGroup.GetComponent<CharacterGroup>().UpdateCharacterSprite();
         playerGroup.GetComponent<CharacterGroup>().ResetActionPoints();
 
-        // Hordes of each kind wander in from the edges of the map.
-        for (int typeOfGroup = 0; typeOfGroup < 5; typeOfGroup++)
+        // Hordes of each wandering kind come in from the edges of the map.
+        foreach (int typeOfGroup in wanderingHordeTypes)
         {
-            PointyHexPoint point = open.Skip(12).First(p => !IsCharacterGroupOn(p) && p.DistanceFrom(city) > 6);
+            PointyHexPoint point = open.Skip(16).First(p => !IsCharacterGroupOn(p) && p.DistanceFrom(city) > 6);
             PlaceZombieGroup(point, typeOfGroup, 0);
         }
 
@@ -173,6 +197,11 @@ public partial class MapGenerator : MonoBehaviour
         location.myPointyHexPoint = point;
         location.locationPosition = grid[point].numberInGrid;
         grid[point].IsLocation = true;
+        // The label shows the location's name, as the location panel titles it; camps are named apart.
+        if (typeOfLocation != 5 && typeOfLocation != 9)
+        {
+            location.informationUI.transform.GetChild(5).GetComponent<TextMeshPro>().text = LocalizationManager.instance.GetLocalizedValue("locationName" + typeOfLocation);
+        }
         listOfLocations.Add(location.gameObject);
         return location;
     }
@@ -2190,9 +2219,9 @@ public partial class MapGenerator : MonoBehaviour
 
     /// <summary>
     /// On every turn divisible by turnToSpawnBossBrute the brute comes: event 19 tells of it and
-    /// spawns it. Otherwise, while the map holds fewer hordes than the five it starts with plus two
-    /// for each level of zombie density, a horde of a random kind comes in unseen one turn in ten;
-    /// the code gives no spawn rate.
+    /// spawns it. Otherwise, while the map holds fewer hordes than the four it starts with plus two
+    /// for each level of zombie density, a horde of a random wandering kind comes in unseen one turn
+    /// in ten; the code gives no spawn rate.
     /// </summary>
     void CheckForZombieSpawn()
     {
@@ -2206,9 +2235,9 @@ public partial class MapGenerator : MonoBehaviour
         }
         int hordes = listOfCharacterGroups.Count(g => g.GetComponent<CharacterGroup>().isCharacterGroupActive &&
             g.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.zombie && g.GetComponent<CharacterGroup>().typeOfZombieGroupValue != 5);
-        if (hordes < 5 + 2 * gameManager.zombieQuantity && Random.Range(0, 10) == 0)
+        if (hordes < wanderingHordeTypes.Length + 2 * gameManager.zombieQuantity && Random.Range(0, 10) == 0)
         {
-            PlaceZombieGroup(GetPointNotInRangeOfPlayerGroup(), Random.Range(0, 5), 0);
+            PlaceZombieGroup(GetPointNotInRangeOfPlayerGroup(), wanderingHordeTypes.RandomItem(), 0);
         }
     }
 

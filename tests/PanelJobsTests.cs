@@ -53,10 +53,13 @@ public class PanelJobsTests : SceneTest
         scene.Run("InputText");
         scene.Run("PressExtraInfoButton 1");
         var gangs = gm.ExtraInfoGroupsLocationHolder.transform.GetChild(1).GetChild(0).GetChild(0).Cast<Transform>().Where(Shown).ToList();
-        Assert.Equal(2, gangs.Select(g => TextOf(g.GetChild(1)) + TextOf(g.GetChild(6))).Distinct().Count(n => n != ""));
+        Assert.Equal(6, gangs.Select(g => TextOf(g.GetChild(1)) + TextOf(g.GetChild(6))).Distinct().Count(n => n != ""));
         var places = gm.ExtraInfoGroupsLocationHolder.transform.GetChild(2).GetChild(0).GetChild(0).Cast<Transform>().Where(Shown).ToList();
-        Assert.Equal(map.GetListOfLocations().Count - 2, places.Count);
+        Assert.Equal(map.GetListOfLocations().Count(l => l.GetComponent<Location>().GetTypeOfLocation() != 9), places.Count);
         Assert.All(places, p => Assert.Equal("已探索：0.0%", TextOf(p.GetChild(2))));
+        // Each row shows its location's name.
+        Assert.Equal(places.Count, places.Select(p => TextOf(p.GetChild(1))).Distinct().Count());
+        Assert.Contains(places, p => TextOf(p.GetChild(1)) == "CITY");
 
         scene.Run("PressExtraInfoButton 2");
         scene.Run("PressSurvivalBookRule 4");
@@ -280,6 +283,10 @@ public class PanelJobsTests : SceneTest
         scene.Run("SetGameEvent 19 MapGenerator.selectedCharacterGroup 0");
         Assert.Equal(1, Plays("ZombieBruteAppear"));
         scene.Run("OnClick_ChooseCharacterEventAnswer 0");
+        // It comes in unseen; here it has come within six cells, clear of the gangs that would hold it up.
+        var brute = map.GetListOfCharactersGroup().Select(g => g.GetComponent<CharacterGroup>()).Single(g => g.isCharacterGroupActive && g.typeOfZombieGroupValue == 5);
+        brute.MoveZombieGroup(map.GetGrid().Points.First(p => p.DistanceFrom(player.currentPositionCell) == 6 && map.IsCellAcessibleForZombie(map.GetGrid()[p])
+            && !map.GetGrid().GetNeighbors(p).Any(n => map.ReturnCharacterGroupIn(n) != null)));
         for (int turn = 0; turn < 10 && gm.CurrentMusicPlaying() != gm.musicZombieBruteBoss; turn++) scene.Run("MapGenerator.ClickOn_NextTurn");
         Assert.Same(gm.musicZombieBruteBoss, gm.CurrentMusicPlaying());
         Assert.True(gm.musicZombieBruteBoss.isPlaying);

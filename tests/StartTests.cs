@@ -14,15 +14,24 @@ public class StartTests : SceneTest
         var types = map.GetListOfLocations().Select(l => l.GetComponent<Location>().GetTypeOfLocation()).ToList();
         Assert.Contains(0, types);
         Assert.Contains(10, types);
-        Assert.Equal(2, types.Count(t => t == 9));
-        Assert.NotEmpty(map.listOfTempLocations);
+        // As many gang camps as the session information shows (6); satellite towers, a military
+        // vehicle and a tiny town on each road among the temp locations.
+        Assert.Equal(6, types.Count(t => t == 9));
+        var temps = map.listOfTempLocations.Select(t => t.GetComponent<TempLocation>()).ToList();
+        Assert.Equal(3, temps.Count(t => t.GetTypeOfTempLocation() == 7 && t.GetReadyToBeLootedValue() == 1));
+        Assert.Single(temps, t => t.GetTypeOfTempLocation() == 8);
+        var towns = temps.Where(t => t.GetTypeOfTempLocation() == 10).ToList();
+        Assert.Equal(new[] { 0, 1 }, towns.Select(t => map.roadsSprites.ToList().IndexOf(map.GetGrid()[t.myPointyHexPoint].road.GetComponent<SpriteRenderer>().sprite)).OrderBy(i => i));
+        Assert.All(towns, t => Assert.True(t.TempTinyHouse.activeSelf));
 
         var groups = map.GetListOfCharactersGroup().Select(g => g.GetComponent<CharacterGroup>()).ToList();
         var player = Assert.Single(groups, g => g.IsControllable);
         Assert.Equal(3, player.GetListOfCharacters().Count);
         Assert.Same(player.gameObject, map.selectedCharacterGroup);
-        Assert.Equal(5, groups.Count(g => g.SupportFaction == CharacterGroup.Faction.zombie && g.numberOfZombies > 0));
-        Assert.Equal(2, groups.Count(g => g.SupportFaction == CharacterGroup.Faction.npcSurvivor && g.GetListOfCharacters().Count >= 3));
+        // A horde of each wandering kind; no attacker (3) heads for the player from the start.
+        var hordes = groups.Where(g => g.SupportFaction == CharacterGroup.Faction.zombie && g.numberOfZombies > 0).ToList();
+        Assert.Equal(new[] { 0, 1, 2, 4 }, hordes.Select(h => h.typeOfZombieGroupValue).OrderBy(t => t));
+        Assert.Equal(6, groups.Count(g => g.SupportFaction == CharacterGroup.Faction.npcSurvivor && g.GetListOfCharacters().Count >= 3));
         Assert.False(map.GetGrid()[player.currentPositionCell].fogHex.activeSelf);
 
         // SetLanguage wrote the labels from the shipped data file.

@@ -25,7 +25,8 @@ public class TurnTests : SceneTest
         Start(1);
         var zombies = Zombies();
         var before = zombies.ToDictionary(z => z, z => z.currentPositionCell);
-        var loot = map.listOfTempLocations.Select(t => t.GetComponent<TempLocation>().GetReadyToBeLootedValue()).ToList();
+        var lootable = map.listOfTempLocations.Select(t => t.GetComponent<TempLocation>()).Where(t => t.CanBeLooted()).ToList();
+        var loot = lootable.Select(t => t.GetReadyToBeLootedValue()).ToList();
 
         string output = scene.Run("MapGenerator.ClickOn_NextTurn");
 
@@ -42,16 +43,13 @@ public class TurnTests : SceneTest
             Assert.False(map.GetGrid()[before[zombie]].IsOcupied);
             Assert.Equal(map.GetGrid()[zombie.currentPositionCell].transform.position + map.characterVecCompensator, zombie.transform.position);
         }
-        // Off the road, a migrating horde heads for it; an attacker makes for a cell beside the
-        // player, so it comes no farther from them.
+        // Off the road, a migrating horde heads for it.
         foreach (var horde in zombies.Where(z => z.typeOfZombieGroupValue == 0 && !map.IsCellRoad(map.GetGrid()[before[z]])))
         {
             Assert.True(DistanceToRoad(horde.currentPositionCell) < DistanceToRoad(before[horde]));
         }
-        var attacker = zombies.Single(z => z.typeOfZombieGroupValue == 3);
-        Assert.True(attacker.currentPositionCell.DistanceFrom(player.currentPositionCell) <= before[attacker].DistanceFrom(player.currentPositionCell));
 
-        Assert.Equal(loot.Select(l => l + 1), map.listOfTempLocations.Select(t => t.GetComponent<TempLocation>().GetReadyToBeLootedValue()));
+        Assert.Equal(loot.Select(l => l + 1), lootable.Select(t => t.GetReadyToBeLootedValue()));
         Assert.Equal(2, player.actionPoints);
         Assert.Equal(2, ES2.Load<int>("savegame.txt?tag=turnCounter"));
         Assert.Equal(map.GetListOfCharactersGroup().Count, ES2.Load<List<string>>("savegame.txt?tag=characterGroups").Count);
