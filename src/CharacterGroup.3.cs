@@ -269,6 +269,14 @@ public partial class CharacterGroup : MonoBehaviour
             }
 
             listOfCharacters[i].UpdateCharacter();
+            // A living character at a quarter of their health or less (the code gives no level) is
+            // told of once, and again only after healing above it.
+            bool isLowHealth = listOfCharacters[i].currentHealth > 0 && listOfCharacters[i].currentHealth <= listOfCharacters[i].GetMaxHealth() / 4;
+            if (isLowHealth && !listOfCharacters[i].hasLowHealthMessage)
+            {
+                gameManager.SetMessageLowHealth(i, listOfCharacters[i]);
+            }
+            listOfCharacters[i].hasLowHealthMessage = isLowHealth;
             // The timer is reset only when the bag is actually created. With a full inventory the
             // doctor keeps failing and reporting it every turn until there is room, and no second
             // bag is made while one is already held.

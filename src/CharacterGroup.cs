@@ -813,9 +813,10 @@ public partial class CharacterGroup : MonoBehaviour
     /// </summary>
     const int actionPointsPerTurn = 2;
     /// <summary>
-    /// Auto feeding gives food once hunger leaves the normal band (above 200).
+    /// Auto feeding gives food once hunger falls into the band the option names: hungry (200 or
+    /// less), very hungry (100) or starving (40), the bands of the character's stats panel.
     /// </summary>
-    const int hungryLevel = 200;
+    static readonly int[] autoFeedLevels = { 200, 100, 40 };
     const int fullHungerLevel = 400;
     /// <summary>
     /// A common zombie's health: a defence that kills a number of zombies deals a brute that many
@@ -1267,13 +1268,13 @@ public partial class CharacterGroup : MonoBehaviour
     }
 
     /// <summary>
-    /// Auto feeding: a living character out of the normal hunger band eats one food item of the
+    /// Auto feeding: a living character as hungry as the option names eats one food item of the
     /// inventory, if there is any.
     /// </summary>
     public void CheckIfPersonNeedsToBeFeed(int characterIndex)
     {
         CharacterStats character = listOfCharacters[characterIndex];
-        if (character.currentHealth > 0 && character.HungryLevel <= hungryLevel)
+        if (character.currentHealth > 0 && character.HungryLevel <= autoFeedLevels[gameManager.GetAutoFeedTrigger()])
         {
             EatFood(character);
         }
@@ -1865,21 +1866,25 @@ public partial class CharacterGroup : MonoBehaviour
     public void GiveAdvancedRadioTransmitter()
     {
         GiveItemToGroupAccordingToID(advancedRadioTransmitterItemID);
+        gameManager.SetMessageRecoveryRadioTransmitter();
     }
 
     public void GiveMilitaryCodes()
     {
         GiveItemToGroupAccordingToID(militaryCodesItemID);
+        gameManager.SetMessageRecoveryMilitaryCodes();
     }
 
     public void GiveSatelliteDish()
     {
         GiveItemToGroupAccordingToID(satelliteDishItemID);
+        gameManager.SetMessageRecoverySatDish();
     }
 
     public void GiveZResearchInformation()
     {
         GiveItemToGroupAccordingToID(zResearchInformationItemID);
+        gameManager.SetMessageRecoveryZResearchInformation();
     }
 
     /// <summary>
@@ -2738,7 +2743,8 @@ public partial class CharacterGroup : MonoBehaviour
     }
 
     /// <summary>
-    /// Clears the fog from the cells within sightRange of the group.
+    /// Clears the fog from the cells within sightRange of the group; a location whose fog lifts is
+    /// found.
     /// </summary>
     public void SetLineOfSight()
     {
@@ -2746,6 +2752,10 @@ public partial class CharacterGroup : MonoBehaviour
         {
             if (point.DistanceFrom(currentPositionCell) <= sightRange)
             {
+                if (mapGenerator.GetGrid()[point].fogHex.activeSelf && mapGenerator.HasAnyLocation(point))
+                {
+                    gameManager.SetNotificationNewLocationFound(mapGenerator.GetLocationWithThePoint(point));
+                }
                 mapGenerator.GetGrid()[point].fogHex.SetActive(false);
             }
         }

@@ -54,6 +54,10 @@ public class CharacterStats
     /// Never below 0 after GetHit, so callers count a kill when it is exactly 0.
     /// </summary>
     public int currentHealth;
+    /// <summary>
+    /// Set while the player has been told that the character's health is low.
+    /// </summary>
+    public bool hasLowHealthMessage;
 
     /// <summary>
     /// Health before endurance: GetMaxHealth adds 2 per point of endurance. For zombies, who have

@@ -1697,6 +1697,10 @@ public partial class MapGenerator : MonoBehaviour
                 group.SetActionPoints(group.actionPoints - 1);
                 group.RefreshActionPointsUI();
                 SetLineOfSightForPlayerGroups();
+                if (!group.HasPointToGo())
+                {
+                    ArriveWhereGoing(playerGroup);
+                }
                 yield return new WaitForSeconds(0.2f);
             }
             if (!group.HasPointToGo())
@@ -1704,6 +1708,74 @@ public partial class MapGenerator : MonoBehaviour
                 grid[group.currentPositionCell].TargetHexPosition.SetActive(false);
             }
             group.UpdateCharacterAfterMove();
+        }
+    }
+
+    /// <summary>
+    /// A player group at the end of its walk. In its own camp it stores its resources when auto-store
+    /// is on. On a temp location, a quest there raises its event, a grown farm is harvested, a plane's
+    /// crash site, a tower with its dish up or a military vehicle raises its event until it is taken,
+    /// and loot that is ready is taken: the tiny town's police armory (event 28), a supply crate's
+    /// supplies or a find.
+    /// </summary>
+    void ArriveWhereGoing(GameObject playerGroup)
+    {
+        CharacterGroup group = playerGroup.GetComponent<CharacterGroup>();
+        if (IsPointPlayerEncampment(group.currentPositionCell) && gameManager.GetHasAutoStore())
+        {
+            gameManager.StoreCharacterGroupResourcesOnStorage(playerGroup);
+        }
+        if (!HasAnyTempLocation(group.currentPositionCell))
+        {
+            return;
+        }
+        TempLocation tempLocation = GetTempLocationWithThePoint(group.currentPositionCell).GetComponent<TempLocation>();
+        int eventNumber = 0;
+        if (tempLocation.GetQuestNumber() != 0)
+        {
+            eventNumber = tempLocation.ReturnEventAccordingToQuest();
+            tempLocation.RemoveQuest();
+        }
+        else if (tempLocation.IsFarm() && tempLocation.ReadyToBeHarvested())
+        {
+            // A ripe farm's turn harvests it for the group standing on it.
+            tempLocation.IncrementReadyToBeLooted();
+        }
+        else if (tempLocation.GetTypeOfTempLocation() == 6 && tempLocation.GetReadyToBeLootedValue() >= 200)
+        {
+            // The cargo (101) or an injured survivor (103): the code gives no odds, one in two.
+            eventNumber = Random.Range(0, 2) == 0 ? 101 : 103;
+        }
+        else if (tempLocation.GetTypeOfTempLocation() == 7 && tempLocation.GetReadyToBeLootedValue() == 1)
+        {
+            eventNumber = 102;
+        }
+        else if (tempLocation.GetTypeOfTempLocation() == 8 && tempLocation.GetReadyToBeLootedValue() >= 200)
+        {
+            eventNumber = 30;
+        }
+        else if (tempLocation.CanBeLooted() && !group.InventoryIsFull() && tempLocation.IsReadyToBeLoot())
+        {
+            // Event 28 alone leaves its site's counter to the loot's reset; 30, 101, 102 and 104
+            // set theirs themselves, on sites that do not count up.
+            if (tempLocation.GetTypeOfTempLocation() == 10)
+            {
+                eventNumber = 28;
+            }
+            else if (tempLocation.GetTypeOfTempLocation() == 4)
+            {
+                // A crate holds supplies, as a gang's do (the code names no other content).
+                group.GetRandomSuppliesFromRob();
+                gameManager.SetMessageGrabbedSupplies();
+            }
+            else
+            {
+                group.GiveItemToGroupAccordingToLocation(group.ReturnRandomAliveCharIndex());
+            }
+        }
+        if (eventNumber != 0)
+        {
+            gameManager.SetGameEvent(eventNumber, playerGroup, 0);
         }
     }
 

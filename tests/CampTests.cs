@@ -11,7 +11,7 @@ public class CampTests : SceneTest
     public void J20_AGroupSetsUpACampNamesItAndPacksItUp()
     {
         Start(7);
-        PointyHexPoint point = map.GetGrid().Points.First(IsFree);
+        PointyHexPoint point = map.GetGrid().Points.First(p => IsFree(p) && map.GetGrid().GetNeighbors(p).Any(IsFree));
         MoveGroupTo(point);
         Assert.Contains(group.GetItemsInInventory(), item => item.GetItemID() == 1000);
         Assert.DoesNotContain("exception", scene.Run("OnClick_SetEncampment"));
@@ -24,7 +24,7 @@ public class CampTests : SceneTest
 
         for (int i = 0; i < 4; i++) group.GetItemsInInventory().Add(new Item(1001));
         group.GetItemsInInventory().Add(new Item(1005));
-        manager.StoreCharacterGroupResourcesOnStorage(map.selectedCharacterGroup);
+        WalkOnto(point); // back into the camp, where auto-store stores them
         Assert.DoesNotContain(group.GetItemsInInventory(), item => item.isUseResource());
 
         Assert.DoesNotContain("exception", scene.Run("OnClick_ManageEncampment"));
@@ -147,17 +147,45 @@ public class CampTests : SceneTest
     }
 
     [Fact]
-    public void J14_AFarmGrowsEachTurnAndIsHarvestedWhenReady_LootComesBackAfter200()
+    public void J14_AGroupArrivingOnATempLocationLootsItOrRaisesItsEvent()
     {
         Start(7);
-        TempLocation loot = map.listOfTempLocations.Select(t => t.GetComponent<TempLocation>()).First(t => t.GetTypeOfTempLocation() <= 3);
-        Assert.True(loot.IsReadyToBeLoot());
-        Assert.False(loot.IsReadyToBeLoot());
-        for (int turn = 0; turn < 199; turn++) loot.RefreshTempLocation();
-        Assert.False(loot.IsReadyToBeLoot());
-        loot.RefreshTempLocation();
-        Assert.True(loot.IsReadyToBeLoot());
+        var sites = map.listOfTempLocations.Select(t => t.GetComponent<TempLocation>()).Where(t => map.GetGrid().GetNeighbors(t.myPointyHexPoint).Any(IsFree)).ToList();
 
+        // Loot that is ready is found, and counts up again from 0.
+        TempLocation find = sites.First(t => t.GetTypeOfTempLocation() <= 3);
+        int items = group.GetItemsInInventory().Count;
+        WalkOnto(find.myPointyHexPoint);
+        Assert.Equal(find.myPointyHexPoint, group.currentPositionCell);
+        Assert.Equal(items + 1, group.GetItemsInInventory().Count);
+        Assert.Equal(1, find.GetReadyToBeLootedValue());
+
+        // A supply crate gives its supplies.
+        Assert.Contains("你拿走了物资。", WalkOnto(sites.First(t => t.GetTypeOfTempLocation() == 4).myPointyHexPoint));
+
+        // A quest site raises its quest's event (quest 2, the horde of event 22), once.
+        TempLocation quest = sites.First(t => t.CanBeLooted() && t != find && t.GetTypeOfTempLocation() != 4);
+        quest.SetQuest(2);
+        WalkOnto(quest.myPointyHexPoint);
+        Assert.Equal(22, manager.currentEventNumber);
+        Assert.True(manager.EventPanel.activeSelf);
+        Assert.Equal(0, quest.GetQuestNumber());
+        Run("OnClick_ChooseCharacterEventAnswer 0");
+
+        // A satellite tower with its dish up asks to take it; a clever group does, and is told.
+        foreach (CharacterStats character in group.GetListOfCharacters()) character.BaseIntelligence = 10;
+        TempLocation tower = sites.First(t => t.GetTypeOfTempLocation() == 7);
+        WalkOnto(tower.myPointyHexPoint);
+        Assert.Equal(102, manager.currentEventNumber);
+        Assert.Contains("高级卫星天线", Run("OnClick_ChooseCharacterEventAnswer 0"));
+        Assert.Contains(group.GetItemsInInventory(), item => item.GetItemID() == 1009);
+        Assert.Equal(0, tower.GetReadyToBeLootedValue());
+    }
+
+    [Fact]
+    public void J14_AFarmGrowsEachTurnAndIsHarvestedWhenReadyOrWhenAGroupArrives()
+    {
+        Start(7);
         // A camp with its water tower stands next to a field; the group works the field.
         TempLocation farm = map.listOfTempLocations.Select(t => t.GetComponent<TempLocation>())
             .First(t => map.GetGrid().GetNeighbors(t.myPointyHexPoint).Any(IsFree) && !map.HasAnyCharacterGroup(t.myPointyHexPoint));
@@ -182,5 +210,10 @@ public class CampTests : SceneTest
         camp.SetCurrentBuildingCondition((int)Location.PossibleBuildingsForEncampment.WaterTower, 80);
         farm.RefreshTempLocation();
         Assert.Equal(2 * rate, farm.GetReadyToBeLootedValue());
+
+        // A group arriving on a ripe farm harvests it.
+        farm.SetReadyToBeLooted(farm.GetFarmReadyValue());
+        WalkOnto(farm.myPointyHexPoint);
+        Assert.Equal(food + 2, group.GetItemsInInventory().Count(item => item.IsFood()));
     }
 }

@@ -213,7 +213,8 @@ public class ItemJobsTests : SceneTest
         Assert.Equal(1, camp.GetWoodInNumber());
         Assert.Equal(0, group.actionPoints);
 
-        Assert.NotEqual("", Run("StoreCharacterGroupResourcesOnStorage MapGenerator.selectedCharacterGroup"));
+        // Walking back into the camp with auto-store on (the default) stores the resources.
+        Assert.Contains("Los recursos del grupo se almacenaron", WalkOnto(camp.myPointyHexPoint));
         Assert.Equal(new[] { 6000, 4000 }, Ids(group.GetItemsInInventory()));
         Assert.Equal(1, camp.GetConstructionMaterialsNumber());
 

@@ -60,6 +60,30 @@ public class OptionsTests : SceneTest
     }
 
     [Fact]
+    public void AutoFeedWaitsForTheHungerItsOptionNamesAndAutoStoreOffKeepsTheResources()
+    {
+        Start(3);
+        Run("PressTriggerAutoFeed"); // from very hungry to starving
+        var character = group.GetListOfCharacters()[0];
+        character.hasAutoFeed = true;
+        character.HungryLevel = 100;
+        group.GetItemsInInventory().Add(new Item(6000));
+        Run("MapGenerator.ClickOn_NextTurn");
+        Assert.Contains(group.GetItemsInInventory(), item => item.GetItemID() == 6000);
+        character.HungryLevel = 40;
+        Run("MapGenerator.ClickOn_NextTurn");
+        Assert.DoesNotContain(group.GetItemsInInventory(), item => item.GetItemID() == 6000);
+
+        Run("PressAutoStore 1");
+        Location camp = BuildCampAt(map.GetGrid().Points.First(p => IsFree(p) && map.GetGrid().GetNeighbors(p).Any(IsFree)));
+        group.GiveItemToGroupAccordingToID(1001);
+        WalkOnto(camp.myPointyHexPoint);
+        Assert.Equal(camp.myPointyHexPoint, group.currentPositionCell);
+        Assert.Contains(group.GetItemsInInventory(), item => item.GetItemID() == 1001);
+        Assert.Equal(0, camp.GetWoodInNumber());
+    }
+
+    [Fact]
     public void MusicFadesOutWhenBittenAndComesBackAtTheMusicVolume()
     {
         var scene = GameScene.Load(3, data);
@@ -88,29 +112,32 @@ public class OptionsTests : SceneTest
         var area = gm.NotificationArea.transform;
         var city = scene.Generator.GetListOfLocations()[0];
 
-        gm.SetNotificationConstructionComplete(city);
-        gm.SetNotificationSupplies(city);
-        Assert.Equal(2, area.childCount);
+        // The first group sees the city beside it at the start: each location in its sight is
+        // found, once.
+        var group = scene.Generator.selectedCharacterGroup.GetComponent<CharacterGroup>();
+        scene.Generator.SetLineOfSightForPlayerGroups();
+        int found = scene.Generator.GetListOfLocations().Count(l => l.GetComponent<Location>().myPointyHexPoint.DistanceFrom(group.currentPositionCell) <= group.sightRange);
+        Assert.Equal(found, area.childCount);
         var first = area.GetChild(0).GetComponent<NotificationScript>();
-        var second = area.GetChild(1).GetComponent<NotificationScript>();
-        Assert.True(first.isActivated && second.isActivated);
-
         first.OnPointerEnter(new PointerEventData());
         Assert.True(gm.NotificationInfoTooltip.activeSelf);
-        Assert.Equal("建造完成。", TextOf(gm.NotificationInfoTooltip.transform.GetChild(0)));
+        Assert.Equal("找到了新地点。", TextOf(gm.NotificationInfoTooltip.transform.GetChild(0)));
         first.OnPointerExit(new PointerEventData());
         Assert.False(gm.NotificationInfoTooltip.activeSelf);
 
+        gm.SetNotificationSupplies(city);
+        var second = area.GetChild(found).GetComponent<NotificationScript>();
+        Assert.True(first.isActivated && second.isActivated);
         gm.RemoveAllNotifications();
         Assert.All(new[] { first, second }, n => Assert.False(n.isActivated || n.gameObject.activeSelf));
 
         // The first free one is taken again, with its new text; no notification is added.
-        gm.SetNotificationNewLocationFound(city);
-        Assert.Equal(2, area.childCount);
+        gm.SetNotificationConstructionComplete(city);
+        Assert.Equal(found + 1, area.childCount);
         Assert.True(first.isActivated && first.gameObject.activeSelf);
         Assert.False(second.isActivated);
         first.OnPointerEnter(new PointerEventData());
-        Assert.Equal("找到了新地点。", TextOf(gm.NotificationInfoTooltip.transform.GetChild(0)));
+        Assert.Equal("建造完成。", TextOf(gm.NotificationInfoTooltip.transform.GetChild(0)));
 
         // A click brings the camera over the location.
         first.OnPointerClick(new PointerEventData());

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Gamelogic.Grids;
 using UnityEngine;
 using UnityEngine.UI;
@@ -65,6 +66,17 @@ public abstract class SceneTest : IDisposable
         group.currentPositionToGo = point;
         map.GetGrid()[point].IsOcupied = true;
         group.ResetActionPoints();
+    }
+
+    /// <summary>
+    /// The selected group, set beside the point, is sent onto it by a click and walks there as the
+    /// turn ends; returns what the turn printed.
+    /// </summary>
+    protected string WalkOnto(PointyHexPoint point)
+    {
+        MoveGroupTo(map.GetGrid().GetNeighbors(point).First(IsFree));
+        Run("click MapGenerator/" + map.GetGrid()[point].numberInGrid);
+        return Run("MapGenerator.ClickOn_NextTurn");
     }
 
     // The group sets up a camp where it stands through the build confirmation.

@@ -109,6 +109,21 @@ public class TurnTests : SceneTest
     }
 
     [Fact]
+    public void TheTurnTellsOfACharactersLowHealthOnceUntilHealed()
+    {
+        Start(1, 0);
+        var character = player.GetListOfCharacters()[0];
+        character.currentHealth = character.GetMaxHealth() / 4;
+        string lowHealth = character.CharacterName + "的生命值较低";
+        Assert.Contains(lowHealth, Run("MapGenerator.ClickOn_NextTurn"));
+        Assert.DoesNotContain(lowHealth, Run("MapGenerator.ClickOn_NextTurn"));
+        character.currentHealth = character.GetMaxHealth();
+        Run("MapGenerator.ClickOn_NextTurn");
+        character.currentHealth = 1;
+        Assert.Contains(lowHealth, Run("MapGenerator.ClickOn_NextTurn"));
+    }
+
+    [Fact]
     public void ALostGameBlocksTheNextTurnWithTheManagersMessage()
     {
         Start(1);
