@@ -172,6 +172,9 @@ public class GameScene
             case CharacterGroup group:
                 Hidden<WoodAxeScript>(group.characterWoodAxe).transform.SetParent(group.transform, false);
                 Hidden<WarningSign>(group.characterWarningSign);
+                // The effects a call or a shot shows.
+                foreach (var effect in new[] { group.zombieCallerEffect, group.firearmHitEffectSingle, group.firearmHitEffectMultiShots, group.firearmHitEffectRapidMultiShots })
+                    effect.SetActive(false);
                 break;
             case CardListing card: Hidden<WarningSign>(card.warningSign); break;
             case WalkableNodeCell cell: cell.hexVegetation.AddComponent<TreeWind>(); break;

@@ -103,11 +103,10 @@ public class FightAndGangTests : SceneTest
         Assert.Equal(1, player.sound_melee.timesPlayed);
         Assert.Equal(new Vector3(1.35f, 1.35f, 1), weapon.transform.localScale);
 
-        // With rounds it fires, and the hit shows on the horde (its effect starts hidden, as the
-        // prefab holds it).
+        // With rounds it fires, and the hit shows on the horde.
         player.GiveItemToGroupAccordingToID(100);
         player.ResetActionPoints();
-        horde.firearmHitEffectSingle.SetActive(false);
+        Assert.False(horde.firearmHitEffectSingle.activeSelf);
         Attack();
         Assert.Equal(1, player.sounds_firearms[0].timesPlayed);
         Assert.True(horde.firearmHitEffectSingle.activeSelf);
@@ -142,7 +141,7 @@ public class FightAndGangTests : SceneTest
         map.SpawnZombieBossBrute(player.currentPositionCell);
         CharacterGroup brute = First(g => g.typeOfZombieGroupValue == 5);
         brute.MoveZombieGroup(FreeNeighbourOf(player.currentPositionCell));
-        brute.zombieCallerEffect.SetActive(false); // as the prefab holds it
+        Assert.False(brute.zombieCallerEffect.activeSelf);
         // Both sides are healed between the turns, so the fight lasts until the brute calls.
         NextTurns(30, () =>
         {

@@ -172,7 +172,10 @@ public class PlaceJobsTests : SceneTest
         Run("PressContactMilitaryRadioTower");
         Assert.True(manager.EventPanel.activeSelf);
         Assert.Equal(220, manager.currentEventNumber);
-        manager.EventPanel.SetActive(false);
+        Run("OnClick_ChooseCharacterEventAnswer 1");
+        Assert.Equal(224, manager.currentEventNumber);
+        Run("OnClick_ChooseCharacterEventAnswer 0");
+        Assert.False(manager.EventPanel.activeSelf);
         Run("OnClick_CloseManageEncampment");
 
         PointyHexPoint outside = map.GetGrid().GetNeighbors(camp.myPointyHexPoint).First(IsFree);

@@ -39,10 +39,10 @@ public class SelectionJobsTests : SceneTest
         // A click on the map while the inventory is open does nothing.
         var grid = map.GetGrid();
         var to = grid.GetNeighbors(player.currentPositionCell).First(p => !grid[p].IsOcupied);
-        gm.InventoryUI.SetActive(true);
+        Run("OnClick_OpenInventory true");
         Run("click mapGenerator/" + grid[to].numberInGrid);
         Assert.False(gm.QuestionConfirmationPanel.activeSelf);
-        gm.InventoryUI.SetActive(false);
+        Run("OnClick_CloseInventory");
 
         // The move would stop the wood collecting, so it is asked first; the yes sets it.
         Run("click mapGenerator/" + grid[to].numberInGrid);
