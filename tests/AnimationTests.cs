@@ -45,13 +45,14 @@ public class AnimationTests : SceneTest
     }
 
     [Fact]
-    public void ASurvivorSaysWhatItFoundInItsCardsBubble()
+    public void AHungrySurvivorSaysSoInItsCardsBubbleWhenTheCardsRefresh()
     {
         Start(1);
-        var bubble = manager.characterGroupListingList[0].transform.GetChild(20);
+        var bubble = manager.characterGroupListingList[1].transform.GetChild(20);
         Assert.False(bubble.gameObject.activeSelf);
-        Run("SetCharacterTalkFoundWeapon 0");
-        Assert.NotEqual("", TextOf(bubble.GetChild(0)));
+        group.GetListOfCharacters()[1].HungryLevel = 40;
+        Run("PressNextPortrait");
+        Assert.Contains(TextOf(bubble.GetChild(0)), Enumerable.Range(0, 4).Select(i => LocalizationManager.instance.GetLocalizedValue("hungerLowSpeech" + i)));
         Assert.False(bubble.gameObject.activeSelf || manager.isRunningASpeech);
     }
 }
