@@ -64,8 +64,9 @@ public class OptionsTests : SceneTest
     {
         Start(3);
         Run("PressTriggerAutoFeed"); // from very hungry to starving
+        Run("PressAutoFeed"); // on for the first character, shown in the stats panel
         var character = group.GetListOfCharacters()[0];
-        character.hasAutoFeed = true;
+        Assert.True(character.hasAutoFeed);
         character.HungryLevel = 100;
         group.GetItemsInInventory().Add(new Item(6000));
         Run("MapGenerator.ClickOn_NextTurn");
@@ -113,7 +114,6 @@ public class OptionsTests : SceneTest
         // The first group sees the city beside it at the start: each location in its sight is
         // found, once.
         var group = scene.Generator.selectedCharacterGroup.GetComponent<CharacterGroup>();
-        scene.Generator.SetLineOfSightForPlayerGroups();
         int found = scene.Generator.GetListOfLocations().Count(l => l.GetComponent<Location>().myPointyHexPoint.DistanceFrom(group.currentPositionCell) <= group.sightRange);
         Assert.Equal(found, area.childCount);
         var first = area.GetChild(0).GetComponent<NotificationScript>();
