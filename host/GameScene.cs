@@ -177,7 +177,7 @@ public class GameScene
                     effect.SetActive(false);
                 break;
             case CardListing card: Hidden<WarningSign>(card.warningSign); break;
-            case WalkableNodeCell cell: cell.hexVegetation.AddComponent<TreeWind>(); break;
+            case WalkableNodeCell cell: Hidden<TreeWind>(cell.hexVegetation); break;
         }
     }
 
