@@ -246,7 +246,7 @@ public class FightAndGangTests : SceneTest
         Location plant = map.GetListOfLocations().Select(l => l.GetComponent<Location>()).First(l => l.GetTypeOfLocation() == 6);
         MoveGroupTo(plant.myPointyHexPoint);
         horde.MoveZombieGroup(FreeNeighbourOf(plant.myPointyHexPoint));
-        manager.ShowAndRefreshCharacterGroupInfo(map.selectedCharacterGroup);
+        Run("click " + Cell(player));
         Run("OnClick_EnterLocation");
         Run("SelectLocationDropZone 0");
         Run("OnClick_CharacterCard 0");
