@@ -39,7 +39,8 @@ public class ItemSlotScript : MonoBehaviour, IPointerEnterHandler, IPointerExitH
         }
         else if (!isCharacterSlot)
         {
-            gameManager.SelectItemOnInventory(indexInTheInventory, eventData.button == PointerEventData.InputButton.Right, false);
+            // The inventory open during a talk is the offer's (ChooseDiplomacyOption 1).
+            gameManager.SelectItemOnInventory(indexInTheInventory, eventData.button == PointerEventData.InputButton.Right, gameManager.DiplomaticChatPanel.activeSelf);
         }
     }
 

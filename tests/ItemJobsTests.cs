@@ -189,10 +189,15 @@ public class ItemJobsTests : SceneTest
         Assert.Equal(before.Zip(new Item(3000).GetCost(), (had, cost) => had + cost / 2), Resources(camp));
         Assert.Equal(1, manager.ScrapItemSound1.timesPlayed + manager.ScrapItemSound2.timesPlayed
             + manager.ScrapItemSound3.timesPlayed + manager.ScrapItemSound4.timesPlayed);
+        // Wood can't be scrapped: its tooltip offers no scrap button; taken from storage, it moves.
         Give(camp.GetItemsInInventory(), 1001);
         Run("PressButtonSetStorage");
         Run("enter EncampmentStorageStuffHolder/3/4");
-        Assert.Contains("No se puede desguazar", Run("PressItemTooltipButton 7"));
+        Assert.False(manager.TooltipItemSlot.transform.GetChild(7).gameObject.activeSelf);
+        Run("click EncampmentStorageStuffHolder/3/4");
+        Run("PressTransferItems");
+        Assert.Equal(new[] { 1001 }, Ids(group.GetItemsInInventory()));
+        Assert.Equal(4, camp.GetItemsInInventory().Count);
     }
 
     [Fact]

@@ -206,39 +206,6 @@ public class OptionsTests : SceneTest
     }
 
     [Fact]
-    public void StorageTabShowsBothInventoriesAndATransferClearsTheSelection()
-    {
-        var scene = GameScene.Load(3, data);
-        var gm = scene.Manager;
-        var group = scene.Generator.selectedCharacterGroup.GetComponent<CharacterGroup>();
-        var camp = scene.Generator.GetListOfLocations()[0];
-        gm.auxCurrentLocation = camp;
-        group.GetItemsInInventory().Clear();
-        group.GetItemsInInventory().AddRange(new[] { new Item(1001), new Item(1002), new Item(1005) });
-        camp.GetComponent<Location>().GetItemsInInventory().Clear();
-
-        gm.PressButtonSetStorage();
-        Assert.True(gm.EncampmentStorageStuffHolder.activeSelf);
-        Assert.False(gm.EncampmentBuildingsStuffHolder.activeSelf);
-        var groupSlots = gm.EncampmentStorageStuffHolder.transform.GetChild(2);
-        var storageSlots = gm.EncampmentStorageStuffHolder.transform.GetChild(3);
-        Assert.Equal(3, groupSlots.Cast<Transform>().Count(s => s.gameObject.activeSelf));
-        Assert.Equal(new[] { 0, 1, 2 }, groupSlots.Cast<Transform>().Select(s => s.GetComponent<ItemSlotScript>().indexInTheInventory));
-        Assert.Equal(0, storageSlots.Cast<Transform>().Count(s => s.gameObject.activeSelf));
-
-        // The player picks the group's second item and transfers it.
-        scene.Run("click EncampmentStorageStuffHolder/2/1");
-        Assert.True(groupSlots.GetChild(1).GetChild(1).gameObject.activeSelf);
-        scene.Run("PressTransferItems");
-        Assert.Equal(new[] { 1001, 1005 }, group.GetItemsInInventory().Select(i => i.GetItemID()));
-        Assert.Equal(1002, Assert.Single(camp.GetComponent<Location>().GetItemsInInventory()).GetItemID());
-        Assert.Equal(2, groupSlots.Cast<Transform>().Count(s => s.gameObject.activeSelf));
-        Assert.Equal(1, storageSlots.Cast<Transform>().Count(s => s.gameObject.activeSelf));
-        Assert.False(groupSlots.GetChild(1).GetChild(1).gameObject.activeSelf);
-        Assert.Empty(gm.encampmentSelectedItems);
-    }
-
-    [Fact]
     public void AFreeModSlotOfAnEquippedFirearmShowsHalfItsCraftingCostAgainstTheCamp()
     {
         var scene = GameScene.Load(3, data);

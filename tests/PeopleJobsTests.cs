@@ -74,10 +74,12 @@ public class PeopleJobsTests : SceneTest
         // An offer of food raises the reputation by the items given, and takes them.
         player.ResetActionPoints();
         player.GiveItemToGroupAccordingToID(6000);
+        gang.currentBehaviourNPC = 0; // its talk counter ran out
         TalkToTheGang();
         scene.Run("ChooseDiplomacyOption 1");
         Assert.True(manager.InventoryUI.activeSelf);
-        scene.Run("SelectItemOnInventory 0 false true");
+        scene.Run("click InventoryContent/0");
+        Assert.True(manager.InventoryUI.transform.GetChild(18).gameObject.activeSelf);
         Ok(scene.Run("PressOfferSelectedItems"));
         Assert.Equal(reputation + 1, gang.currentReputation);
         Assert.Empty(player.GetItemsInInventory());
