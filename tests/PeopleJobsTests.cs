@@ -236,6 +236,20 @@ public class PeopleJobsTests : SceneTest
         Ok(scene.Run("OnClick_ChooseCharacterEventAnswer 0"));
         Assert.Equal((3, 1), (manager.GetQuests()[3], manager.GetQuests()[4]));
         Assert.True(manager.RefuelPanel.activeSelf);
+
+        // The group leaves the runway (its cleaners stop) and is back as the refuelling ends: the
+        // plane's call, event 232, whose yes is the military ending.
+        PointyHexPoint beside = map.GetGrid().GetNeighbors(airport.myPointyHexPoint).First(p => !map.GetGrid()[p].IsOcupied && !map.GetGrid()[p].IsLocation);
+        Ok(scene.Run("OnClick_CloseEnterLocation"));
+        Ok(scene.Run("click MapGenerator/" + map.GetGrid()[beside].numberInGrid));
+        Ok(scene.Run("OnClick_QuestionPanelYes"));
+        Ok(scene.Run("MapGenerator.ClickOn_NextTurn"));
+        Ok(scene.Run("click MapGenerator/" + map.GetGrid()[airport.myPointyHexPoint].numberInGrid));
+        manager.GetQuests()[4] = map.maxturnsEvacuationFinal1 - 1; // the refuelling's last turn
+        Ok(scene.Run("MapGenerator.ClickOn_NextTurn"));
+        Assert.Equal(232, manager.currentEventNumber);
+        Ok(scene.Run("OnClick_ChooseCharacterEventAnswer 0"));
+        Assert.Same(manager.endingImageSprites[0], manager.BlackFader.transform.GetChild(5).GetComponent<Image>().sprite);
     }
 
     [Fact]

@@ -230,12 +230,17 @@ public class PlaceJobsTests : SceneTest
         Assert.Equal(sounds + 1, manager.notificationSound.timesPlayed);
         Assert.Contains(manager.NotificationArea.GetComponentsInChildren<NotificationScript>(), n => n.gameObject.activeSelf);
 
-        // The lab makes a first aid kit only with a chemist among the producers.
+        // The lab makes a first aid kit only with a chemist among the producers; its craft button
+        // shows once the camp holds the kit's four advanced tools.
         Run("OnMouseClick_PressEncampmentBuilding 13");
         Run("PressCraftMedEquipment");
         Run("click EncampmentArmouryWorkshopList/0");
+        Assert.False(craftButton.activeSelf);
+        Store(camp, 1006, 4);
+        Run("click EncampmentArmouryWorkshopList/0");
+        Assert.True(craftButton.activeSelf);
         Run("PressAcceptCraftItem");
-        Assert.Equal(6001, camp.GetMedBeingCrafted().GetItemID());
+        Assert.Equal((6001, 0), (camp.GetMedBeingCrafted().GetItemID(), camp.GetAdvancedToolsNumber()));
         Assert.Contains("需要化学专家特性", Run("OnClick_CharacterCard 0"));
 
         // The upgrade list shows each equipped firearm with its bearer; a free mod slot's button buys
