@@ -54,6 +54,8 @@ public partial class CharacterGroup : MonoBehaviour
                         gameManager.LocationPanel.SetActive(false);
                         gameManager.InventoryUI.SetActive(false);
                         gameManager.characterStatsPanel.SetActive(false);
+                        gameManager.EncampmentManagerPanel.SetActive(false);
+                        gameManager.EncampmentExtensionManager.SetActive(false);
                     }
                 }
 
