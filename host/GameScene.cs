@@ -27,6 +27,7 @@ public class GameScene
     /// <summary>Components that the scene's objects and the prefabs of its rows and cards carry, by path.</summary>
     static readonly (string, Type)[] Carried = { ("WorkshopItem", typeof(ArmouryItem)), ("WoprkshopUpgradableItem", typeof(ArmouryItem)),
         ("LocationInformationPrefab/3", typeof(LocationInfo)), ("GroupInformationPrefab/7", typeof(NPCGroupsInfo)) };
+
     /// <summary>
     /// The card slot lists the scene holds, their slots hidden until a survivor takes one: as many
     /// as the code lets work there, or where it names no number one for each survivor a group can
@@ -102,9 +103,8 @@ public class GameScene
 
     /// <summary>
     /// The item slots and survivor cards that the scene and its prefabs hold with their
-    /// components: the inventory slot prefab; the stats
-    /// panel's equipment slots, numbered as SetCorrectTooltip reads them; the split/join panel's
-    /// two lists of cards, each list a drop zone.
+    /// components: the inventory slot prefab; the stats panel's equipment slots, numbered as
+    /// SetCorrectTooltip reads them; the split/join panel's two lists of cards, each list a drop zone.
     /// </summary>
     static void HoldItemSlots(GameManager manager)
     {
