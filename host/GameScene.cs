@@ -62,6 +62,8 @@ public class GameScene
     string[] consoleSeen = new string[0];
     // The object the last drag started on, which a drop carries.
     GameObject dragged;
+    // The mouse button that presses a method-bound button: 0 left, 1 right (`right Method`).
+    int button;
 
     public static GameScene Load(int? seed = null, string dataDir = null)
     {
@@ -80,6 +82,8 @@ public class GameScene
         foreach (var component in new MonoBehaviour[] { localization, scene.Manager, scene.Generator })
             SceneLayout.Fill(component);
         HoldItemSlots(scene.Manager);
+        // The split/join question is the split/join panel's child 14, where the code writes its text.
+        scene.Manager.SplitJoinQuestionConfirmation = scene.Manager.SplitJoinGroupPanel.transform.GetChild(14).gameObject;
         foreach (var field in typeof(GameManager).GetFields().Where(f => f.FieldType == typeof(GameObject) && HiddenAtLoad.IsMatch(f.Name)))
             ((GameObject)field.GetValue(scene.Manager)).SetActive(false);
         foreach (var (name, length) in ListLengths)
@@ -131,6 +135,8 @@ public class GameScene
         // A new game opens on the tutorial's first step.
         Manager.Tut1.SetActive(true);
         Manager.TutBlock.SetActive(true);
+        // The tutorial shows the next turn button and the hourglass (hidden at load) at its step 11.
+        Manager.Button_NextTurn.SetActive(false);
         // A card's speech bubble (child 20) and children 21, 22 and 24 show only when the game sets them.
         foreach (var card in Manager.characterGroupListingList)
             foreach (int child in new[] { 20, 21, 22, 24 }) card.transform.GetChild(child).gameObject.SetActive(false);
@@ -233,11 +239,12 @@ public class GameScene
         {
             case "click": Send<IPointerClickHandler>(args[0], (h, e) => { e.button = args.Length > 1 && args[1] == "right" ? PointerEventData.InputButton.Right : PointerEventData.InputButton.Left; h.OnPointerClick(e); }); return;
             case "drop": Send<IDropHandler>(args[0], (h, e) => { e.pointerDrag = dragged; h.OnDrop(e); }); return;
-            case "drag": dragged = Resolve(args[0]); Send<IBeginDragHandler>(args[0], (h, e) => h.OnBeginDrag(e)); return;
+            case "drag": dragged = Send<IBeginDragHandler>(args[0], (h, e) => h.OnBeginDrag(e)) ? Resolve(args[0]) : null; return;
             case "enter": Send<IPointerEnterHandler>(args[0], (h, e) => h.OnPointerEnter(e)); return;
             case "exit": Send<IPointerExitHandler>(args[0], (h, e) => h.OnPointerExit(e)); return;
             case "show": Show(Resolve(args[0])); return;
             case "type": Resolve(args[0]).GetComponent<InputField>().text = string.Join(" ", args.Skip(1)); return;
+            case "right": button = 1; try { Execute(args[0], args.Skip(1).ToArray()); } finally { button = 0; } return;
             case "slide": Resolve(args[0]).GetComponent<Slider>().value = float.Parse(args[1], CultureInfo.InvariantCulture); return;
         }
         object target = Manager;
@@ -255,8 +262,8 @@ public class GameScene
         // A button bound to its own object's script passes that object: the method runs on the script there.
         if (dot > 0 && values.FirstOrDefault() is GameObject own)
             target = own.GetComponentsInChildren<MonoBehaviour>().FirstOrDefault(b => b.gameObject == own && b.GetType() == target.GetType()) ?? target;
-        // The button bound to the method is pressed with the left mouse button.
-        Input.pressed.Add(0);
+        // The button bound to the method is pressed with the left mouse button, or after `right` the right one.
+        Input.pressed.Add(button);
         try { if (method.Invoke(target, values) is IEnumerator routine) ((MonoBehaviour)target).StartCoroutine(routine); }
         finally { Input.pressed.Clear(); }
     }
@@ -300,9 +307,11 @@ public class GameScene
     // As the event system does: a graphic that is no raycast target lets the pointer through to what
     // is behind it (its parent), and the event goes to the nearest object from the one under the
     // pointer up that handles it, telling it what was under the pointer.
-    void Send<T>(string path, Action<T, PointerEventData> send)
+    bool Send<T>(string path, Action<T, PointerEventData> send)
     {
         GameObject hit = Resolve(path);
+        // No pointer reaches an object that does not show.
+        if (!hit.activeInHierarchy) { output.AppendLine("nothing shows at " + path); return false; }
         while (hit.transform.parent != null && hit.GetComponentsInChildren<Graphic>().Any(g => g.gameObject == hit && !g.raycastTarget))
             hit = hit.transform.parent.gameObject;
         var eventData = new PointerEventData { pointerCurrentRaycast = new RaycastResult { gameObject = hit } };
@@ -310,8 +319,9 @@ public class GameScene
         {
             var handlers = t.GetComponentsInChildren<T>().Where(h => ((Component)(object)h).gameObject == t.gameObject).ToList();
             handlers.ForEach(h => send(h, eventData));
-            if (handlers.Count > 0) return;
+            if (handlers.Count > 0) break;
         }
+        return true;
     }
 
     void Show(GameObject root)

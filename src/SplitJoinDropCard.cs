@@ -12,13 +12,14 @@ public class SplitJoinDropCard : MonoBehaviour, IDropHandler
     public void OnDrop(PointerEventData eventData)
     {
         GameManager gameManager = GameObject.FindGameObjectWithTag("manager").GetComponent<GameManager>();
-        bool isFromSelectedCharacterGroup = eventData.pointerDrag.GetComponent<SplitJoinCharacterCard>().isFromSelectedCharacterGroup;
-        if (isFromSelectedCharacterGroup == isSelectedCharacterGroupList)
+        // Only a card of the panel's other list is taken; whatever else is dropped here is ignored.
+        GameObject otherList = isSelectedCharacterGroupList ? gameManager.SplitJoinListOfCharactersDestiny : gameManager.SplitJoinListOfCharactersSelected;
+        if (eventData.pointerDrag == null || eventData.pointerDrag.transform.parent != otherList.transform)
             return;
-        if (isFromSelectedCharacterGroup)
-            gameManager.MoveAuxCharacterToDestiny();
-        else
+        if (isSelectedCharacterGroupList)
             gameManager.MoveAuxCharacterToCurrentGroup();
+        else
+            gameManager.MoveAuxCharacterToDestiny();
         gameManager.RefreshSplitJoinCharactersPortraits();
     }
 }

@@ -87,6 +87,33 @@ public class CampTests : SceneTest
     }
 
     [Fact]
+    public void BuildersWhoWalkAwayFromTheCampAreAskedFirstAndStopBuilding()
+    {
+        Start(7);
+        PointyHexPoint point = map.GetGrid().Points.First(p => IsFree(p) && map.GetGrid().GetNeighbors(p).Any(IsFree));
+        Location camp = BuildCampAt(point);
+        Store(camp, 1001, 40);
+        Store(camp, 1002, 12);
+        Store(camp, 1005, 5);
+        Run("OnClick_ManageEncampment");
+        Run("OnMouseClick_PressEncampmentBuilding 3");
+        Run("PressBuildOnEncampment");
+        Run("drag characterGroupListingList/0");
+        Run("drop EncampmentAssignWorkersBuild");
+        Run("OnClick_CloseManageEncampment");
+        Assert.Equal(1, group.GetNumberOfCharactersBuildBuilding(3));
+
+        var to = map.GetGrid().GetNeighbors(point).First(IsFree);
+        Run("click mapGenerator/" + map.GetGrid()[to].numberInGrid);
+        Assert.Equal(1, manager.questionType);
+        Run("OnClick_QuestionPanelYes");
+        Assert.Equal(0, group.GetNumberOfCharactersBuildBuilding(3));
+        Run("MapGenerator.ClickOn_NextTurn");
+        Assert.Equal(to, group.currentPositionCell);
+        Run("MapGenerator.ClickOn_NextTurn");
+    }
+
+    [Fact]
     public void BuildingMoreThanTheCampHoldsIsRefused()
     {
         Start(7);

@@ -118,6 +118,10 @@ public class FightAndGangTests : SceneTest
     {
         StartWithHordeNextToPlayer();
         player.GetItemsInInventory().Add(new Item(101));
+        Run("right OnClick_ThrowableItem");
+        Assert.Equal(1, manager.currentThrowableSelected);
+        Assert.False(manager.isThrowableItem);
+        Run("right OnClick_ThrowableItem");
         Run("OnClick_ThrowableItem");
         Assert.True(map.GetGrid()[horde.currentPositionCell].possibleActionHex.activeSelf);
         Run("CancelThrowGrenade");
