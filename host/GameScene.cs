@@ -261,7 +261,7 @@ public class GameScene
         var values = method.GetParameters().Select((p, i) => Argument(args[i], p.ParameterType)).ToArray();
         // A button bound to its own object's script passes that object: the method runs on the script there.
         if (dot > 0 && values.FirstOrDefault() is GameObject own)
-            target = own.GetComponentsInChildren<MonoBehaviour>().FirstOrDefault(b => b.gameObject == own && b.GetType() == target.GetType()) ?? target;
+            target = On<MonoBehaviour>(own).FirstOrDefault(b => b.GetType() == target.GetType()) ?? target;
         // The button bound to the method is pressed with the left mouse button, or after `right` the right one.
         Input.pressed.Add(button);
         try { if (method.Invoke(target, values) is IEnumerator routine) ((MonoBehaviour)target).StartCoroutine(routine); }
@@ -312,25 +312,28 @@ public class GameScene
         GameObject hit = Resolve(path);
         // No pointer reaches an object that does not show.
         if (!hit.activeInHierarchy) { output.AppendLine("nothing shows at " + path); return false; }
-        while (hit.transform.parent != null && hit.GetComponentsInChildren<Graphic>().Any(g => g.gameObject == hit && !g.raycastTarget))
+        while (hit.transform.parent != null && On<Graphic>(hit).Any(g => !g.raycastTarget))
             hit = hit.transform.parent.gameObject;
         var eventData = new PointerEventData { pointerCurrentRaycast = new RaycastResult { gameObject = hit } };
         for (Transform t = hit.transform; t != null; t = t.parent)
         {
-            var handlers = t.GetComponentsInChildren<T>().Where(h => ((Component)(object)h).gameObject == t.gameObject).ToList();
+            var handlers = On<T>(t.gameObject).ToList();
             handlers.ForEach(h => send(h, eventData));
             if (handlers.Count > 0) break;
         }
         return true;
     }
 
+    // The components of type T on the object itself, not on its children (GetComponent would add one).
+    static IEnumerable<T> On<T>(GameObject go) => go.GetComponentsInChildren<T>().Where(c => ((Component)(object)c).gameObject == go);
+
     void Show(GameObject root)
     {
         foreach (var go in Tree(root).Where(g => g.activeInHierarchy))
         {
-            foreach (var text in go.GetComponentsInChildren<Text>().Where(t => t.gameObject == go && t.text != ""))
+            foreach (var text in On<Text>(go).Where(t => t.text != ""))
                 output.AppendLine(Path(root, go) + ": " + text.text);
-            foreach (var text in go.GetComponentsInChildren<TextMeshPro>().Where(t => t.gameObject == go && t.text != ""))
+            foreach (var text in On<TextMeshPro>(go).Where(t => t.text != ""))
                 output.AppendLine(Path(root, go) + ": " + text.text);
         }
     }

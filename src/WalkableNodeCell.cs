@@ -54,7 +54,7 @@ public class WalkableNodeCell : MonoBehaviour, IPointerClickHandler, IPointerEnt
     public void OnPointerClick(PointerEventData eventData)
     {
         MapGenerator mapGenerator = GameObject.FindGameObjectWithTag("generator").GetComponent<MapGenerator>();
-        mapGenerator.gameManager.OnClick_MapCell(mapGenerator.GetGrid().Points.First(p => mapGenerator.GetGrid()[p] == this));
+        mapGenerator.gameManager.OnClick_MapCell(PointOf(mapGenerator));
     }
 
     /// <summary>
@@ -80,9 +80,12 @@ public class WalkableNodeCell : MonoBehaviour, IPointerClickHandler, IPointerEnt
         }
     }
 
+    // The grid point this cell stands on.
+    PointyHexPoint PointOf(MapGenerator mapGenerator) => mapGenerator.GetGrid().Points.First(p => mapGenerator.GetGrid()[p] == this);
+
     GameObject HordeInSight(MapGenerator mapGenerator)
     {
-        GameObject characterGroup = mapGenerator.ReturnCharacterGroupIn(mapGenerator.GetGrid().Points.First(p => mapGenerator.GetGrid()[p] == this));
+        GameObject characterGroup = mapGenerator.ReturnCharacterGroupIn(PointOf(mapGenerator));
         bool isShown = characterGroup != null && characterGroup.GetComponent<CharacterGroup>().SupportFaction == CharacterGroup.Faction.zombie &&
             characterGroup.GetComponent<CharacterGroup>().characterSprite.activeSelf && !mapGenerator.gameManager.HasAnyMenuOpen();
         return isShown ? characterGroup : null;
@@ -96,7 +99,7 @@ public class WalkableNodeCell : MonoBehaviour, IPointerClickHandler, IPointerEnt
     public void SetPlayerEncampmentLevel(int level)
     {
         MapGenerator mapGenerator = GameObject.FindGameObjectWithTag("generator").GetComponent<MapGenerator>();
-        PointyHexPoint point = mapGenerator.GetGrid().Points.First(p => mapGenerator.GetGrid()[p] == this);
+        PointyHexPoint point = PointOf(mapGenerator);
         if (!mapGenerator.HasAnyLocation(point))
         {
             mapGenerator.SetEncampment(point);

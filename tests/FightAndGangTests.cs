@@ -9,24 +9,12 @@ using Xunit;
 /// </summary>
 public class FightAndGangTests : SceneTest
 {
-    CharacterGroup player, horde, gang;
+    CharacterGroup gang;
 
     string Cell(CharacterGroup g) => "MapGenerator/" + map.GetGrid()[g.currentPositionCell].numberInGrid;
 
-    PointyHexPoint FreeNeighbourOf(PointyHexPoint point) =>
-        map.GetGrid().GetNeighbors(point).First(p => !map.GetGrid()[p].IsOcupied && !map.GetGrid()[p].IsLocation);
-
     CharacterGroup First(System.Func<CharacterGroup, bool> predicate) =>
         map.GetListOfCharactersGroup().Select(g => g.GetComponent<CharacterGroup>()).First(g => g.isCharacterGroupActive && predicate(g));
-
-    void StartWithHordeNextToPlayer()
-    {
-        Start(3);
-        player = group;
-        horde = First(g => g.SupportFaction == CharacterGroup.Faction.zombie && g.typeOfZombieGroupValue == 0);
-        horde.MoveZombieGroup(FreeNeighbourOf(player.currentPositionCell));
-        map.SetLineOfSightForPlayerGroups();
-    }
 
     void StartWithHostileGang()
     {
@@ -87,7 +75,6 @@ public class FightAndGangTests : SceneTest
     public void J15_TheAttackSwingsTheFrontWeapon_FiresAFirearmWithItsHit_OrStrikesBareHanded()
     {
         StartWithHordeNextToPlayer();
-        player.ClearInventory(); // the fights start from an empty inventory, not the start's tent
         CharacterStats front = player.GetListOfCharacters()[player.currentIndexOfFrontCharacter];
         GameObject weapon = player.characterWeapon;
         front.EquipmentWeaponItem = new Item(2005);

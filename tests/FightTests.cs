@@ -8,28 +8,6 @@ using Xunit;
 /// </summary>
 public class FightTests : SceneTest
 {
-    CharacterGroup player, horde;
-
-    /// <summary>
-    /// The start, with a common horde walked up next to the player's group.
-    /// </summary>
-    void StartWithHordeNextToPlayer()
-    {
-        scene = GameScene.Load(3, data);
-        var map = scene.Generator;
-        player = map.selectedCharacterGroup.GetComponent<CharacterGroup>();
-        horde = map.GetListOfCharactersGroup().Select(g => g.GetComponent<CharacterGroup>())
-            .First(g => g.SupportFaction == CharacterGroup.Faction.zombie && g.typeOfZombieGroupValue == 0);
-        var next = map.GetGrid().GetNeighbors(player.currentPositionCell).First(p => !map.GetGrid()[p].IsOcupied && !map.GetGrid()[p].IsLocation);
-        var oldCell = horde.currentPositionCell;
-        horde.MoveZombieGroup(next);
-
-        Assert.False(map.GetGrid()[oldCell].IsOcupied);
-        Assert.True(map.GetGrid()[next].IsOcupied);
-        Assert.Same(horde.gameObject, map.ReturnCharacterGroupIn(next));
-        player.ClearInventory(); // the fights start from an empty inventory, not the start's tent
-    }
-
     /// <summary>
     /// Attacks the horde as the player's yes to the attack question does.
     /// </summary>

@@ -58,6 +58,32 @@ public abstract class SceneTest : IDisposable
     protected virtual bool IsFree(PointyHexPoint p) => map.GetGrid().Contains(p) && !map.IsCellRoad(map.GetGrid()[p]) && !map.GetGrid()[p].IsLocation
         && !map.GetGrid()[p].hexVegetation.activeSelf && !map.HasAnyCharacterGroup(p);
 
+    protected CharacterGroup player, horde;
+
+    protected PointyHexPoint FreeNeighbourOf(PointyHexPoint point) =>
+        map.GetGrid().GetNeighbors(point).First(p => !map.GetGrid()[p].IsOcupied && !map.GetGrid()[p].IsLocation);
+
+    /// <summary>
+    /// The start, with a common horde walked up next to the player's group, which carries nothing
+    /// (the fights start from an empty inventory, not the start's tent).
+    /// </summary>
+    protected void StartWithHordeNextToPlayer()
+    {
+        Start(3);
+        player = group;
+        horde = map.GetListOfCharactersGroup().Select(g => g.GetComponent<CharacterGroup>())
+            .First(g => g.SupportFaction == CharacterGroup.Faction.zombie && g.typeOfZombieGroupValue == 0);
+        var next = FreeNeighbourOf(player.currentPositionCell);
+        var oldCell = horde.currentPositionCell;
+        horde.MoveZombieGroup(next);
+        map.SetLineOfSightForPlayerGroups();
+
+        Assert.False(map.GetGrid()[oldCell].IsOcupied);
+        Assert.True(map.GetGrid()[next].IsOcupied);
+        Assert.Same(horde.gameObject, map.ReturnCharacterGroupIn(next));
+        player.ClearInventory();
+    }
+
     // The selected group walks to the point and starts a new turn there.
     protected virtual void MoveGroupTo(PointyHexPoint point)
     {
