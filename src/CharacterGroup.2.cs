@@ -126,14 +126,13 @@ public partial class CharacterGroup : MonoBehaviour
                                     if (dmgAmount >= currentHealth)
                                     {
                                         // The zombie is removed just below, so this hit only needs
-                                        // to be enough to kill it. totalDamage counts the whole
-                                        // remaining dmgAmount, not just the zombie's health, so
-                                        // one shot that spills over is counted more than once.
+                                        // to be enough to kill it. totalDamage counts only the
+                                        // zombie's health, which is the damage this kill used.
                                         targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].GetHit(6);
-                                        totalDamage += dmgAmount;
+                                        totalDamage += currentHealth;
                                         if (targetCharacterZombieGroup.GetComponent<CharacterGroup>().typeOfZombieGroupValue == 5)
                                         {
-                                            listOfAliveCharacter[i].UpdateDmgDoneToBrute(dmgAmount);
+                                            listOfAliveCharacter[i].UpdateDmgDoneToBrute(currentHealth);
                                         }
 
                                         // The target list is always consumed from index 0, so the
@@ -537,10 +536,10 @@ public partial class CharacterGroup : MonoBehaviour
                                     if (dmgAmount >= currentHealth)
                                     {
                                         targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[0].GetHit(6);
-                                        totalDamage += dmgAmount;
+                                        totalDamage += currentHealth;
                                         if (targetCharacterZombieGroup.GetComponent<CharacterGroup>().typeOfZombieGroupValue == 5)
                                         {
-                                            listOfAliveCharacter[i].UpdateDmgDoneToBrute(dmgAmount);
+                                            listOfAliveCharacter[i].UpdateDmgDoneToBrute(currentHealth);
                                         }
 
                                         targetCharacterZombieGroup.GetComponent<CharacterGroup>().GetListOfCharacters().RemoveAt(0);

@@ -143,6 +143,18 @@ public class FightAndGangTests : SceneTest
         Assert.True(brute.zombieCallerEffect.activeSelf);
         CharacterGroup called = First(g => !before.Contains(g.gameObject) && g.typeOfZombieGroupValue == 3 && g.currentPositionToGo.Equals(player.currentPositionCell));
         Assert.Equal(8, called.numberOfZombies);
+
+        // A pistol shot from two cells that kills the brute counts only the health it had left.
+        brute.MoveZombieGroup(map.GetGrid().Points.First(p => p.DistanceFrom(player.currentPositionCell) == 2 && !map.GetGrid()[p].IsOcupied && !map.GetGrid()[p].IsLocation));
+        player.GetListOfCharacters().ForEach(c => c.EquipmentWeaponItem = new Item(3000));
+        player.GiveItemToGroupAccordingToID(100);
+        player.ResetActionPoints();
+        brute.GetListOfCharacters()[0].currentHealth = 5;
+        int dealt = player.GetListOfCharacters().Sum(c => c.GetTotalDMGToBrute());
+        Run("click " + Cell(brute));
+        Run("OnClick_QuestionPanelYes");
+        Assert.Empty(brute.GetListOfCharacters());
+        Assert.Equal(dealt + 5, player.GetListOfCharacters().Sum(c => c.GetTotalDMGToBrute()));
     }
 
     [Fact]
