@@ -171,9 +171,20 @@ public partial class GameManager : MonoBehaviour
                 if (otherCharGroup != null)
                 {
                     otherCharGroup.GetComponent<CharacterGroup>().GetItemsInInventory().Clear();
-                    foreach (Item item in aux_itemsOnDestinyListOfChars)
+                    int anyDeadCurrentCarryValue = 0;
+                    for (int i = 0; i < aux_destinyListOfChars.Count; i++)
                     {
-                        otherCharGroup.GetComponent<CharacterGroup>().GetItemsInInventory().Add(item);
+                        if (aux_destinyListOfChars[i].currentHealth <= 0)
+                        {
+                            anyDeadCurrentCarryValue += aux_destinyListOfChars[i].GetCarryValueOfCharacter();
+                        }
+                    }
+                    for (int i = 0; i < aux_itemsOnDestinyListOfChars.Count; i++)
+                    {
+                        if (i < GetMaxCarryValueFromListOfStats(aux_destinyListOfChars) - anyDeadCurrentCarryValue)
+                        {
+                            otherCharGroup.GetComponent<CharacterGroup>().GetItemsInInventory().Add(aux_itemsOnDestinyListOfChars[i]);
+                        }
                     }
                 }
             }

@@ -263,6 +263,28 @@ public class ItemJobsTests : SceneTest
         Assert.Equal(3, split.GetListOfCharacters().Count);
         Assert.Equal(carryOfTheTwoStaying + 1, split.GetItemsInInventory().Count);
         Assert.False(map.GetGrid()[here].IsOcupied);
+
+        // The survivor splits off again with nothing, and is then handed one item more than they
+        // carry: after the confirmation their group keeps only what they can carry.
+        Run("SelectNextPlayerGroup");
+        group.ResetActionPoints();
+        Run("OnPressSplitJoinGroup");
+        Run("click MapGenerator/" + map.GetGrid()[here].numberInGrid);
+        Run("drag SplitJoinListOfCharactersSelected/0");
+        Run("drop SplitJoinListOfCharactersDestiny");
+        Run("PressAcceptSplitJoinPanel");
+        Run("PressYesSplitJoinQuestionConfirmation");
+        CharacterGroup alone = map.ReturnCharacterGroupIn(here).GetComponent<CharacterGroup>();
+        Assert.Equal(new[] { survivors[0] }, alone.GetListOfCharacters());
+        group.ResetActionPoints();
+        Run("OnPressSplitJoinGroup");
+        Run("click MapGenerator/" + map.GetGrid()[here].numberInGrid);
+        Run("ConfirmAction_OpenSplitJoin");
+        for (int i = 0; i <= survivors[0].GetCarryValueOfCharacter(); i++) Run("click SplitJoinItemsInCharacterSelected/0");
+        Run("PressAcceptSplitJoinPanel");
+        Assert.True(manager.SplitJoinQuestionConfirmation.activeSelf);
+        Run("PressYesSplitJoinQuestionConfirmation");
+        Assert.Equal(survivors[0].GetCarryValueOfCharacter(), alone.GetItemsInInventory().Count);
     }
 
     [Fact]
