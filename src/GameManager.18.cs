@@ -750,7 +750,8 @@ public partial class GameManager : MonoBehaviour
                                 SetMessageNotEnoughAmmo();
                                 outOfAmmoSound.Play();
                             }
-                            else
+                            else if (mapGenerator.HasNPCSurvivorGroupIsHostile(
+                                         mapGenerator.ReturnCharacterGroupIn(auxPointToAttackOrMove)) == false)
                             {
                                 mapGenerator.RemoveAnyCharacterJob(auxCharacterGroup);
                                 // Against non-hostile NPCs the player chooses in
