@@ -517,8 +517,8 @@ public partial class GameManager : MonoBehaviour
 
 
 
-            // If this outer check fails, ButtonBuildStuff is neither shown nor hidden, so it keeps
-            // its state from the previous refresh while still being left out of the height count.
+            // If this outer check fails, ButtonBuildStuff is hidden and left out of the height
+            // count.
             if (mapGenerator.PositionIsUpToDistanceToAPlayerEncampment(characterGroupInfo, 2) && mapGenerator.IsCurrentPositionNormalGround(characterGroupInfo) && mapGenerator.HasAnyTempLocation(characterGroupInfo.GetComponent<CharacterGroup>().currentPositionCell) == false)
             {
                 // Next to the encampment, building needs building 15. Farther out, still within
@@ -547,6 +547,10 @@ public partial class GameManager : MonoBehaviour
                     }
                 }
                 
+            }
+            else
+            {
+            ButtonBuildStuff.SetActive(false);
             }
 
             

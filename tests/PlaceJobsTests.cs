@@ -119,6 +119,7 @@ public class PlaceJobsTests : SceneTest
         Assert.Equal((5, 0, 1), (camp.GetWoodInNumber(), camp.GetConstructionMaterialsNumber(), camp.GetToolsNumber()));
         Assert.False(manager.EncampmentExtensionBuildPanel.activeSelf);
         Assert.True(manager.ButtonManageEncampmentExtension.activeSelf);
+        Assert.False(manager.ButtonBuildStuff.activeSelf); // nothing more is built on the farm
 
         Run("OnClick_ManageEncampmentExtension");
         Run("PressEncampmentExtensionManagerBuilding 0");
