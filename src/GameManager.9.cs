@@ -9,7 +9,7 @@ public partial class GameManager : MonoBehaviour
     /// </summary>
     private void SetAssignToCrafMedtCharacterCards(int indexOfCharacterCard)
     {
-        for (int i = 0; i < EncampmentArmouryPanel.transform.GetChild(1).GetChild(2).childCount; i++)
+        for (int i = 0; i < EncampmentArmouryPanel.transform.GetChild(3).GetChild(2).childCount; i++)
         {
             if (!EncampmentArmouryPanel.transform.GetChild(3).GetChild(2).GetChild(i).gameObject.activeSelf)
             {
