@@ -623,6 +623,8 @@ public partial class GameManager : MonoBehaviour
         else if (auxCurrentLocation.GetComponent<Location>().GetIsBuildingThisBuilding(currentEncampmentBuildingOpen) == 1)
         {
             EncampmentAssignWorkersBuild.SetActive(true);
+            EncampmentBuildingsBuildPanel.SetActive(false);
+            EncampmentRepairPanel.SetActive(false);
             EncampmentArmouryPanel.SetActive(false);
             EncampmentTrainStatPanel.SetActive(false);
             EncampmentRadioPanel.SetActive(false);

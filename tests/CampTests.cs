@@ -65,6 +65,12 @@ public class CampTests : SceneTest
         Assert.Equal(40 - Discounted(30, architect), camp.GetWoodInNumber());
         Assert.Equal(12 - Discounted(10, architect), camp.GetConstructionMaterialsNumber());
         Assert.Equal(5 - Discounted(3, architect), camp.GetToolsNumber());
+        // Another building's costs, then this one again: only its builders' panel shows.
+        Run("OnMouseClick_PressEncampmentBuilding 4");
+        Assert.True(manager.EncampmentBuildingsBuildPanel.activeSelf);
+        Run("OnMouseClick_PressEncampmentBuilding 3");
+        Assert.True(manager.EncampmentAssignWorkersBuild.activeSelf);
+        Assert.False(manager.EncampmentBuildingsBuildPanel.activeSelf);
 
         // Each of the three survivors is dragged onto the builders' panel.
         for (int i = 0; i < group.GetListOfCharacters().Count; i++)
