@@ -99,7 +99,7 @@ public partial class GameManager : MonoBehaviour
         int maxHealth = characterStats.GetMaxHealth();
         // This is float division, so a maxHealth of 0 yields Infinity or NaN for the fill instead
         // of throwing.
-        float progress = ((float)currentHealth) / ((float)maxHealth);
+        float progress = ((float)currentHealth) / maxHealth;
         characterStatsPanel.transform.GetChild(4).transform.GetChild(1).GetComponent<Text>().text = currentHealth + "/" + maxHealth;
         characterStatsPanel.transform.GetChild(4).transform.GetChild(0).GetComponent<Image>().fillAmount = progress;
 
@@ -170,7 +170,7 @@ public partial class GameManager : MonoBehaviour
         // The bands are (200,400] normal, (100,200] hungry, (40,100] very hungry and [0,40]
         // starving. A value outside 0..400 matches no band and keeps the previous label, fill and
         // colour, possibly from another character.
-        float progressMax = ((float)characterStats.HungryLevel) / (4 * 100f);
+        float progressMax = characterStats.HungryLevel / (4 * 100f);
         //Normal
         if (characterStats.HungryLevel <= 400 && characterStats.HungryLevel > 200)
         {
@@ -374,7 +374,7 @@ public partial class GameManager : MonoBehaviour
         int mor = characterStats.morale;
         // Morale from -100..100 maps to a 0..1 fill: (mor + 100) / 200, e.g. -20 gives 0.4 and 60
         // gives 0.8.
-        float progressMorale = ((float)mor + 100f) / (2 * 100f);
+        float progressMorale = (mor + 100f) / (2 * 100f);
         characterStatsPanel.transform.GetChild(41).GetChild(0).GetComponent<Image>().fillAmount = progressMorale;
         // The marker's x runs from -50 to 50 across the bar, e.g. a fill of 0.4 puts it at -10.
         characterStatsPanel.transform.GetChild(41).GetChild(1).GetComponent<RectTransform>().anchoredPosition = new Vector2((progressMorale*100f-50f), 0.4000015f);
@@ -419,7 +419,7 @@ public partial class GameManager : MonoBehaviour
         // The XP needed grows by 10 per level on top of GetXPFactor, e.g. a factor of 50 at level
         // 3 gives 80, and 40 xp fills half the bar.
         int expMax = characterStats.GetXPFactor()+characterStats.currentLevel*10;
-        float progressExp = ((float)exp) / ((float)expMax);
+        float progressExp = ((float)exp) / expMax;
         characterStatsPanel.transform.GetChild(42).GetChild(0).GetComponent<Image>().fillAmount = progressExp;
         characterStatsPanel.transform.GetChild(42).GetChild(2).GetComponent<Text>().text = ""+exp+" / "+expMax;
         // Any language value other than 0, 1 or 2 leaves the level label from the last refresh.

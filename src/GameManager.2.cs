@@ -77,9 +77,9 @@ public partial class GameManager : MonoBehaviour
         Int32 currentHealth = characterGroupInfo.GetComponent<CharacterGroup>().GetListOfCharacters()[i].currentHealth;
         Int32 maxHealth = characterGroupInfo.GetComponent<CharacterGroup>().GetListOfCharacters()[i].GetMaxHealth();
         // This is the health bar fill, from 0 to 1. For example, 6 of 20 health gives 0.3. The
-        // float casts avoid integer division, which would give 0 for anything below full health.
+        // float cast avoids integer division, which would give 0 for anything below full health.
         // If maxHealth is 0 the result is NaN or infinity.
-        float percentage = (float)currentHealth / (float)maxHealth;
+        float percentage = (float)currentHealth / maxHealth;
 
         bool isCharInfected = characterGroupInfo.GetComponent<CharacterGroup>().GetListOfCharacters()[i].IsCharacterInfected();
 

@@ -777,7 +777,7 @@ public partial class GameManager : MonoBehaviour {
 		// a new prefab instance is added only when the area is empty or every child is active. The
 		// pool never shrinks.
 		if (NotificationArea.transform.childCount == 0) { //no children inside notification area
-			GameObject notification = Instantiate (notificationPrefab, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+			GameObject notification = Instantiate (notificationPrefab, new Vector3(0, 0, 0), Quaternion.identity);
 			notification.transform.SetParent(NotificationArea.transform);
 			// SetParent keeps the world scale by default, so under a scaled canvas the local scale
 			// would not be 1. Resetting it makes each notification match the prefab whatever
@@ -794,7 +794,7 @@ public partial class GameManager : MonoBehaviour {
 		}
 
 		//if every children is activated
-		GameObject notification1 = Instantiate (notificationPrefab, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+		GameObject notification1 = Instantiate (notificationPrefab, new Vector3(0, 0, 0), Quaternion.identity);
 		notification1.transform.SetParent(NotificationArea.transform);
 		notification1.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
 		return notification1;

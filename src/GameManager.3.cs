@@ -262,7 +262,7 @@ public partial class GameManager : MonoBehaviour
                 // Cast to float before dividing, or integer division would give 0 for any partial
                 // health: 30 / 40 gives 0.75 here. A maxHealth of 0 would give an infinite or NaN
                 // fill.
-                float percentHealth = (float)currentHealth / (float)maxHealth;
+                float percentHealth = (float)currentHealth / maxHealth;
                 characterGroupListingList[i].transform.GetChild(3).GetChild(0).GetComponent<Image>().color = new Color(12f / 255f, 73f / 255f, 0);
                 characterGroupListingList[i].transform.GetChild(3).GetChild(0).GetComponent<Image>().fillAmount = percentHealth;
                 characterGroupListingList[i].transform.GetChild(3).GetChild(1).GetComponent<Text>().text = currentHealth + " / " + maxHealth; ;

@@ -105,7 +105,7 @@ public partial class GameManager : MonoBehaviour
                     EncampmentBuildings[i].transform.GetChild(5).GetComponent<Image>().color = new Color(0.07450981f, 0.36862746f, 0.0f);
                     EncampmentBuildings[i].transform.GetChild(5).GetComponent<Image>().fillAmount =
                                     (float)auxCurrentLocation.GetComponent<Location>().GetCurrentBuildingCondition(i) /
-                                    (float)auxCurrentLocation.GetComponent<Location>().GetBuildingCondition(i);
+                                    auxCurrentLocation.GetComponent<Location>().GetBuildingCondition(i);
 
 
 
@@ -163,7 +163,7 @@ public partial class GameManager : MonoBehaviour
                 // the bar fill is (10 - 4) / 10 = 0.6.
                 EncampmentBuildings[i].transform.GetChild(5).GetComponent<Image>().fillAmount = 
                     ((float)auxCurrentLocation.GetComponent<Location>().GetTimesToFinishBuilding(i) - 
-                     (float)auxCurrentLocation.GetComponent<Location>().GetCurrentTimesBuildings(i))/
+                     auxCurrentLocation.GetComponent<Location>().GetCurrentTimesBuildings(i))/
                      auxCurrentLocation.GetComponent<Location>().GetTimesToFinishBuilding(i);
             }
         }

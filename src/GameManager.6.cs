@@ -271,7 +271,7 @@ public partial class GameManager : MonoBehaviour
 				EncampmentExtensionManagerBuildingList[e].transform.GetChild(5).gameObject.SetActive(true);
 				// Both values are cast to float so the fill is a 0–1 fraction and not an integer
 				// division. Example: 3 of 10 gives 0.3.
-				EncampmentExtensionManagerBuildingList[e].transform.GetChild(5).GetComponent<Image>().fillAmount = (float)mapGenerator.GetTempLocationWithThePoint(mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().currentPositionCell).GetComponent<TempLocation>().GetReadyToBeLootedValue()/(float)mapGenerator.GetTempLocationWithThePoint(mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().currentPositionCell).GetComponent<TempLocation>().GetFarmReadyValue();
+				EncampmentExtensionManagerBuildingList[e].transform.GetChild(5).GetComponent<Image>().fillAmount = (float)mapGenerator.GetTempLocationWithThePoint(mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().currentPositionCell).GetComponent<TempLocation>().GetReadyToBeLootedValue()/mapGenerator.GetTempLocationWithThePoint(mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().currentPositionCell).GetComponent<TempLocation>().GetFarmReadyValue();
 			}
 		}
 	}

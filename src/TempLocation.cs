@@ -321,32 +321,32 @@ public class TempLocation : MonoBehaviour
         switch (typeOfTempLocation)
         {
             case 0:
-                TempLocationObject.GetComponent<SpriteRenderer>().sprite = TempLocationSprites[(int)typeOfTempLocation];
+                TempLocationObject.GetComponent<SpriteRenderer>().sprite = TempLocationSprites[typeOfTempLocation];
                 // Lootable props get a random offset inside the hex so neighbouring tiles don't
                 // line up. The shadow is kept 8 units below whatever offset was picked.
                 TempLocationObject.transform.localPosition = new Vector3(Random.Range(-30, 30), Random.Range(-10, 40), 0);
                 TempLocationShadow.transform.localPosition = TempLocationObject.transform.localPosition + new Vector3(0, -8, 0);
                 break;
             case 1:
-                TempLocationObject.GetComponent<SpriteRenderer>().sprite = TempLocationSprites[(int)typeOfTempLocation];
+                TempLocationObject.GetComponent<SpriteRenderer>().sprite = TempLocationSprites[typeOfTempLocation];
                 TempLocationObject.transform.localPosition = new Vector3(Random.Range(-30, 30), Random.Range(-10, 40), 0);
                 TempLocationShadow.transform.localPosition = TempLocationObject.transform.localPosition + new Vector3(0, -8, 0);
 
                 break;
             case 2:
-                TempLocationObject.GetComponent<SpriteRenderer>().sprite = TempLocationSprites[(int)typeOfTempLocation];
+                TempLocationObject.GetComponent<SpriteRenderer>().sprite = TempLocationSprites[typeOfTempLocation];
                 TempLocationObject.transform.localPosition = new Vector3(Random.Range(-30, 30), Random.Range(-10, 40), 0);
                 TempLocationShadow.transform.localPosition = TempLocationObject.transform.localPosition + new Vector3(0, -8, 0);
 
                 break;
             case 3:
-                TempLocationObject.GetComponent<SpriteRenderer>().sprite = TempLocationSprites[(int)typeOfTempLocation];
+                TempLocationObject.GetComponent<SpriteRenderer>().sprite = TempLocationSprites[typeOfTempLocation];
                 TempLocationObject.transform.localPosition = new Vector3(Random.Range(-30, 30), Random.Range(-10, 40), 0);
                 TempLocationShadow.transform.localPosition = TempLocationObject.transform.localPosition + new Vector3(0, -8, 0);
 
                 break;
             case 4:
-                TempLocationObject.GetComponent<SpriteRenderer>().sprite = TempLocationSprites[(int)typeOfTempLocation];
+                TempLocationObject.GetComponent<SpriteRenderer>().sprite = TempLocationSprites[typeOfTempLocation];
                 TempLocationObject.transform.localPosition = new Vector3(0, 17.5f, 0);
                 TempLocationShadow.SetActive(false);
 
