@@ -71,7 +71,6 @@ public partial class GameManager : MonoBehaviour
                 // The reference is kept in a local before deselecting so the emptied group can
                 // still be disabled afterwards.
                 GameObject actualSelectedCharGroup = mapGenerator.selectedCharacterGroup;
-                WalkableNodeCell oldCell = mapGenerator.GetGrid()[mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().currentPositionCell];
                 mapGenerator.DeselectAnyCharacterGroup();
                 actualSelectedCharGroup.GetComponent<CharacterGroup>().DisableCharacterGroup();
             }
@@ -163,7 +162,6 @@ public partial class GameManager : MonoBehaviour
                 // It was already empty
                 if (otherCharGroup.GetComponent<CharacterGroup>().GetListOfCharacters().Count == 0 || aux_destinyListOfChars.Count == 0)
                 {
-                    WalkableNodeCell cell = mapGenerator.GetGrid()[otherCharGroup.GetComponent<CharacterGroup>().currentPositionCell];
                     otherCharGroup.GetComponent<CharacterGroup>().DisableCharacterGroup();
                 }
 

@@ -98,7 +98,6 @@ public partial class GameManager : MonoBehaviour {
 
 		if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup> ().GetListOfCharacters ().Count == 0) {
 			GameObject g = mapGenerator.selectedCharacterGroup;
-			WalkableNodeCell obj = mapGenerator.GetGrid () [mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup> ().currentPositionCell];
 			// The group is kept in g first because deselecting clears
 			// mapGenerator.selectedCharacterGroup.
 			mapGenerator.DeselectAnyCharacterGroup ();

@@ -320,9 +320,7 @@ public partial class GameManager : MonoBehaviour
     /// </summary>
     public void SetMessageFromConsole(string message)
     {
-        string t = "";
-        t = message;
-        base.StartCoroutine(this.SetTextConsoleScrollCorrect(t));
+        base.StartCoroutine(this.SetTextConsoleScrollCorrect(message));
     }
 
     public void SetMoraleLevelOnThisChar(int characterPos, bool isRising)
