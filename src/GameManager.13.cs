@@ -106,12 +106,12 @@ public partial class GameManager : MonoBehaviour {
 
 		if(mapGenerator.HasPlayerSurvivorGroup(aux_pointClicked)){
 			GameObject aux = mapGenerator.ReturnCharacterGroupIn (aux_pointClicked);
-			bool hasGoingLootBambooAlready = false;
+			bool isAlreadyChoppingWood = false;
 
 			// Characters that join a group already chopping wood take the lumberer job; all others
 			// lose their job, location and building.
 			if (aux.GetComponent<CharacterGroup> ().isChoppingWood) {
-				hasGoingLootBambooAlready = true;
+				isAlreadyChoppingWood = true;
 			}
 
 			foreach(CharacterStats s in aux_destinyListOfChars){
@@ -121,7 +121,7 @@ public partial class GameManager : MonoBehaviour {
 				s.SetCurrentLocationZoneExploring (-1);
 				s.currentJob = CharacterStats.Job.none;
 				s.SetCurrentBuildingWorking (-1);
-				if (hasGoingLootBambooAlready) {
+				if (isAlreadyChoppingWood) {
 					s.currentJob = CharacterStats.Job.lumberer;
 				}
 				mapGenerator.ReturnCharacterGroupIn (aux_pointClicked).GetComponent<CharacterGroup> ().GetListOfCharacters ().Add (s);
@@ -177,10 +177,10 @@ public partial class GameManager : MonoBehaviour {
 
 		// Carry capacity contributed by members at zero or negative health; it is subtracted from
 		// the group's max carry so their slots count as lost.
-		int castrationCarryValue = 0;
+		int anyDeadCurrentCarryValue = 0;
 		for (int i = 0; i < aux_currentListOfSelectedChars.Count; i++) {
 			if (aux_currentListOfSelectedChars [i].currentHealth <= 0) {
-				castrationCarryValue += aux_currentListOfSelectedChars [i].GetCarryValueOfCharacter ();
+				anyDeadCurrentCarryValue += aux_currentListOfSelectedChars [i].GetCarryValueOfCharacter ();
 			}
 		}
 
@@ -206,7 +206,7 @@ public partial class GameManager : MonoBehaviour {
 				// Items are flagged in list order, so the flag always falls on the tail: with a
 				// max carry of 6 and 2 lost to downed members, items at index 4 and up show the
 				// over-capacity markers (children 4 and 5).
-				if (i >= (GetMaxCarryValueFromListOfStats (aux_currentListOfSelectedChars) - castrationCarryValue)) {
+				if (i >= (GetMaxCarryValueFromListOfStats (aux_currentListOfSelectedChars) - anyDeadCurrentCarryValue)) {
 					StoreAtCampItemsInCharacterSelected.transform.GetChild (i).GetChild (4).gameObject.SetActive (true);
 					StoreAtCampItemsInCharacterSelected.transform.GetChild (i).GetChild (5).gameObject.SetActive (true);
 				} else {
@@ -215,7 +215,7 @@ public partial class GameManager : MonoBehaviour {
 				}
 			} else {
 				SetCorrectItemImageAccordingToItem(StoreAtCampItemsInCharacterSelected.transform.GetChild (i).gameObject.transform.GetChild (3).gameObject, aux_itemOnListOfSelectedChars [i]);
-				if (i >= (GetMaxCarryValueFromListOfStats (aux_currentListOfSelectedChars) - castrationCarryValue)) {
+				if (i >= (GetMaxCarryValueFromListOfStats (aux_currentListOfSelectedChars) - anyDeadCurrentCarryValue)) {
 					StoreAtCampItemsInCharacterSelected.transform.GetChild (i).GetChild (4).gameObject.SetActive (true);
 					StoreAtCampItemsInCharacterSelected.transform.GetChild (i).GetChild (5).gameObject.SetActive (true);
 				} else {
@@ -244,7 +244,7 @@ public partial class GameManager : MonoBehaviour {
 		}
 
 		// The camp side has no capacity limit, so its over-capacity markers are always turned off.
-		castrationCarryValue = 0;
+		anyDeadCurrentCarryValue = 0;
 
 		for (int i = 0; i < aux_itemsOnDestinyListOfChars.Count; i++) {
 			if (i >= currentSlotsCreatedStoreAtCampStorage) {
@@ -302,11 +302,11 @@ public partial class GameManager : MonoBehaviour {
 		// after a transfer on.
 		StoreAtCampPanel.transform.GetChild (8).gameObject.SetActive (true);
 
-		int castrationCarryValue = 0;
+		int anyDeadCurrentCarryValue = 0;
 
 		for (int i = 0; i < aux_currentListOfSelectedChars.Count; i++) {
 			if (aux_currentListOfSelectedChars [i].currentHealth <= 0) {
-				castrationCarryValue += aux_currentListOfSelectedChars [i].GetCarryValueOfCharacter ();
+				anyDeadCurrentCarryValue += aux_currentListOfSelectedChars [i].GetCarryValueOfCharacter ();
 			}
 		}
 
@@ -324,7 +324,7 @@ public partial class GameManager : MonoBehaviour {
 				SetCorrectItemImageAccordingToItem (aux.transform.GetChild (3).gameObject, aux_itemOnListOfSelectedChars [i]);
 				currentSlotsCreatedStoreAtCamp++;
 
-				if (i >= (GetMaxCarryValueFromListOfStats (aux_currentListOfSelectedChars) - castrationCarryValue)) {
+				if (i >= (GetMaxCarryValueFromListOfStats (aux_currentListOfSelectedChars) - anyDeadCurrentCarryValue)) {
 					StoreAtCampItemsInCharacterSelected.transform.GetChild (i).GetChild (4).gameObject.SetActive (true);
 					StoreAtCampItemsInCharacterSelected.transform.GetChild (i).GetChild (5).gameObject.SetActive (true);
 					hasItemsToRemove = true;
@@ -334,7 +334,7 @@ public partial class GameManager : MonoBehaviour {
 				}
 			} else {
 				SetCorrectItemImageAccordingToItem (StoreAtCampItemsInCharacterSelected.transform.GetChild (i).gameObject.transform.GetChild (3).gameObject, aux_itemOnListOfSelectedChars [i]);
-				if (i >= (GetMaxCarryValueFromListOfStats (aux_currentListOfSelectedChars) - castrationCarryValue)) {
+				if (i >= (GetMaxCarryValueFromListOfStats (aux_currentListOfSelectedChars) - anyDeadCurrentCarryValue)) {
 					StoreAtCampItemsInCharacterSelected.transform.GetChild (i).GetChild (4).gameObject.SetActive (true);
 					StoreAtCampItemsInCharacterSelected.transform.GetChild (i).GetChild (5).gameObject.SetActive (true);
 					hasItemsToRemove = true;
@@ -354,7 +354,7 @@ public partial class GameManager : MonoBehaviour {
 			}
 		}
 
-		castrationCarryValue = 0;
+		anyDeadCurrentCarryValue = 0;
 
 		for (int i = 0; i < aux_itemsOnDestinyListOfChars.Count; i++) {
 			if (i >= currentSlotsCreatedStoreAtCampStorage) {

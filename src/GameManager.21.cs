@@ -57,33 +57,33 @@ public partial class GameManager : MonoBehaviour {
 		}
 		//set the string for current auto feed
 		string stringhungry = "";
+		string stringVeryHungry = "";
 		string stringStarving = "";
-		string stringPalid = "";
 		// Only languages 0, 1 and 2 fill these strings. Any other value leaves all three empty.
 		if (language == 0) {
 			stringhungry = "Hungry";
-			stringStarving = "非常饥饿";
-			stringPalid = "starving";
+			stringVeryHungry = "非常饥饿";
+			stringStarving = "starving";
 		}
 		if (language == 1) {
 			stringhungry = "Hungry";
-			stringStarving = "非常饥饿";
-			stringPalid = "starving";
+			stringVeryHungry = "非常饥饿";
+			stringStarving = "starving";
 		}
 		if (language == 2) {
 			stringhungry = "Hungry";
-			stringStarving = "非常饥饿";
-			stringPalid = "starving";
+			stringVeryHungry = "非常饥饿";
+			stringStarving = "starving";
 		}
 			// Only 0, 1 and 2 have a label. Any other value leaves the text as it was.
 			if (autoFeedTrigger == 0) {
 			OptionsSettingsHolder.transform.GetChild(19).GetChild(0).GetComponent<Text>().text = stringhungry;
 			}
 			if (autoFeedTrigger == 1) {
-			OptionsSettingsHolder.transform.GetChild(19).GetChild(0).GetComponent<Text>().text = stringStarving;
+			OptionsSettingsHolder.transform.GetChild(19).GetChild(0).GetComponent<Text>().text = stringVeryHungry;
 			}
 			if (autoFeedTrigger == 2) {
-			OptionsSettingsHolder.transform.GetChild(19).GetChild(0).GetComponent<Text>().text = stringPalid;
+			OptionsSettingsHolder.transform.GetChild(19).GetChild(0).GetComponent<Text>().text = stringStarving;
 			}
 	}
 
@@ -412,22 +412,22 @@ public partial class GameManager : MonoBehaviour {
 	{
 		//set the string for current auto feed
 		string stringhungry = "";
+		string stringVeryHungry = "";
 		string stringStarving = "";
-		string stringPalid = "";
 		if (language == 0) {
 			stringhungry = "Hungry";
-			stringStarving = "非常饥饿";
-			stringPalid = "starving";
+			stringVeryHungry = "非常饥饿";
+			stringStarving = "starving";
 		}
 		if (language == 1) {
 			stringhungry = "Hungry";
-			stringStarving = "非常饥饿";
-			stringPalid = "starving";
+			stringVeryHungry = "非常饥饿";
+			stringStarving = "starving";
 		}
 		if (language == 2) {
 			stringhungry = "Hungry";
-			stringStarving = "非常饥饿";
-			stringPalid = "starving";
+			stringVeryHungry = "非常饥饿";
+			stringStarving = "starving";
 		}
 
 		// Cycles 0, 1, 2, then back to 0. The label is written before the save, so the screen and
@@ -442,10 +442,10 @@ public partial class GameManager : MonoBehaviour {
 			OptionsSettingsHolder.transform.GetChild(19).GetChild(0).GetComponent<Text>().text = stringhungry;
 		}
 		if (autoFeedTrigger == 1) {
-			OptionsSettingsHolder.transform.GetChild(19).GetChild(0).GetComponent<Text>().text = stringStarving;
+			OptionsSettingsHolder.transform.GetChild(19).GetChild(0).GetComponent<Text>().text = stringVeryHungry;
 		}
 		if (autoFeedTrigger == 2) {
-			OptionsSettingsHolder.transform.GetChild(19).GetChild(0).GetComponent<Text>().text = stringPalid;
+			OptionsSettingsHolder.transform.GetChild(19).GetChild(0).GetComponent<Text>().text = stringStarving;
 		}
         
         ES2.Save(autoFeedTrigger, "settings.txt?tag=autoFeedTrigger");

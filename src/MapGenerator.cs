@@ -431,29 +431,29 @@ public partial class MapGenerator : MonoBehaviour
         var endPointToGo = thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionToGo;
 
         //AFTER SELECTING A DESTINATION ON THE ROAD THIS ZOMBIE WILL KEEP MOVING TO THAT DESTINATION
-        var thingy = Gamelogic.Grids.Algorithms.AStar(grid, thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell, endPointToGo, Gamelogic.Grids.Algorithms.Heuristics.Distance, IsCellRoad, Gamelogic.Grids.Algorithms.Heuristics.Distance);
+        var path = Gamelogic.Grids.Algorithms.AStar(grid, thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell, endPointToGo, Gamelogic.Grids.Algorithms.Heuristics.Distance, IsCellRoad, Gamelogic.Grids.Algorithms.Heuristics.Distance);
 
 
         // A null path means no road-only route exists, so the group falls through to the off-road
         // recovery below instead of moving this turn.
-        if (thingy == null)
+        if (path == null)
         {
             hasReachedEndPoint = true;//IF ITS NULL, THAT MEANS THERE IS NO PATH TO WHERE IT IS GOING
         }
-        else if (thingy.ToPointList().Count == 1)//IF IT HAS ARRIVED I MOVE IT TO ANOTHER DESTINATION ON THE ROAD THAT IS NOT THE ONE IT JUST REACHED
+        else if (path.ToPointList().Count == 1)//IF IT HAS ARRIVED I MOVE IT TO ANOTHER DESTINATION ON THE ROAD THAT IS NOT THE ONE IT JUST REACHED
         {
             thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionToGo = GetRandomRoadEndPointExcluding(endPointToGo);
         }
-        else if (thingy.ToPointList().Count > 1 && NextPointOnTheRoadIsClear(thingy.ToPointList()[1]))
+        else if (path.ToPointList().Count > 1 && NextPointOnTheRoadIsClear(path.ToPointList()[1]))
         {
-            thisCharacterNPC.GetComponent<CharacterGroup>().MoveZombieGroup(thingy.ToPointList()[1]);
+            thisCharacterNPC.GetComponent<CharacterGroup>().MoveZombieGroup(path.ToPointList()[1]);
         }
-        else if (!NextPointOnTheRoadIsClear(thingy.ToPointList()[1]))
+        else if (!NextPointOnTheRoadIsClear(path.ToPointList()[1]))
         {
             //IF SOMETHING BLOCKS THE WAY: A SURVIVOR OR ANOTHER ZOMBIE IN THE NEXT DESTINATION POINT THE ZOMBIE WILL TRY TO GO
             //TO A NEIGHBOR POINT OF THAT POINT THAT IS ALSO NEIGOHBOR TO A ROAD, OTHERWISE, HE WONT MOVE
 
-            if (GetPointNextToRoad(thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell, thingy.ToPointList()[1], out PointyHexPoint auxEndPoint))
+            if (GetPointNextToRoad(thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell, path.ToPointList()[1], out PointyHexPoint auxEndPoint))
             {
                 thisCharacterNPC.GetComponent<CharacterGroup>().MoveZombieGroup(auxEndPoint);
             }
@@ -469,10 +469,10 @@ public partial class MapGenerator : MonoBehaviour
             // group can enter, not just road, since it may be off the road network.
             if (IsCellAcessibleForNPCGroup(grid[endPoint]))//IF THE CELL NEAREST TO IT IS ACESSIBLE TO IT MOVES THERE
             {
-                thingy = Gamelogic.Grids.Algorithms.AStar(grid, thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell, endPoint, Gamelogic.Grids.Algorithms.Heuristics.Distance, IsCellAcessibleForNPCGroup, Gamelogic.Grids.Algorithms.Heuristics.Distance);
-                if (thingy != null)
+                path = Gamelogic.Grids.Algorithms.AStar(grid, thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell, endPoint, Gamelogic.Grids.Algorithms.Heuristics.Distance, IsCellAcessibleForNPCGroup, Gamelogic.Grids.Algorithms.Heuristics.Distance);
+                if (path != null)
                 {
-                    thisCharacterNPC.GetComponent<CharacterGroup>().MoveNPCGroupTo(thingy.ToPointList()[1]);
+                    thisCharacterNPC.GetComponent<CharacterGroup>().MoveNPCGroupTo(path.ToPointList()[1]);
                 }
             }
             else// if not 
@@ -511,10 +511,10 @@ public partial class MapGenerator : MonoBehaviour
                 // group standing still this turn.
                 if (neighbors.Count > 1)
                 {
-                    thingy = Gamelogic.Grids.Algorithms.AStar(grid, thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell, neighbors.RandomItem(), Gamelogic.Grids.Algorithms.Heuristics.Distance, IsCellAcessibleForNPCGroup, Gamelogic.Grids.Algorithms.Heuristics.Distance);
-                    if (thingy != null && thingy.ToPointList().Count > 1)
+                    path = Gamelogic.Grids.Algorithms.AStar(grid, thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell, neighbors.RandomItem(), Gamelogic.Grids.Algorithms.Heuristics.Distance, IsCellAcessibleForNPCGroup, Gamelogic.Grids.Algorithms.Heuristics.Distance);
+                    if (path != null && path.ToPointList().Count > 1)
                     {
-                        thisCharacterNPC.GetComponent<CharacterGroup>().MoveNPCGroupTo(thingy.ToPointList()[1]);
+                        thisCharacterNPC.GetComponent<CharacterGroup>().MoveNPCGroupTo(path.ToPointList()[1]);
                     }
                 }
             }
@@ -667,10 +667,10 @@ public partial class MapGenerator : MonoBehaviour
 
         if (IsCellAcessibleForZombie(grid[endPointToGo]))
         {
-            var thingy = Gamelogic.Grids.Algorithms.AStar(grid, thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell, endPointToGo, Gamelogic.Grids.Algorithms.Heuristics.Distance, IsCellAcessibleForZombie, Gamelogic.Grids.Algorithms.Heuristics.Distance);
-            if (thingy != null && thingy.ToPointList().Count > 1)
+            var path = Gamelogic.Grids.Algorithms.AStar(grid, thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell, endPointToGo, Gamelogic.Grids.Algorithms.Heuristics.Distance, IsCellAcessibleForZombie, Gamelogic.Grids.Algorithms.Heuristics.Distance);
+            if (path != null && path.ToPointList().Count > 1)
             {
-                thisCharacterNPC.GetComponent<CharacterGroup>().MoveZombieGroup(thingy.ToPointList()[1]);
+                thisCharacterNPC.GetComponent<CharacterGroup>().MoveZombieGroup(path.ToPointList()[1]);
             }
         }
         else
@@ -701,10 +701,10 @@ public partial class MapGenerator : MonoBehaviour
             }
             if (neighbors.Count > 1)
             {
-                var thingy = Gamelogic.Grids.Algorithms.AStar(grid, thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell, neighbors.RandomItem(), Gamelogic.Grids.Algorithms.Heuristics.Distance, IsCellAcessibleForZombie, Gamelogic.Grids.Algorithms.Heuristics.Distance);
-                if (thingy != null && thingy.ToPointList().Count > 1)
+                var path = Gamelogic.Grids.Algorithms.AStar(grid, thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell, neighbors.RandomItem(), Gamelogic.Grids.Algorithms.Heuristics.Distance, IsCellAcessibleForZombie, Gamelogic.Grids.Algorithms.Heuristics.Distance);
+                if (path != null && path.ToPointList().Count > 1)
                 {
-                    thisCharacterNPC.GetComponent<CharacterGroup>().MoveZombieGroup(thingy.ToPointList()[1]);
+                    thisCharacterNPC.GetComponent<CharacterGroup>().MoveZombieGroup(path.ToPointList()[1]);
                 }
             }
         }
@@ -724,10 +724,10 @@ public partial class MapGenerator : MonoBehaviour
         // accessible cells around it.
         if (IsCellAcessibleForNPCGroup(grid[point]))
         {
-            var thingy = Gamelogic.Grids.Algorithms.AStar(grid, thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell, point, Gamelogic.Grids.Algorithms.Heuristics.Distance, IsCellAcessibleForNPCGroup, Gamelogic.Grids.Algorithms.Heuristics.Distance);
-            if (thingy != null && thingy.ToPointList().Count > 1)
+            var path = Gamelogic.Grids.Algorithms.AStar(grid, thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell, point, Gamelogic.Grids.Algorithms.Heuristics.Distance, IsCellAcessibleForNPCGroup, Gamelogic.Grids.Algorithms.Heuristics.Distance);
+            if (path != null && path.ToPointList().Count > 1)
             {
-                thisCharacterNPC.GetComponent<CharacterGroup>().MoveNPCGroupTo(thingy.ToPointList()[1]);
+                thisCharacterNPC.GetComponent<CharacterGroup>().MoveNPCGroupTo(path.ToPointList()[1]);
             }
         }
         else
@@ -760,10 +760,10 @@ public partial class MapGenerator : MonoBehaviour
             // free cell near the camp waits in place.
             if (neighbors.Count > 1)
             {
-                var thingy = Gamelogic.Grids.Algorithms.AStar(grid, thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell, neighbors.RandomItem(), Gamelogic.Grids.Algorithms.Heuristics.Distance, IsCellAcessibleForNPCGroup, Gamelogic.Grids.Algorithms.Heuristics.Distance);
-                if (thingy != null && thingy.ToPointList().Count > 1)
+                var path = Gamelogic.Grids.Algorithms.AStar(grid, thisCharacterNPC.GetComponent<CharacterGroup>().currentPositionCell, neighbors.RandomItem(), Gamelogic.Grids.Algorithms.Heuristics.Distance, IsCellAcessibleForNPCGroup, Gamelogic.Grids.Algorithms.Heuristics.Distance);
+                if (path != null && path.ToPointList().Count > 1)
                 {
-                    thisCharacterNPC.GetComponent<CharacterGroup>().MoveNPCGroupTo(thingy.ToPointList()[1]);
+                    thisCharacterNPC.GetComponent<CharacterGroup>().MoveNPCGroupTo(path.ToPointList()[1]);
                 }
             }
         }
