@@ -931,7 +931,7 @@ public partial class CharacterGroup : MonoBehaviour
     {
         int damageReceived = 0;
         int zombieKilled = 0;
-        int dmg = UnityEngine.Random.Range(new Item(104).GetMinAttackBonus(), new Item(104).GetMaxAttackBonus());
+        int dmg = UnityEngine.Random.Range(new Item(proxMineItemID).GetMinAttackBonus(), new Item(proxMineItemID).GetMaxAttackBonus());
         
         while (dmg > 0)
         {
@@ -990,7 +990,7 @@ public partial class CharacterGroup : MonoBehaviour
         int totalDmg = 0;
         // The mine roll is split evenly among the alive members, rounded down. If no member is
         // alive this divides by zero.
-        int dmg = UnityEngine.Random.Range(new Item(104).GetMinAttackBonus(), new Item(104).GetMaxAttackBonus()) / ListOfAliveCharacters().Count;
+        int dmg = UnityEngine.Random.Range(new Item(proxMineItemID).GetMinAttackBonus(), new Item(proxMineItemID).GetMaxAttackBonus()) / ListOfAliveCharacters().Count;
         // A random 1 to Count members are hit. Each one after the first takes half the previous
         // damage, but at least 1. Example: 12 damage on 3 members deals 12, 6 and 3.
         int randCharactersValue = UnityEngine.Random.Range(1, ListOfAliveCharacters().Count + 1);
@@ -1093,12 +1093,12 @@ public partial class CharacterGroup : MonoBehaviour
         int dmgAmount = 0;
         if (gameManager.currentThrowableSelected == 0)
         {
-            getThrowableItem = new Item(101);
+            getThrowableItem = new Item(grenadeItemID);
             dmgAmount = UnityEngine.Random.Range(getThrowableItem.GetMinAttackBonus(), getThrowableItem.GetMaxAttackBonus());
         }
         if (gameManager.currentThrowableSelected == 1)
         {
-            getThrowableItem = new Item(102);
+            getThrowableItem = new Item(molotovItemID);
             dmgAmount = UnityEngine.Random.Range(getThrowableItem.GetMinAttackBonus(), getThrowableItem.GetMaxAttackBonus());
         }
 
@@ -1114,7 +1114,7 @@ public partial class CharacterGroup : MonoBehaviour
         {
             for (int i = 0; i < itemsInInventory.Count; i++)
             {
-                if (itemsInInventory[i].GetItemID() == 101)
+                if (itemsInInventory[i].GetItemID() == grenadeItemID)
                 {
                     itemsInInventory.RemoveAt(i);
                     break;
@@ -1125,7 +1125,7 @@ public partial class CharacterGroup : MonoBehaviour
         {
             for (int i = 0; i < itemsInInventory.Count; i++)
             {
-                if (itemsInInventory[i].GetItemID() == 102)
+                if (itemsInInventory[i].GetItemID() == molotovItemID)
                 {
                     itemsInInventory.RemoveAt(i);
                     break;
@@ -1139,14 +1139,14 @@ public partial class CharacterGroup : MonoBehaviour
         switch (gameManager.currentThrowableSelected)
         {
             case 0:
-                return new Item(101);
+                return new Item(grenadeItemID);
             case 1:
-                return new Item(102);
+                return new Item(molotovItemID);
         }
 
         // Any selection other than 0 or 1 falls back to item 101, unlike
         // GetThrowableDamageBeingUse.
-        return new Item(101);
+        return new Item(grenadeItemID);
     }
 
     //For Zombie Group Melee Attack

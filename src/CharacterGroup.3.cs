@@ -295,7 +295,7 @@ public partial class CharacterGroup : MonoBehaviour
                 {
                     gameManager.SetMessageDoctorCreatedBag(listOfCharacters[i]);
                     // Item 6010 is the bag that HasDoctorBag checks for.
-                    itemsInInventory.Add(new Item(6010));
+                    itemsInInventory.Add(new Item(medicBagItemID));
                     listOfCharacters[i].doctorTimer = 0;
                 }
             }

@@ -311,12 +311,12 @@ public partial class CharacterGroup : MonoBehaviour
 
         // Only IDs 101 and 102 set a sprite. Any other ID is thrown with whatever sprite was last
         // assigned and triggers no explosion.
-        if (weaponID == 101)
+        if (weaponID == grenadeItemID)
         {
             //Grenade
             characterTrowableItem.GetComponent<SpriteRenderer>().sprite = throwableItemsSprites[0];
         }
-        if (weaponID == 102)
+        if (weaponID == molotovItemID)
         {
             //Molotov
             characterTrowableItem.GetComponent<SpriteRenderer>().sprite = throwableItemsSprites[1];
@@ -333,12 +333,12 @@ public partial class CharacterGroup : MonoBehaviour
 
         int distanceToTarget = mapGenerator.RealDistanceFromPoints(currentPositionCell, thisPoint);
         //throw animation
-        if (weaponID == 101)
+        if (weaponID == grenadeItemID)
         {
             //throw grenade sound
             gameManager.grenadeThrowSound.Play();
         }
-        if (weaponID == 102)
+        if (weaponID == molotovItemID)
         {
             //throw molotov sound
             gameManager.molotovThrowSound.Play();
@@ -362,13 +362,13 @@ public partial class CharacterGroup : MonoBehaviour
         //wait until animation is finished
         yield return new WaitUntil(() => !LeanTween.isTweening(characterTrowableItem));
 
-        if (weaponID == 101)
+        if (weaponID == grenadeItemID)
         {
             gameManager.grenadeExplosionSound.Play();
             mapGenerator.GetGrid()[thisPoint].GetComponent<WalkableNodeCell>().GrenadeExplosionEffect.SetActive(true);
             gameManager.PunchCamera();
         }
-        if (weaponID == 102)
+        if (weaponID == molotovItemID)
         {
             gameManager.molotovExplosionSound.Play();
             mapGenerator.GetGrid()[thisPoint].GetComponent<WalkableNodeCell>().MolotovExplosionEffect.SetActive(true);
@@ -866,12 +866,12 @@ public partial class CharacterGroup : MonoBehaviour
     const int meleeKind = 0, clothKind = 1, accessoryKind = 2, medicalKind = 3, resourceKind = 4, foodKind = 5, firearmKind = 6;
     static readonly int[] meleeWeaponItemIDs = { 2000, 2001, 2002, 2003, 2004, 2005, 2006 };
     static readonly int[] clothItemIDs = { 4000, 4001, 4002, 4003, 4004, 4005, 4006, 4007, 4008, 4009, 4010 };
-    static readonly int[] medicalItemIDs = { 6001, 6002, 6003 };
+    static readonly int[] medicalItemIDs = { firstAidKitItemID, neuronolItemID, painkillerItemID };
     /// <summary>
     /// The resources other than wood, which groups chop themselves.
     /// </summary>
-    static readonly int[] limitedResourceItemIDs = { 1002, 1003, 1004, 1005, 1006 };
-    static readonly int[] resourceItemIDs = { 1001, 1002, 1003, 1004, 1005, 1006 };
+    static readonly int[] limitedResourceItemIDs = { constructionMaterialsItemID, circuitsItemID, mechanicPiecesItemID, toolsItemID, advancedToolsItemID };
+    static readonly int[] resourceItemIDs = { woodItemID, constructionMaterialsItemID, circuitsItemID, mechanicPiecesItemID, toolsItemID, advancedToolsItemID };
     static readonly int[] cannedFoodItemIDs = { 6000, 6004, 6005 };
     static readonly int[] farmedFoodItemIDs = { 6006, 6007, 6008, 6009 };
     static readonly int[] policeArmoryWeaponItemIDs = { 3000, 3001, 3002 };
