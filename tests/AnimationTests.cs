@@ -4,8 +4,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The trees' sway, the bitten survivor's warning signs (J34) and the card's speech bubble (J5), as
-// the scene and its prefabs hold them.
+// The trees' sway, the bitten survivor's warning signs and the card's speech bubble, as the scene
+// and its prefabs hold them.
 public class AnimationTests : SceneTest
 {
     [Fact]

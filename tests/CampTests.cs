@@ -8,7 +8,7 @@ using Xunit;
 public class CampTests : SceneTest
 {
     [Fact]
-    public void J20_AGroupSetsUpACampNamesItAndPacksItUp()
+    public void AGroupSetsUpACampNamesItAndPacksItUp()
     {
         Start(7);
         PointyHexPoint point = map.GetGrid().Points.First(p => IsFree(p) && map.GetGrid().GetNeighbors(p).Any(IsFree));
@@ -50,7 +50,7 @@ public class CampTests : SceneTest
     static int Discounted(int cost, bool architect) => !architect || cost == 0 ? cost : Math.Max(cost - 2, 1);
 
     [Fact]
-    public void J21_ABuildingIsPaidForAndItsBuildersFinishItInTheirTurns()
+    public void ABuildingIsPaidForAndItsBuildersFinishItInTheirTurns()
     {
         Start(7);
         Location camp = BuildCampAt(map.GetGrid().Points.First(IsFree));
@@ -179,7 +179,7 @@ public class CampTests : SceneTest
     }
 
     [Fact]
-    public void J14_AGroupArrivingOnATempLocationLootsItOrRaisesItsEvent()
+    public void AGroupArrivingOnATempLocationLootsItOrRaisesItsEvent()
     {
         Start(7);
         var sites = map.listOfTempLocations.Select(t => t.GetComponent<TempLocation>()).Where(t => map.GetGrid().GetNeighbors(t.myPointyHexPoint).Any(IsFree)).ToList();
@@ -215,7 +215,7 @@ public class CampTests : SceneTest
     }
 
     [Fact]
-    public void J14_AFarmGrowsEachTurnAndIsHarvestedWhenReadyOrWhenAGroupArrives()
+    public void AFarmGrowsEachTurnAndIsHarvestedWhenReadyOrWhenAGroupArrives()
     {
         Start(7);
         // A camp with its water tower stands next to a field; the group works the field.

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Fights and gangs from the start (J15, J16, J29): action points, what an attack shows, the
+/// Fights and gangs from the start: action points, what an attack shows, the
 /// brute's call, camps under attack, talks, encounters and raids, and a group dying while exploring.
 /// </summary>
 public class FightAndGangTests : SceneTest
@@ -44,7 +44,7 @@ public class FightAndGangTests : SceneTest
     }
 
     [Fact]
-    public void J15_TheAttackQuestionPreviewsTheFight_AndAnAttackNeedsAnActionPoint()
+    public void TheAttackQuestionPreviewsTheFight_AndAnAttackNeedsAnActionPoint()
     {
         StartWithHordeNextToPlayer();
         GameObject marker = manager.characterGroupListingList[0].transform.GetChild(18).gameObject;
@@ -72,7 +72,7 @@ public class FightAndGangTests : SceneTest
     }
 
     [Fact]
-    public void J15_TheAttackSwingsTheFrontWeapon_FiresAFirearmWithItsHit_OrStrikesBareHanded()
+    public void TheAttackSwingsTheFrontWeapon_FiresAFirearmWithItsHit_OrStrikesBareHanded()
     {
         StartWithHordeNextToPlayer();
         CharacterStats front = player.GetListOfCharacters()[player.currentIndexOfFrontCharacter];
@@ -101,7 +101,7 @@ public class FightAndGangTests : SceneTest
     }
 
     [Fact]
-    public void J15_ThrowModeIsCancelled_AndAHordePointedAtShowsItsInformation()
+    public void ThrowModeIsCancelled_AndAHordePointedAtShowsItsInformation()
     {
         StartWithHordeNextToPlayer();
         player.GetItemsInInventory().Add(new Item(101));
@@ -124,7 +124,7 @@ public class FightAndGangTests : SceneTest
     }
 
     [Fact]
-    public void J15_TheBruteBesideAGroupCallsAHordeOnIt()
+    public void TheBruteBesideAGroupCallsAHordeOnIt()
     {
         Start(3);
         player = group;
@@ -158,7 +158,7 @@ public class FightAndGangTests : SceneTest
     }
 
     [Fact]
-    public void J15_AHordeAtACampWithoutDefencesDamagesItsBuildings()
+    public void AHordeAtACampWithoutDefencesDamagesItsBuildings()
     {
         Start(3);
         Location camp = CampLeftAlone();
@@ -176,7 +176,7 @@ public class FightAndGangTests : SceneTest
     }
 
     [Fact]
-    public void J16_AGangThatRefusedADemandTalksAgainOnceItsCounterRunsOut()
+    public void AGangThatRefusedADemandTalksAgainOnceItsCounterRunsOut()
     {
         StartWithHostileGang();
         PointyHexPoint home = player.currentPositionCell;
@@ -203,7 +203,7 @@ public class FightAndGangTests : SceneTest
     }
 
     [Fact]
-    public void J16_AHostileGangBesideAGroupStopsIt_AndARunTurnsItRaiderButNotHostile()
+    public void AHostileGangBesideAGroupStopsIt_AndARunTurnsItRaiderButNotHostile()
     {
         StartWithHostileGang();
         MoveGroupTo(FreeNeighbourOf(gang.currentPositionCell));
@@ -224,7 +224,7 @@ public class FightAndGangTests : SceneTest
     }
 
     [Fact]
-    public void J29_ARaiderBesideTheCampPillagesIt_ThePlayerIsToldAndItRetreats()
+    public void ARaiderBesideTheCampPillagesIt_ThePlayerIsToldAndItRetreats()
     {
         StartWithHostileGang();
         Location camp = CampLeftAlone();
@@ -243,7 +243,7 @@ public class FightAndGangTests : SceneTest
     }
 
     [Fact]
-    public void J13_AGroupKilledWhileExploringClosesTheLocationPanelAndTheTurnEnds()
+    public void AGroupKilledWhileExploringClosesTheLocationPanelAndTheTurnEnds()
     {
         StartWithHordeNextToPlayer();
         Location plant = map.GetListOfLocations().Select(l => l.GetComponent<Location>()).First(l => l.GetTypeOfLocation() == 6);

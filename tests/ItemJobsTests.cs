@@ -17,7 +17,7 @@ public class ItemJobsTests : SceneTest
         camp.GetMechanicPiecesNumber(), camp.GetCircuitsNumber(), camp.GetAdvancedToolsNumber() };
 
     [Fact]
-    public void J9_TheInventoryOpensSortsThrowsAwaySwapsWeaponsAndShowsTooltips()
+    public void TheInventoryOpensSortsThrowsAwaySwapsWeaponsAndShowsTooltips()
     {
         Start(7, 1);
         group.ClearInventory(); // these jobs start from an empty inventory, not the start's tent
@@ -89,7 +89,7 @@ public class ItemJobsTests : SceneTest
     }
 
     [Fact]
-    public void J9_TheItemTooltipButtonsEquipUnequipUseGroupAndDiscard()
+    public void TheItemTooltipButtonsEquipUnequipUseGroupAndDiscard()
     {
         Start(7, 1);
         group.ClearInventory(); // these jobs start from an empty inventory, not the start's tent
@@ -144,7 +144,7 @@ public class ItemJobsTests : SceneTest
     }
 
     [Fact]
-    public void J10_TheCampStorageTabTransfersItemsAndScrapsThemOnConfirmation()
+    public void TheCampStorageTabTransfersItemsAndScrapsThemOnConfirmation()
     {
         Start(7, 1);
         group.ClearInventory(); // these jobs start from an empty inventory, not the start's tent
@@ -201,7 +201,7 @@ public class ItemJobsTests : SceneTest
     }
 
     [Fact]
-    public void J11_AGroupSplitsOffASurvivorWithItemsAndJoinsItAgain()
+    public void AGroupSplitsOffASurvivorWithItemsAndJoinsItAgain()
     {
         Start(7, 1);
         group.ClearInventory(); // these jobs start from an empty inventory, not the start's tent
@@ -288,7 +288,7 @@ public class ItemJobsTests : SceneTest
     }
 
     [Fact]
-    public void J12_AGroupStoresItemsAtItsCampAndTakesResourcesBack()
+    public void AGroupStoresItemsAtItsCampAndTakesResourcesBack()
     {
         Start(7, 1);
         group.ClearInventory(); // these jobs start from an empty inventory, not the start's tent

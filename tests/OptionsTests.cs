@@ -5,8 +5,8 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-// Options (J26), notifications (J29), the main menu's tooltips (J33), achievements (J36), and the
-// GameManager rules they rest on.
+// Options, notifications, the main menu's tooltips, achievements, and the GameManager rules they
+// rest on.
 public class OptionsTests : SceneTest
 {
     [Fact]

@@ -5,8 +5,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The panels, console, tutorial, animation and sound jobs (J25, J27, J28, J30 to J32, J34, J35),
-// each run from the start as the scene's buttons run it.
+// The panels, console, tutorial, animation and sound jobs, each run from the start as the scene's
+// buttons run it.
 public class PanelJobsTests : SceneTest
 {
     GameManager gm => manager;
@@ -34,7 +34,7 @@ public class PanelJobsTests : SceneTest
     }
 
     [Fact]
-    public void J25_ExtraInformationShowsObjectivesGangsLocationsAndTheBook()
+    public void ExtraInformationShowsObjectivesGangsLocationsAndTheBook()
     {
         Start(1, 0);
         scene.Run("PressExtraInfoButton 0");
@@ -77,7 +77,7 @@ public class PanelJobsTests : SceneTest
     }
 
     [Fact]
-    public void J27_SavingWritesTheSessionAndLeavesForTheMenuAndTryAgainForgetsIt()
+    public void SavingWritesTheSessionAndLeavesForTheMenuAndTryAgainForgetsIt()
     {
         Start(1, 0);
         var names = player.GetListOfCharacters().Select(c => c.CharacterName).ToList();
@@ -110,7 +110,7 @@ public class PanelJobsTests : SceneTest
     }
 
     [Fact]
-    public void J28_GameRulesOpenTheSurvivalBookAtTheFirstRuleAndClose()
+    public void GameRulesOpenTheSurvivalBookAtTheFirstRuleAndClose()
     {
         Start(1, 0);
         scene.Run("PressGameRulesButton");
@@ -131,7 +131,7 @@ public class PanelJobsTests : SceneTest
     [InlineData(0, "<color=#ff0002>团队已经在收集木材</color>")]
     [InlineData(1, "<color=#ff0002>El grupo ya está recolectando madera</color>")]
     [InlineData(2, "<color=#ff0002>O grupo já está coletando madeira</color>")]
-    public void J30_ConsoleWritesEachMessageOnceInTheGameLanguageAndScrollsToTheLast(int language, string alreadyChopping)
+    public void ConsoleWritesEachMessageOnceInTheGameLanguageAndScrollsToTheLast(int language, string alreadyChopping)
     {
         Start(1, language);
         scene.Run("PressCollectWood");
@@ -155,7 +155,7 @@ public class PanelJobsTests : SceneTest
     }
 
     [Fact]
-    public void J31_QuestionPanelAsksBeforeChoppingWoodAndBeforeWalkingAwayFromIt()
+    public void QuestionPanelAsksBeforeChoppingWoodAndBeforeWalkingAwayFromIt()
     {
         Start(1, 0);
         player.SetActionPoints(0);
@@ -188,7 +188,7 @@ public class PanelJobsTests : SceneTest
     }
 
     [Fact]
-    public void J32_TutorialStepsBlockMovesUntilTheMapStepsAndTooltipsCloseForGood()
+    public void TutorialStepsBlockMovesUntilTheMapStepsAndTooltipsCloseForGood()
     {
         Start(1, 0);
         Assert.True(gm.Tut1.activeSelf && gm.TutBlock.activeSelf);
@@ -219,7 +219,7 @@ public class PanelJobsTests : SceneTest
     }
 
     [Fact]
-    public void J34_AxeChopsWhileTheGroupCollectsAndTheButtonsFlashUntilSeen()
+    public void AxeChopsWhileTheGroupCollectsAndTheButtonsFlashUntilSeen()
     {
         Start(1, 0);
         var axe = player.characterWoodAxe;
@@ -261,7 +261,7 @@ public class PanelJobsTests : SceneTest
     }
 
     [Fact]
-    public void J35_ADeathByTheVirusCriesAndFadesTheMusicForTheSadSongAndTheBruteBringsItsOwn()
+    public void ADeathByTheVirusCriesAndFadesTheMusicForTheSadSongAndTheBruteBringsItsOwn()
     {
         Start(3, 0);
         Assert.True(gm.CurrentMusicPlaying() == gm.music1 && gm.music1.isPlaying);

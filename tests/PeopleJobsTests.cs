@@ -5,8 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Gangs, events and endings, from the start: diplomacy (J16), trade (J17), events (J18) and
-/// endings (J19).
+/// Gangs, events and endings, from the start: diplomacy, trade, events and endings.
 /// </summary>
 public class PeopleJobsTests : SceneTest
 {
@@ -47,7 +46,7 @@ public class PeopleJobsTests : SceneTest
     }
 
     [Fact]
-    public void J16_TheGroupTalksToAGangDemandsOffersAndIsRaided()
+    public void TheGroupTalksToAGangDemandsOffersAndIsRaided()
     {
         Start();
         MoveGangNextToPlayer();
@@ -110,7 +109,7 @@ public class PeopleJobsTests : SceneTest
     }
 
     [Fact]
-    public void J17_AFriendlyGangTradesTheDealsItDrewForTheResourcesTheyCost()
+    public void AFriendlyGangTradesTheDealsItDrewForTheResourcesTheyCost()
     {
         Start();
         gang.SetReputation(85 - gang.currentReputation);
@@ -152,7 +151,7 @@ public class PeopleJobsTests : SceneTest
     }
 
     [Fact]
-    public void J18_EventsOpenWithTheirChoicesAndTheAnswersActOnTheGroup()
+    public void EventsOpenWithTheirChoicesAndTheAnswersActOnTheGroup()
     {
         Start();
         var characters = player.GetListOfCharacters();
@@ -210,7 +209,7 @@ public class PeopleJobsTests : SceneTest
     }
 
     [Fact]
-    public void J19_TheRunwayClearedAtTheAirportCallsTheMilitaryChopper_AndItsSecondCallStartsTheMilitaryEnding()
+    public void TheRunwayClearedAtTheAirportCallsTheMilitaryChopper_AndItsSecondCallStartsTheMilitaryEnding()
     {
         Start();
         manager.GetQuests()[2] = 100; // the father's quest is done
@@ -255,7 +254,7 @@ public class PeopleJobsTests : SceneTest
     }
 
     [Fact]
-    public void J19_TheChopperEndsTheGameThenPlayGoesOnUntilEverySurvivorIsDead()
+    public void TheChopperEndsTheGameThenPlayGoesOnUntilEverySurvivorIsDead()
     {
         Start();
         MovePlayerTo(map.GetCityPoint());

@@ -37,7 +37,7 @@ public class PlaceJobsTests : SceneTest
         path.Aggregate((Transform)go.transform, (t, i) => t.GetChild(i)).GetComponent<Text>().text;
 
     [Fact]
-    public void J13_SurvivorsExploreACityZoneTurnByTurn_AndAGroupInTheForestChopsWood()
+    public void SurvivorsExploreACityZoneTurnByTurn_AndAGroupInTheForestChopsWood()
     {
         Start(7);
         Location city = map.GetListOfLocations().Select(l => l.GetComponent<Location>()).First(l => l.GetTypeOfLocation() == 0);
@@ -88,7 +88,7 @@ public class PlaceJobsTests : SceneTest
     }
 
     [Fact]
-    public void J22_AFarmIsBoughtBesideTheWateredCampAndItsWorkersGrowIt()
+    public void AFarmIsBoughtBesideTheWateredCampAndItsWorkersGrowIt()
     {
         Start(7);
         Location camp = BuildCampWith((int)Location.PossibleBuildingsForEncampment.WaterTower);
@@ -138,7 +138,7 @@ public class PlaceJobsTests : SceneTest
     }
 
     [Fact]
-    public void J23_CampFacilitiesTakeTheirWatchersTraineesAndSwitchesAndAMineIsLaid()
+    public void CampFacilitiesTakeTheirWatchersTraineesAndSwitchesAndAMineIsLaid()
     {
         Start(7);
         Location camp = BuildCampWith(1, 6, 10, 14);
@@ -190,7 +190,7 @@ public class PlaceJobsTests : SceneTest
     }
 
     [Fact]
-    public void J24_TheWorkshopCraftsAKnifeWithItsCrafters_TheLabAsksForItsExpert()
+    public void TheWorkshopCraftsAKnifeWithItsCrafters_TheLabAsksForItsExpert()
     {
         Start(7);
         Location camp = BuildCampWith(12, 13);

@@ -20,7 +20,7 @@ public class TurnTests : SceneTest
     int DistanceToRoad(PointyHexPoint point) => map.GetGrid().Points.Where(p => map.IsCellRoad(map.GetGrid()[p])).Min(p => p.DistanceFrom(point));
 
     [Fact]
-    public void J2_ANextTurnMovesEachHordeAStepByItsBehaviourAndCountsTheTurnAndTheTempLocations()
+    public void ANextTurnMovesEachHordeAStepByItsBehaviourAndCountsTheTurnAndTheTempLocations()
     {
         Start(1);
         var zombies = Zombies();
