@@ -1186,13 +1186,13 @@ public partial class CharacterGroup : MonoBehaviour
         // Language 0, 1 and 2 choose the label, and any other value keeps the default set above.
         switch (gameManager.GetLanguage())
         {
-            case 0:
+            case GameManager.Language.Chinese:
                 getFirstString = "Kills";
                 break;
-            case 1:
+            case GameManager.Language.Spanish:
                 getFirstString = "Muertos";
                 break;
-            case 2:
+            case GameManager.Language.Portuguese:
                 getFirstString = "Mortos";
                 break;
         }

@@ -2912,7 +2912,7 @@ public partial class CharacterGroup : MonoBehaviour
     {
         gameManager.putMineSound.Play();
         // Spanish and Portuguese say it alike.
-        string mineSet = gameManager.GetLanguage() == 1 || gameManager.GetLanguage() == 2 ? "Mina colocada" : "Mine set";
+        string mineSet = gameManager.GetLanguage() == GameManager.Language.Spanish || gameManager.GetLanguage() == GameManager.Language.Portuguese ? "Mina colocada" : "Mine set";
         ShowTextOverGroup(mineSet, new Color(1, 1, 1, 1));
     }
 
@@ -2984,10 +2984,10 @@ public partial class CharacterGroup : MonoBehaviour
         string retreat = "Retreat!";
         switch (gameManager.GetLanguage())
         {
-            case 1:
+            case GameManager.Language.Spanish:
                 retreat = "¡Retirada!";
                 break;
-            case 2:
+            case GameManager.Language.Portuguese:
                 retreat = "Recuar!";
                 break;
         }

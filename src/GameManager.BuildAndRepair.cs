@@ -367,17 +367,17 @@ public partial class GameManager : MonoBehaviour
         string auxText = "Cost";
         string p_auxText = "消耗（有建筑师）";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             auxText = "Cost";
             p_auxText = "消耗（有建筑师）"; // (con Arquitecto)
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             auxText = "Costo";
             p_auxText = "Costo (con Arquitecto)";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             auxText = "Custo";
             p_auxText = "Custo (com Arquitecto)";

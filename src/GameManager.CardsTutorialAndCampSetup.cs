@@ -88,13 +88,13 @@ public partial class GameManager : MonoBehaviour
         // If language is not 0, 1 or 2, the label stays empty.
         string noAttack = "";
 
-        if (language == 0) {
+        if (language == Language.Chinese) {
             noAttack = "No Attack";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             noAttack = "Nó ataco";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             noAttack = "Não Atacou";
         }
 
@@ -107,13 +107,13 @@ public partial class GameManager : MonoBehaviour
         // If language is not 0, 1 or 2, the label stays empty.
         string doubleDamage = "";
 
-        if (language == 0) {
+        if (language == Language.Chinese) {
             doubleDamage = "2x DMG";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             doubleDamage = "2x Daño";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             doubleDamage = "2x Dano";
         }
 

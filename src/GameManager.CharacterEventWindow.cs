@@ -80,20 +80,20 @@ public partial class GameManager : MonoBehaviour
                 // Language 0, 1 and 2 select the three translations. Any other value leaves the
                 // texts from the last event in place.
                 switch(language){
-                    case 0:
+                    case Language.Chinese:
                         EventPanel.transform.GetChild(2).GetComponent<Text>().text = "我被咬了！靠！";
                         // Option 1 is the choice the survival tint applies to.
                         EventPanel.transform.GetChild(4).GetChild(2).GetComponent<Text>().text = "1. 立马砍掉被咬的地方。"; //cut off limb
                         EventPanel.transform.GetChild(5).GetChild(2).GetComponent<Text>().text = "2. 不做处理"; //do nothing
                         EventPanel.transform.GetChild(6).GetChild(2).GetComponent<Text>().text = "3. 立马杀了！"; //kill this character
                         break;
-                    case 1:
+                    case Language.Spanish:
                         EventPanel.transform.GetChild(2).GetComponent<Text>().text = "¡Me han mordido! No!";
                         EventPanel.transform.GetChild(4).GetChild(2).GetComponent<Text>().text = "1. Cortar inmediatamente el miembro mordido."; //cut off limb
                         EventPanel.transform.GetChild(5).GetChild(2).GetComponent<Text>().text = "2. No hacer nada."; //do nothing
                         EventPanel.transform.GetChild(6).GetChild(2).GetComponent<Text>().text = "3. Mátalo/a de inmediato."; //kill this character
                         break;
-                    case 2:
+                    case Language.Portuguese:
                         EventPanel.transform.GetChild(2).GetComponent<Text>().text = "MORDERAM-ME! Droga!";
                         EventPanel.transform.GetChild(4).GetChild(2).GetComponent<Text>().text = "1. Corte imediatamente o membro infetado.";//cut off limb
                         EventPanel.transform.GetChild(5).GetChild(2).GetComponent<Text>().text = "2. Não fazer nada.";//do nothing
@@ -108,19 +108,19 @@ public partial class GameManager : MonoBehaviour
                 // reset.
                 EventPanel.transform.GetChild(3).GetComponent<Image>().sprite = characterGroupListingList[currentSelectedCharacterIndex].transform.GetChild(1).GetChild(0).GetComponent<Image>().sprite;
                 switch(language){
-                    case 0:
+                    case Language.Chinese:
                         EventPanel.transform.GetChild(2).GetComponent<Text>().text = "感染已经扩散了，我觉得已经迟了。";
                         EventPanel.transform.GetChild(4).GetChild(2).GetComponent<Text>().text = "1. 告别，这名角色会离开队伍。"; //goodbye character leaves party
                         EventPanel.transform.GetChild(5).GetChild(2).GetComponent<Text>().text = "2. 不做处理"; //do nothing
                         EventPanel.transform.GetChild(6).GetChild(2).GetComponent<Text>().text = "3. 立马杀了！"; //kill this character
                         break;
-                    case 1:
+                    case Language.Spanish:
                         EventPanel.transform.GetChild(2).GetComponent<Text>().text = "la infección se ha extendido, creo que es demasiado tarde.";
                         EventPanel.transform.GetChild(4).GetChild(2).GetComponent<Text>().text = "1. Diga adiós, el personaje abandonará el grupo.";//goodbye character leaves party
                         EventPanel.transform.GetChild(5).GetChild(2).GetComponent<Text>().text = "2. No hacer nada.";//do nothing
                         EventPanel.transform.GetChild(6).GetChild(2).GetComponent<Text>().text = "3. Mátalo/a de inmediato.";//kill this character
                         break;
-                    case 2:
+                    case Language.Portuguese:
                         EventPanel.transform.GetChild(2).GetComponent<Text>().text = "A infecção espalhou-se, acho que é tarde demais.";
                         EventPanel.transform.GetChild(4).GetChild(2).GetComponent<Text>().text = "1. Hora da despedida, a personagem deixará o grupo.";//goodbye character leaves party
                         EventPanel.transform.GetChild(5).GetChild(2).GetComponent<Text>().text = "2. Não fazer nada.";//do nothing
@@ -133,7 +133,7 @@ public partial class GameManager : MonoBehaviour
             case 3:
                 EventPanel.transform.GetChild(3).GetComponent<Image>().sprite = characterGroupListingList[currentSelectedCharacterIndex].transform.GetChild(1).GetChild(0).GetComponent<Image>().sprite;
                 switch(language){
-                    case 0:
+                    case Language.Chinese:
                         // The character is looked up by currentCharacterIndexInEvent in the group
                         // in the event. The message says neck when InfectedInTheTorso is set and
                         // shoulder when it is not. The index must be in range for that group's
@@ -146,7 +146,7 @@ public partial class GameManager : MonoBehaviour
                         EventPanel.transform.GetChild(5).GetChild(2).GetComponent<Text>().text = "2. 不做处理"; //do nothing
                         EventPanel.transform.GetChild(6).GetChild(2).GetComponent<Text>().text = "3. 立马杀了！"; //kill this character
                         break;
-                    case 1:
+                    case Language.Spanish:
                         if(characterGroupInEvent.GetComponent<CharacterGroup>().GetListOfCharacters()[currentCharacterIndexInEvent].InfectedInTheTorso)
                             EventPanel.transform.GetChild(2).GetComponent<Text>().text = "Oh no, me han mordido en el cuello!";
                         else
@@ -155,7 +155,7 @@ public partial class GameManager : MonoBehaviour
                         EventPanel.transform.GetChild(5).GetChild(2).GetComponent<Text>().text = "2. No hacer nada.";//do nothing
                         EventPanel.transform.GetChild(6).GetChild(2).GetComponent<Text>().text = "3. Mátalo/a de inmediato.";//kill this character
                         break;
-                    case 2:
+                    case Language.Portuguese:
                         if(characterGroupInEvent.GetComponent<CharacterGroup>().GetListOfCharacters()[currentCharacterIndexInEvent].InfectedInTheTorso)
                             EventPanel.transform.GetChild(2).GetComponent<Text>().text = "Oh não, fui mordido(a) no pescoço. Porra os zombies tambem são vampiros!?!";
                         else

@@ -142,7 +142,7 @@ public partial class GameManager : MonoBehaviour
         string strHungry = "";
         string strHungryVeryHungry = "";
         string strHungryStarving = "";
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             strNormal = "Normal";
             strHungry = "Hungry";
@@ -150,7 +150,7 @@ public partial class GameManager : MonoBehaviour
             strHungryStarving = "starving";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             strNormal = "normal";
             strHungry = "hambriento";
@@ -158,7 +158,7 @@ public partial class GameManager : MonoBehaviour
             strHungryStarving = "muriendo de hambre";
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             strNormal = "normal";
             strHungry = "com fome";
@@ -423,15 +423,15 @@ public partial class GameManager : MonoBehaviour
         characterStatsPanel.transform.GetChild(42).GetChild(0).GetComponent<Image>().fillAmount = progressExp;
         characterStatsPanel.transform.GetChild(42).GetChild(2).GetComponent<Text>().text = ""+exp+" / "+expMax;
         // Any language value other than 0, 1 or 2 leaves the level label from the last refresh.
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             characterStatsPanel.transform.GetChild(42).GetChild(1).GetComponent<Text>().text = "Level " + characterStats.currentLevel;
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             characterStatsPanel.transform.GetChild(42).GetChild(1).GetComponent<Text>().text = "Nivel " + characterStats.currentLevel;
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             characterStatsPanel.transform.GetChild(42).GetChild(1).GetComponent<Text>().text = "Nível " + characterStats.currentLevel;
         }

@@ -28,14 +28,14 @@ public partial class GameManager : MonoBehaviour
         string text = "";
         // Each language is tested in its own if rather than an else chain. With a language value
         // outside 0 to 2, none match and the posted text stays empty.
-        if (this.language == 0 && typeOfDeath == 0)
+        if (this.language == Language.Chinese && typeOfDeath == 0)
         {
             // The rich-text colour tag wraps the name and the sentence so the whole line renders
             // red. The closing tag must stay at the end, or the colour would spill into later
             // console text.
             text = "<color=#ff0002>" + thisCharacter.CharacterName + "被丧尸杀死了</color>";
         }
-        if (this.language == 1 && typeOfDeath == 0)
+        if (this.language == Language.Spanish && typeOfDeath == 0)
         {
             if (!flag)
             {
@@ -46,7 +46,7 @@ public partial class GameManager : MonoBehaviour
                 text = "<color=#ff0002>" + thisCharacter.CharacterName + " fue muerta por un zombie</color>";
             }
         }
-        if (this.language == 2 && typeOfDeath == 0)
+        if (this.language == Language.Portuguese && typeOfDeath == 0)
         {
             if (!flag)
             {
@@ -71,15 +71,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageCharacterGroupEliminated()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "一支幸存者团队全灭";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "Un grupo de sobrevivientes ha sido eliminado";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "Um grupo de sobreviventes foi eliminado";
         }
@@ -97,7 +97,7 @@ public partial class GameManager : MonoBehaviour
         string text2 = "";
         // For language 0 only index 3 has a Chinese word; the other four stat names are English
         // words placed inside the Chinese sentence.
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             // A statNumber outside 0 to 4 matches no case, so the stat name stays empty and the
             // sentence is posted without it.
@@ -120,7 +120,7 @@ public partial class GameManager : MonoBehaviour
                     break;
             }
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             switch (statNumber)
             {
@@ -141,7 +141,7 @@ public partial class GameManager : MonoBehaviour
                     break;
             }
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             switch (statNumber)
             {
@@ -164,15 +164,15 @@ public partial class GameManager : MonoBehaviour
         }
         // The sentence is built in a second pass once the stat name is known. Example in language
         // 1 with statNumber 1: "<name> ya está en su máximo de Velocidad".
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text2 = "<color=#ff0002>" + thisCharacter.CharacterName + "数量已到上限" + text + "</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text2 = "<color=#ff0002>" + thisCharacter.CharacterName + " ya está en su máximo de " + text + "</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text2 = "<color=#ff0002>" + thisCharacter.CharacterName + " já está no máximo de " + text + "</color>";
         }
@@ -187,15 +187,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageCantTransfer()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ff0002>团队背包达到上限！无法转移</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ff0002>Se superó la capacidad de inventario del Grupo! No se puede transferir</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ff0002>A capacidade de inventário do Groupo foi excedida! Não pode transferir</color>";
         }
@@ -234,7 +234,7 @@ public partial class GameManager : MonoBehaviour
         this.buildingCompleteSound.Play();
         string text = "";
         string text2 = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             // Building names are indexed 0 to 15 and the order must match across all three
             // language tables. Numbers outside that range give an empty name but a message is
@@ -293,7 +293,7 @@ public partial class GameManager : MonoBehaviour
                     break;
             }
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             switch (buildingNumber)
             {
@@ -347,7 +347,7 @@ public partial class GameManager : MonoBehaviour
                     break;
             }
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             switch (buildingNumber)
             {
@@ -403,15 +403,15 @@ public partial class GameManager : MonoBehaviour
         }
         // The yellow tag marks completion lines. Example in language 2 with building 9: "Paineis
         // solares foi construída".
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ffdb00>" + text2 + "已完工</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ffdb00>" + text2 + " ha sido construida</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ffdb00>" + text2 + " foi construída</color>";
         }
@@ -427,15 +427,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageRequiresPower()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ff0002>需要电力才能运转</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ff0002>Requiere electricidad para funcionar</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ff0002>Requer eletricidade para funcionar</color>";
         }
@@ -450,15 +450,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageFenceRequireWire()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ff0002>电网需要铁丝网</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ff0002>Cerca Electrica requiere Cerca de Alambre</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ff0002>Cerca Eletrica requer Cerca de Arame</color>";
         }
@@ -473,7 +473,7 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageZombiesKilledByDefence(int killedZombies, int typeOfDefense)
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             switch (typeOfDefense)
             {
@@ -491,7 +491,7 @@ public partial class GameManager : MonoBehaviour
                     break;
             }
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             switch (typeOfDefense)
             {
@@ -506,7 +506,7 @@ public partial class GameManager : MonoBehaviour
                     break;
             }
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             switch (typeOfDefense)
             {
@@ -532,7 +532,7 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageZombieBruteTookDamage(int healthTaken, int typeOfDefense)
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             switch (typeOfDefense)
             {
@@ -547,7 +547,7 @@ public partial class GameManager : MonoBehaviour
                     break;
             }
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             switch (typeOfDefense)
             {
@@ -562,7 +562,7 @@ public partial class GameManager : MonoBehaviour
                     break;
             }
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             switch (typeOfDefense)
             {
@@ -588,15 +588,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageCantRepairBuildingUnderAttack()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ff0002>受到攻击时无法修理</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ff0002>No se puede reparar mientras está bajo ataque</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ff0002>Não é possível reparar enquanto estiver sob ataque</color>";
         }
@@ -609,15 +609,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageNoLootFromSurvivor()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ffdb00>幸存者的身上没有任何有价值的东西</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ffdb00>El sobreviviente no tenía nada de valor</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ffdb00>O sobrevivente não tinha nada de valor</color>";
         }
@@ -631,15 +631,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageLootFromSurvivor()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ffdb00>幸存者的身上有些不错的东西</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ffdb00>El sobreviviente tenía algunos objetos de valor</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ffdb00>O sobrevivente tinha alguns itens de valor</color>";
         }
@@ -654,15 +654,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageNoLootFromSurvivorDamaging()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ffdb00>幸存者的身上没有任何有价值的东西，你团队中的一名成员受了伤</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ffdb00>El sobreviviente no tenía nada de valor, uno de tu grupo recibió algún daño</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ffdb00>O sobrevivente não tinha nada de valor, um do seu grupo levou dano</color>";
         }
@@ -676,15 +676,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageLootFromSurvivorDamaging()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ffdb00>幸存者的身上有些不错的东西，你团队中的一名成员受了伤</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ffdb00>El sobreviviente tenía algunos objetos de valor, uno de tu grupo sufrió daño</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ffdb00>O sobrevivente tinha alguns itens de valor, um no seu grupo levou dano</color>";
         }
@@ -698,15 +698,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageLoneSurvivorEscaped()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ffdb00>幸存者逃跑了</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ffdb00>El sobreviviente escapó</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ffdb00>O sobrevivente escapou</color>";
         }
@@ -720,15 +720,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageLoneSurvivorEscapedDamaging()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ffdb00>幸存者逃跑了，你团队中的一名成员受了伤</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ffdb00>El sobreviviente escapó, uno de tu grupo sufrió daños</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ffdb00>O sobrevivente escapou, um do seu grupo levou dano</color>";
         }
@@ -742,15 +742,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageSurvivorLeft()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ffdb00>幸存者离开了</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ffdb00>El sobreviviente se fue</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ffdb00>O sobrevivente foi embora</color>";
         }
@@ -764,15 +764,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageYouLeftTheSurvivor()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ffdb00>你对幸存者的情况置之不理</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ffdb00>Dejaste el sobreviviente para morir</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ffdb00>Você deixou o sobrevivente morrer</color>";
         }
@@ -790,7 +790,7 @@ public partial class GameManager : MonoBehaviour
         // the ID matches no case below.
         Item item = new Item(ID_To_Consume);
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             // IDs outside 6000 to 6012 match no case, so an empty line is posted. Each new
             // consumable ID must be added to all three switches.
@@ -837,7 +837,7 @@ public partial class GameManager : MonoBehaviour
                     break;
             }
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             switch (ID_To_Consume)
             {
@@ -884,7 +884,7 @@ public partial class GameManager : MonoBehaviour
         }
         // Portuguese participles here agree with each item's gender (usado/usada, consumida), so a
         // new ID needs its own form rather than a copied one.
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             switch (ID_To_Consume)
             {
@@ -941,7 +941,7 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageFirstKitUsedForCharacter(int survivorID)
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             if (survivorID < 16)
             {
@@ -953,7 +953,7 @@ public partial class GameManager : MonoBehaviour
             }
         }
         // Both Spanish branches are the same text, since the sentence has no gendered word.
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             if (survivorID < 16)
             {
@@ -964,7 +964,7 @@ public partial class GameManager : MonoBehaviour
                 text = "<color=#ffdb00>Botiquín de primeros auxilios usado en sobreviviente, se unió al grupo</color>";
             }
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             if (survivorID < 16)
             {
@@ -985,7 +985,7 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageMedicBagUsedForCharacter(int survivorID)
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             if (survivorID < 16)
             {
@@ -996,7 +996,7 @@ public partial class GameManager : MonoBehaviour
                 text = "<color=#ffdb00>对幸存者使用了医疗包，她加入了团队</color>";
             }
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             if (survivorID < 16)
             {
@@ -1007,7 +1007,7 @@ public partial class GameManager : MonoBehaviour
                 text = "<color=#ffdb00>Bolsa de Doctor usado en sobreviviente, se unió al grupo</color>";
             }
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             if (survivorID < 16)
             {
@@ -1028,15 +1028,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageSurvivorDidNotSurviveAmputation()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ffdb00>幸存者没有在截肢手术中撑下来</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ffdb00>El sobreviviente no sobrevivió a la amputación</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ffdb00>O sobrevivente não sobreviveu à amputação</color>";
         }
@@ -1051,15 +1051,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageSurvivorDidSurviveAmputationAndJoinYou()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ffdb00>截肢手术非常成功，幸存者决定加入你的团队</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ffdb00>La amputación fue exitosa, el sobreviviente decidió unirse a tu grupo</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ffdb00>Amputação foi bem sucedida, o sobrevivente decidiu se juntar ao seu grupo</color>";
         }
@@ -1076,15 +1076,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageSurvivorHadItemsToSteal()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ffdb00>幸存者交出了身上的东西</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ffdb00>El sobreviviente entregó los objetos</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ffdb00>O sobrevivente entregou os itens</color>";
         }
@@ -1098,15 +1098,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageSurvivorHadNoItemsToSteal()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ffdb00>幸存者的身上没有任何有价值的东西</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ffdb00>El sobreviviente no tenía nada de valor</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ffdb00>O sobrevivente não tinha nada de valor</color>";
         }
@@ -1119,15 +1119,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageNotEnoughActionPoints()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ff0002>行动点不足</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ff0002>No hay suficientes Puntos de Acción</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ff0002>Pontos de Ação insuficientes</color>";
         }
@@ -1140,15 +1140,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageAlreadyChoppingWood()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ff0002>团队已经在收集木材</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ff0002>El grupo ya está recolectando madera</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ff0002>O grupo já está coletando madeira</color>";
         }
@@ -1163,15 +1163,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageCollectNumberOfWood(int woodNumber)
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#ffdb00>" + woodNumber + "份木材已收集</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#ffdb00>" + woodNumber + " de madera recogida</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#ffdb00>" + woodNumber + " de madeira coletada</color>";
         }
@@ -1187,15 +1187,15 @@ public partial class GameManager : MonoBehaviour
     {
         this.fullInventorySound.Play();
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#FF0000FF>背包已满，无法继续采集木材</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#FF0000FF>No se puede recolectar madera, Inventario lleno</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#FF0000FF>Não é possível coletar madeira, Inventario cheio</color>";
         }
@@ -1210,15 +1210,15 @@ public partial class GameManager : MonoBehaviour
     {
         this.fullInventorySound.Play();
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#FF0000FF>行动暂不可用。</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#FF0000FF>Acción no disponible en este momento.</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#FF0000FF>Ação indisponível no momento.</color>";
         }
@@ -1233,15 +1233,15 @@ public partial class GameManager : MonoBehaviour
     {
         this.fullInventorySound.Play();
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#FF0000FF>背包已满！</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#FF0000FF>El Inventario está lleno!</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#FF0000FF>Inventario está cheio!</color>";
         }
@@ -1256,15 +1256,15 @@ public partial class GameManager : MonoBehaviour
     {
         this.fullInventorySound.Play();
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#FF0000FF>资源不足，无法继续制作。</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#FF0000FF>Sin recursos disponibles para continuar a produzir articulos.</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#FF0000FF>Sem recursos disponíveis para continuar a produzir items.</color>";
         }
@@ -1279,15 +1279,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageMaxSurvivorReached()
     {
         string text = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             text = "<color=#FF0000FF>无法接纳更多的幸存者。</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             text = "<color=#FF0000FF>No puedes tener más sobrevivientes.</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             text = "<color=#FF0000FF>Você não pode ter mais sobreviventes.</color>";
         }

@@ -197,19 +197,19 @@ public partial class GameManager : MonoBehaviour
 
         // Language 0 is Chinese, 1 is Spanish and 2 is Portuguese. Any other value leaves whatever
         // text the panel already had.
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             EncampmentArmouryPanel.transform.GetChild(4).GetChild(0).GetComponent<Text>().text = "制作1件消耗品";
             EncampmentArmouryPanel.transform.GetChild(4).GetChild(1).GetChild(1).GetComponent<Text>().text = "Consumables";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             EncampmentArmouryPanel.transform.GetChild(4).GetChild(0).GetComponent<Text>().text = "Produzir consumibles";
             EncampmentArmouryPanel.transform.GetChild(4).GetChild(1).GetChild(1).GetComponent<Text>().text = "Consumibles";
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             EncampmentArmouryPanel.transform.GetChild(4).GetChild(0).GetComponent<Text>().text = "Produzir Consumíveis";
             EncampmentArmouryPanel.transform.GetChild(4).GetChild(1).GetChild(1).GetComponent<Text>().text = "Consumíveis";
@@ -227,19 +227,19 @@ public partial class GameManager : MonoBehaviour
         hasUpgradeItemPanelOpen = true;
         EncampmentArmouryPanel.transform.GetChild(5).gameObject.SetActive(true);
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             EncampmentArmouryPanel.transform.GetChild(5).GetChild(0).GetComponent<Text>().text = "武器可升级（武器必须装备在幸存者身上）";
             EncampmentArmouryPanel.transform.GetChild(5).GetChild(1).GetComponent<Text>().text = "Mods Available";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             EncampmentArmouryPanel.transform.GetChild(5).GetChild(0).GetComponent<Text>().text = "Armas disponibles para actualizar (armas tienem de estar equipadas)";
             EncampmentArmouryPanel.transform.GetChild(5).GetChild(1).GetComponent<Text>().text = "Mods disponibles";
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             EncampmentArmouryPanel.transform.GetChild(5).GetChild(0).GetComponent<Text>().text = "Armas disponíveis para atualização (armas tem de estar equipadas)";
             EncampmentArmouryPanel.transform.GetChild(5).GetChild(1).GetComponent<Text>().text = "Mods disponíveis";
@@ -341,17 +341,17 @@ public partial class GameManager : MonoBehaviour
         string equippedOn = "Equipped on";
 
         // Language translation
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             equippedOn = "Equipped on";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             equippedOn = "Equipado en";
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             equippedOn = "Equipado em";
         }

@@ -157,11 +157,11 @@ public partial class GameManager : MonoBehaviour
         RefuelPanel.SetActive(true);
 
         // Language index 0, 1 and 2 each pick a label. Any other value leaves the previous text.
-        if (language == 0)
+        if (language == Language.Chinese)
             RefuelPanel.transform.GetChild(0).GetComponent<Text>().text = "Refueling";
-        if (language == 1)
+        if (language == Language.Spanish)
             RefuelPanel.transform.GetChild(0).GetComponent<Text>().text = "Repostaje";
-        if (language == 2)
+        if (language == Language.Portuguese)
             RefuelPanel.transform.GetChild(0).GetComponent<Text>().text = "Reabastecimento";
 
         RefuelPanel.transform.GetChild(2).GetComponent<Image>().fillAmount = GetQuests()[4] / mapGenerator.GetMaxTurnsEvacuationFInal1();
@@ -176,11 +176,11 @@ public partial class GameManager : MonoBehaviour
         GetQuests()[7] = startValue;
         RefuelPanel.SetActive(true);
 
-        if (language == 0)
+        if (language == Language.Chinese)
             RefuelPanel.transform.GetChild(0).GetComponent<Text>().text = "等待救援直升机";
-        if (language == 1)
+        if (language == Language.Spanish)
             RefuelPanel.transform.GetChild(0).GetComponent<Text>().text = "Esperando el helicóptero de rescate";
-        if (language == 2)
+        if (language == Language.Portuguese)
             RefuelPanel.transform.GetChild(0).GetComponent<Text>().text = "À espera de helicóptero de resgate";
 
         RefuelPanel.transform.GetChild(2).GetComponent<Image>().fillAmount = GetQuests()[7] / mapGenerator.GetMaxTurnsEvacuationFInal2();
@@ -449,39 +449,39 @@ public partial class GameManager : MonoBehaviour
                     // weapon also gives +0%.
                     if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[indexOfCharacterCard].EquipmentWeaponItem.GetItemID() == 3005)
                     {
-                        if (language == 0)
+                        if (language == Language.Chinese)
                             EncampmentWatchTowerPanel.transform.GetChild(2).GetChild(i).GetChild(1).GetComponent<Text>().text = "<color=#ffdb00>+50%</color>伤害";
-                        if (language == 1)
+                        if (language == Language.Spanish)
                             EncampmentWatchTowerPanel.transform.GetChild(2).GetChild(i).GetChild(1).GetComponent<Text>().text = "<color=#ffdb00>+50%</color>伤害";
-                        if (language == 2)
+                        if (language == Language.Portuguese)
                             EncampmentWatchTowerPanel.transform.GetChild(2).GetChild(i).GetChild(1).GetComponent<Text>().text = "<color=#ffdb00>+50%</color>伤害";
                     }
                     else if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[indexOfCharacterCard].EquipmentWeaponItem.IsMelee())
                     {
-                        if (language == 0)
+                        if (language == Language.Chinese)
                             EncampmentWatchTowerPanel.transform.GetChild(2).GetChild(i).GetChild(1).GetComponent<Text>().text = "<color=#FF0000FF>+0%</color>伤害";
-                        if (language == 1)
+                        if (language == Language.Spanish)
                             EncampmentWatchTowerPanel.transform.GetChild(2).GetChild(i).GetChild(1).GetComponent<Text>().text = "<color=#FF0000FF>+0%</color>伤害";
-                        if (language == 2)
+                        if (language == Language.Portuguese)
                             EncampmentWatchTowerPanel.transform.GetChild(2).GetChild(i).GetChild(1).GetComponent<Text>().text = "<color=#FF0000FF>+0%</color>伤害";
                     }
                     else
                     {
-                        if (language == 0)
+                        if (language == Language.Chinese)
                             EncampmentWatchTowerPanel.transform.GetChild(2).GetChild(i).GetChild(1).GetComponent<Text>().text = "<color=#ffdb00>+20%</color>伤害";
-                        if (language == 1)
+                        if (language == Language.Spanish)
                             EncampmentWatchTowerPanel.transform.GetChild(2).GetChild(i).GetChild(1).GetComponent<Text>().text = "<color=#ffdb00>+20%</color>伤害";
-                        if (language == 2)
+                        if (language == Language.Portuguese)
                             EncampmentWatchTowerPanel.transform.GetChild(2).GetChild(i).GetChild(1).GetComponent<Text>().text = "<color=#ffdb00>+20%</color>伤害";
                     }
                 }
                 else
                 {
-                    if (language == 0)
+                    if (language == Language.Chinese)
                         EncampmentWatchTowerPanel.transform.GetChild(2).GetChild(i).GetChild(1).GetComponent<Text>().text = "<color=#FF0000FF>+0%</color>伤害";
-                    if (language == 1)
+                    if (language == Language.Spanish)
                         EncampmentWatchTowerPanel.transform.GetChild(2).GetChild(i).GetChild(1).GetComponent<Text>().text = "<color=#FF0000FF>+0%</color>伤害";
-                    if (language == 2)
+                    if (language == Language.Portuguese)
                         EncampmentWatchTowerPanel.transform.GetChild(2).GetChild(i).GetChild(1).GetComponent<Text>().text = "<color=#FF0000FF>+0%</color>伤害";
                 }
 
@@ -518,15 +518,15 @@ public partial class GameManager : MonoBehaviour
     {
         // "Turns" is the fallback for a language index outside 0 to 2.
         string turnsWord = "Turns";
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             turnsWord = "Turns";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             turnsWord = "Turnos";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             turnsWord = "Turnos";
         }

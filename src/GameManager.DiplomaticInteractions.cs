@@ -127,7 +127,7 @@ public partial class GameManager : MonoBehaviour {
         // for that language and falls through to the later checks.
         int Sentence = Random.Range(0, 5);
         // GetLanguage() is called again for each branch. Only the first matching language returns.
-        if (GetLanguage() == 0) {
+        if (GetLanguage() == Language.Chinese) {
             switch (Sentence) {
                 case 0: return "Time to teach you a lesson.";
                 case 1: return "受死吧！";
@@ -136,7 +136,7 @@ public partial class GameManager : MonoBehaviour {
                 case 4: return "自己跑来送死！";
             }
         }
-        if (GetLanguage() == 1)
+        if (GetLanguage() == Language.Spanish)
         {
             switch (Sentence)
             {
@@ -147,7 +147,7 @@ public partial class GameManager : MonoBehaviour {
                 case 4: return "¡Has venido a morir!";
             }
         }
-        if (GetLanguage() == 2)
+        if (GetLanguage() == Language.Portuguese)
         {
             switch (Sentence)
             {
@@ -166,13 +166,13 @@ public partial class GameManager : MonoBehaviour {
     /// There is no random roll here. The same fixed line is returned per language.
     /// </summary>
     public string HostileInteractionWasRobbedByPlayer() {
-        if (GetLanguage() == 0) {
+        if (GetLanguage() == Language.Chinese) {
             return "拿着东西滚吧，别回来了。";
         }
-        if (GetLanguage() == 1) {
+        if (GetLanguage() == Language.Spanish) {
             return "Toma eso y no vuelvas. Ahora vete.";
         }
-        if (GetLanguage() == 2) {
+        if (GetLanguage() == Language.Portuguese) {
             return "Pegue isso e não volte. Agora saia.";
         }
         return "";
@@ -181,14 +181,14 @@ public partial class GameManager : MonoBehaviour {
     public string HostileInteractionRejectedPlayerDemand() {
         // (0, 3) gives 0 to 2, matching the three cases in each language.
         int Sentence = Random.Range(0, 3);
-        if (GetLanguage() == 0) {
+        if (GetLanguage() == Language.Chinese) {
             switch (Sentence) {
                 case 0: return "你真会说笑，去死吧！";
                 case 1: return "你这笑话留着地下去说吧！死吧！";
                 case 2: return "人渣，我们不会给你任何东西的！";
             }
         }
-        if (GetLanguage() == 1)
+        if (GetLanguage() == Language.Spanish)
         {
             switch (Sentence)
             {
@@ -197,7 +197,7 @@ public partial class GameManager : MonoBehaviour {
                 case 2: return "¡No nos exiges nada, escoria!";
             }
         }
-        if (GetLanguage() == 2)
+        if (GetLanguage() == Language.Portuguese)
         {
             switch (Sentence)
             {
@@ -212,7 +212,7 @@ public partial class GameManager : MonoBehaviour {
     public string HostileInteractionAfterGoodOffer() {
         // (0, 4) gives 0 to 3, matching the four cases in each language.
         int Sentence = Random.Range(0, 4);
-        if (GetLanguage() == 0) {
+        if (GetLanguage() == Language.Chinese) {
             switch (Sentence) {
                 case 0: return "行了，识相点别来烦我…";
                 case 1: return "Sounds good, now get lost.";
@@ -220,7 +220,7 @@ public partial class GameManager : MonoBehaviour {
                 case 3: return "算你们识相，暂时饶了你们。";
             }
         }
-        if (GetLanguage() == 1)
+        if (GetLanguage() == Language.Spanish)
         {
             switch (Sentence)
             {
@@ -230,7 +230,7 @@ public partial class GameManager : MonoBehaviour {
                 case 3: return "Eso te compra algum tiempo, fuera de nuestra vista.";
             }
         }
-        if (GetLanguage() == 2)
+        if (GetLanguage() == Language.Portuguese)
         {
             switch (Sentence)
             {
@@ -246,14 +246,14 @@ public partial class GameManager : MonoBehaviour {
     public string HostileInteractionAfterBadOffer() {
         // (0, 2) gives 0 or 1, so each language needs exactly two cases.
         int Sentence = Random.Range(0, 2);
-        if (GetLanguage() == 0) {
+        if (GetLanguage() == Language.Chinese) {
             switch (Sentence)
             {
                 case 0: return "垃圾，还想把我们当猴耍，木材那么多，去死吧！";
                 case 1: return "木头？没用的垃圾罢了，骗子去死吧！";
             }
         }
-        if (GetLanguage() == 1)
+        if (GetLanguage() == Language.Spanish)
         {
             switch (Sentence)
             {
@@ -261,7 +261,7 @@ public partial class GameManager : MonoBehaviour {
                 case 1: return "Esto no tiene valor! ¡Muere!";
             }
         }
-        if (GetLanguage() == 2)
+        if (GetLanguage() == Language.Portuguese)
         {
             switch (Sentence)
             {
@@ -278,13 +278,13 @@ public partial class GameManager : MonoBehaviour {
     /// </summary>
     public string HostileInteractionRaidForSurvivorsMessage() {
         int Sentence = Random.Range(0, 2);
-        if (GetLanguage() == 0) {
+        if (GetLanguage() == Language.Chinese) {
             switch (Sentence) {
                 case 0: return "站住！交出你们中的一人，我们就饶了其他人。";
                 case 1: return "站住！看你们的样子像个好人，不过这个世界已经容不下好人了。交出你们中的一人，我们就饶了其他人。";
             }
         }
-        if (GetLanguage() == 1)
+        if (GetLanguage() == Language.Spanish)
         {
             switch (Sentence)
             {
@@ -292,7 +292,7 @@ public partial class GameManager : MonoBehaviour {
                 case 1: return "¡Sosténganse justo ahí! Ustedes parecen agradables, pero ya no hay lugar para buenas personas. ¡Danos uno de los tuyos y dejaremos que el resto de ustedes viva!";
             }
         }
-        if (GetLanguage() == 2)
+        if (GetLanguage() == Language.Portuguese)
         {
             switch (Sentence)
             {
@@ -307,13 +307,13 @@ public partial class GameManager : MonoBehaviour {
     /// A single fixed line per language, with no roll.
     /// </summary>
     public string HostileInteractionRaidForItemsMessage() {
-        if (GetLanguage() == 0) {
+        if (GetLanguage() == Language.Chinese) {
             return "站住！看你们的样子像个好人，不过这个世界已经容不下好人了。把你们的身家财产全都交出来！";
         }
-        if (GetLanguage() == 1) {
+        if (GetLanguage() == Language.Spanish) {
             return "¡Sosténganse justo ahí! Ustedes parecen agradables, pero ya no hay lugar para buenas personas. ¡Entregue sus suministros, todo!";
         }
-        if (GetLanguage() == 2) {
+        if (GetLanguage() == Language.Portuguese) {
             return "Quietos ai! Vocês parecem legais, mas já não há lugar para boas pessoas. Entregue seus suprimentos, tudo!";
         }
         return "";
@@ -325,13 +325,13 @@ public partial class GameManager : MonoBehaviour {
     /// </summary>
     public string HostileInteractionNPCHostileButNotAgressive() {
         int Sentence = Random.Range(0, 2);
-        if (GetLanguage() == 0) {
+        if (GetLanguage() == Language.Chinese) {
             switch (Sentence) {
                 case 0: return "不想惹事就赶紧滚。";
                 case 1: return "垃圾，快滚。";
             }
         }
-        if (GetLanguage() == 1)
+        if (GetLanguage() == Language.Spanish)
         {
             switch (Sentence)
             {
@@ -339,7 +339,7 @@ public partial class GameManager : MonoBehaviour {
                 case 1: return "Basura, fuera de nuestra vista.";
             }
         }
-        if (GetLanguage() == 2)
+        if (GetLanguage() == Language.Portuguese)
         {
             switch (Sentence)
             {
@@ -355,13 +355,13 @@ public partial class GameManager : MonoBehaviour {
     /// </summary>
     public string NeutralInteractionAfterGoodOffer() {
         int Sentence = Random.Range(0, 2);
-        if (GetLanguage() == 0) {
+        if (GetLanguage() == Language.Chinese) {
             switch (Sentence) {
                 case 0: return "谢了。";
                 case 1: return "谢谢。";
             }
         }
-        if (GetLanguage() == 1)
+        if (GetLanguage() == Language.Spanish)
         {
             switch (Sentence)
             {
@@ -369,7 +369,7 @@ public partial class GameManager : MonoBehaviour {
                 case 1: return "Gracias por la oferta.";
             }
         }
-        if (GetLanguage() == 2)
+        if (GetLanguage() == Language.Portuguese)
         {
             switch (Sentence)
             {
@@ -385,13 +385,13 @@ public partial class GameManager : MonoBehaviour {
     /// </summary>
     public string FriendlyInteractionAfterGoodOffer() {
         int Sentence = Random.Range(0, 2);
-        if (GetLanguage() == 0) {
+        if (GetLanguage() == Language.Chinese) {
             switch (Sentence) {
                 case 0: return "谢谢，非常感谢。";
                 case 1: return "我们会善加利用的，谢谢了，朋友。";
             }
         }
-        if (GetLanguage() == 1)
+        if (GetLanguage() == Language.Spanish)
         {
             switch (Sentence)
             {
@@ -399,7 +399,7 @@ public partial class GameManager : MonoBehaviour {
                 case 1: return "Le daremos un buen uso, gracias amigo.";
             }
         }
-        if (GetLanguage() == 2)
+        if (GetLanguage() == Language.Portuguese)
         {
             switch (Sentence)
             {
@@ -415,7 +415,7 @@ public partial class GameManager : MonoBehaviour {
     /// </summary>
     public string NeutralInteractionToPlayerMessage() {
         int Sentence = Random.Range(0, 5);
-        if (GetLanguage() == 0) {
+        if (GetLanguage() == Language.Chinese) {
             switch (Sentence) {
                 case 0: return "有什么事？";
                 case 1: return "什么事？有话快说。";
@@ -424,7 +424,7 @@ public partial class GameManager : MonoBehaviour {
                 case 4: return "有事就说，我们还有其他事要忙。";
             }
         }
-        if (GetLanguage() == 1)
+        if (GetLanguage() == Language.Spanish)
         {
             switch (Sentence)
             {
@@ -435,7 +435,7 @@ public partial class GameManager : MonoBehaviour {
                 case 4: return "Sí, hazlo rápido. Tenemos otros asuntos que atender.";
             }
         }
-        if (GetLanguage() == 2)
+        if (GetLanguage() == Language.Portuguese)
         {
             switch (Sentence)
             {
@@ -454,13 +454,13 @@ public partial class GameManager : MonoBehaviour {
     /// is no roll.
     /// </summary>
     public string NeutralInteractionWasRobbedByPlayer() {
-        if (GetLanguage() == 0) {
+        if (GetLanguage() == Language.Chinese) {
             return "拿着东西滚吧，别回来了。";
         }
-        if (GetLanguage() == 1) {
+        if (GetLanguage() == Language.Spanish) {
             return "Toma eso y no vuelvas. Ahora vete.";
         }
-        if (GetLanguage() == 2) {
+        if (GetLanguage() == Language.Portuguese) {
             return "Pegue isso e não volte. Agora saia.";
         }
         return "";
@@ -471,13 +471,13 @@ public partial class GameManager : MonoBehaviour {
     /// </summary>
     public string FriendlyInteractionWasRobbedByPlayer() {
         int Sentence = Random.Range(0, 2);
-        if (GetLanguage() == 0) {
+        if (GetLanguage() == Language.Chinese) {
             switch (Sentence) {
                 case 0: return "我们本来拿你当朋友，结果你却毫无人性，你走吧。";
                 case 1: return "拿着这东西走吧，这里以后不欢迎你，别来了。";
             }
         }
-        if (GetLanguage() == 1)
+        if (GetLanguage() == Language.Spanish)
         {
             switch (Sentence)
             {
@@ -485,7 +485,7 @@ public partial class GameManager : MonoBehaviour {
                 case 1: return "Toma eso y no vuelvas, ya no eres bienvenido aquí. Ahora vete.";
             }
         }
-        if (GetLanguage() == 2)
+        if (GetLanguage() == Language.Portuguese)
         {
             switch (Sentence)
             {
@@ -501,14 +501,14 @@ public partial class GameManager : MonoBehaviour {
     /// </summary>
     public string NeutralInteractionRejectedPlayerDemand() {
         int Sentence = Random.Range(0, 3);
-        if (GetLanguage() == 0) {
+        if (GetLanguage() == Language.Chinese) {
             switch (Sentence) {
                 case 0: return "白日做梦，你找错人了。";
                 case 1: return "你真会开玩笑，但别做梦了。快走。";
                 case 2: return "我们不欠你任何东西，你们走吧。";
             }
         }
-        if (GetLanguage() == 1)
+        if (GetLanguage() == Language.Spanish)
         {
             switch (Sentence)
             {
@@ -517,7 +517,7 @@ public partial class GameManager : MonoBehaviour {
                 case 2: return "No nos exiges nada. Ahora muévete.";
             }
         }
-        if (GetLanguage() == 2)
+        if (GetLanguage() == Language.Portuguese)
         {
             switch (Sentence)
             {
@@ -535,14 +535,14 @@ public partial class GameManager : MonoBehaviour {
     /// </summary>
     public string FriendlyInteractionRejectedPlayerDemand() {
         int Sentence = Random.Range(0, 3);
-        if (GetLanguage() == 0) {
+        if (GetLanguage() == Language.Chinese) {
             switch (Sentence) {
                 case 0: return "朋友之间怎么能索要这样的东西，真让人伤心啊。";
                 case 1: return "朋友，你们没有资格向我们索要东西。";
                 case 2: return "你这样的请求太伤咱们之间的朋友情分了吧。";
             }
         }
-        if (GetLanguage() == 1)
+        if (GetLanguage() == Language.Spanish)
         {
             switch (Sentence)
             {
@@ -551,7 +551,7 @@ public partial class GameManager : MonoBehaviour {
                 case 2: return "Pensé que éramos amigos, pero esa solicitud es patética.";
             }
         }
-        if (GetLanguage() == 2)
+        if (GetLanguage() == Language.Portuguese)
         {
             switch (Sentence)
             {
@@ -568,13 +568,13 @@ public partial class GameManager : MonoBehaviour {
     /// </summary>
     public string NeutralInteractionToPlayerMessageNoDialog() {
         int Sentence = Random.Range(0, 2);
-        if (GetLanguage() == 0) {
+        if (GetLanguage() == Language.Chinese) {
             switch (Sentence) {
                 case 0: return "我们现在不想和你说话。";
                 case 1: return "现在跟你没什么好聊的。";
             }
         }
-        if (GetLanguage() == 1)
+        if (GetLanguage() == Language.Spanish)
         {
             switch (Sentence)
             {
@@ -582,7 +582,7 @@ public partial class GameManager : MonoBehaviour {
                 case 1: return "No tenemos nada que hablar en este momento.";
             }
         }
-        if (GetLanguage() == 2)
+        if (GetLanguage() == Language.Portuguese)
         {
             switch (Sentence)
             {
@@ -599,7 +599,7 @@ public partial class GameManager : MonoBehaviour {
     /// </summary>
     public string FriendlyInteractionToPlayerMessage() {
         int Sentence = Random.Range(0, 5);
-        if (GetLanguage() == 0) {
+        if (GetLanguage() == Language.Chinese) {
             switch (Sentence) {
                 case 0: return "嗨，朋友，有什么事吗？";
                 case 1: return "你好，有什么事吗？";
@@ -608,7 +608,7 @@ public partial class GameManager : MonoBehaviour {
                 case 4: return "朋友，有什么我们能帮到的吗？";
             }
         }
-        if (GetLanguage() == 1)
+        if (GetLanguage() == Language.Spanish)
         {
             switch (Sentence)
             {
@@ -619,7 +619,7 @@ public partial class GameManager : MonoBehaviour {
                 case 4: return "Amigo, ¿cómo podemos ayudar?";
             }
         }
-        if (GetLanguage() == 2)
+        if (GetLanguage() == Language.Portuguese)
         {
             switch (Sentence)
             {

@@ -54,9 +54,9 @@ public partial class GameManager : MonoBehaviour
         {
             // Only languages 0 to 2 are handled. Any other value leaves whatever text the label
             // already had.
-            if(GetLanguage() == 0) EncampmentBuildings[14].transform.GetChild(1).GetComponent<Text>().text = "高级无线电塔";
-            if(GetLanguage() == 1) EncampmentBuildings[14].transform.GetChild(1).GetComponent<Text>().text = "Torre de Radio Avanzada";
-            if(GetLanguage() == 2) EncampmentBuildings[14].transform.GetChild(1).GetComponent<Text>().text = "Torre de Rádio Avançada";
+            if(GetLanguage() == Language.Chinese) EncampmentBuildings[14].transform.GetChild(1).GetComponent<Text>().text = "高级无线电塔";
+            if(GetLanguage() == Language.Spanish) EncampmentBuildings[14].transform.GetChild(1).GetComponent<Text>().text = "Torre de Radio Avanzada";
+            if(GetLanguage() == Language.Portuguese) EncampmentBuildings[14].transform.GetChild(1).GetComponent<Text>().text = "Torre de Rádio Avançada";
         }
 
 
@@ -147,15 +147,15 @@ public partial class GameManager : MonoBehaviour
                 if (auxCurrentLocation.GetComponent<Location>().GetTimesToFinishBuilding(i) == auxCurrentLocation.GetComponent<Location>().GetTimesToFinishBuilding(i)  && 
                     HasAtLeastOnePersonBuilding(i)==false)
                 {
-                    if (language == 0) EncampmentBuildings[i].transform.GetChild(3).GetComponent<Text>().text = "建造\n分配建造的人";
-                    if (language == 1) EncampmentBuildings[i].transform.GetChild(3).GetComponent<Text>().text = "A Construir\nAsignar personas para construir";
-                    if (language == 2) EncampmentBuildings[i].transform.GetChild(3).GetComponent<Text>().text = "A Construir\nAtribua pessoas para construir";
+                    if (language == Language.Chinese) EncampmentBuildings[i].transform.GetChild(3).GetComponent<Text>().text = "建造\n分配建造的人";
+                    if (language == Language.Spanish) EncampmentBuildings[i].transform.GetChild(3).GetComponent<Text>().text = "A Construir\nAsignar personas para construir";
+                    if (language == Language.Portuguese) EncampmentBuildings[i].transform.GetChild(3).GetComponent<Text>().text = "A Construir\nAtribua pessoas para construir";
                 }
                 else
                 {
-                    if (language == 0) EncampmentBuildings[i].transform.GetChild(3).GetComponent<Text>().text = "Building\n" + GetTurnsUntilContructionComplete(i) + " Turns left";
-                    if (language == 1) EncampmentBuildings[i].transform.GetChild(3).GetComponent<Text>().text = "A Construir\n" + GetTurnsUntilContructionComplete(i) + " Turnos restantes";
-                    if (language == 2) EncampmentBuildings[i].transform.GetChild(3).GetComponent<Text>().text = "A Construir\n" + GetTurnsUntilContructionComplete(i) + " Turnos restantes";
+                    if (language == Language.Chinese) EncampmentBuildings[i].transform.GetChild(3).GetComponent<Text>().text = "Building\n" + GetTurnsUntilContructionComplete(i) + " Turns left";
+                    if (language == Language.Spanish) EncampmentBuildings[i].transform.GetChild(3).GetComponent<Text>().text = "A Construir\n" + GetTurnsUntilContructionComplete(i) + " Turnos restantes";
+                    if (language == Language.Portuguese) EncampmentBuildings[i].transform.GetChild(3).GetComponent<Text>().text = "A Construir\n" + GetTurnsUntilContructionComplete(i) + " Turnos restantes";
                 }
 
 

@@ -10,16 +10,16 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
         string a = "";
         // CharacterName is read only inside a matching branch. A null thisCharacter therefore
         // throws only when language is 0, 1 or 2; any other language never dereferences it.
-        if (language == 0) {
+        if (language == Language.Chinese) {
             // Here the whole sentence, name included, sits inside one color tag. Most other
             // messages close the tag right after the name. The colour span is set by where the
             // closing tag sits, so moving it changes what is highlighted.
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "没有弹药，于是只能近身肉搏。</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + " no tenía munición, hizo un ataque cuerpo a cuerpo.</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + " não tinha munição, fez um ataque corpo-a-corpo.</color>";
         }
         // Each call starts its own coroutine on this MonoBehaviour, so messages are queued to the
@@ -33,13 +33,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageExploringEventSneakZombie(CharacterStats thisCharacter) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>看到了丧尸，但决定悄悄绕开它。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> vio un zombie pero decidió escabullirse.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> viu um zumbi, mas decidiu fugir dele.";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -50,13 +50,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageExploringEventKillZombie(int damTaken, CharacterStats thisCharacter) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>看到丧尸起了杀心，结果因此损失了<color=#FF0000>" + damTaken + "</color>生命值。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> vio un zombie y decidió matarlo, perdió <color=#FF0000>" + damTaken + "</color> de Salud.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> viu um zumbi e decidiu matá-lo, perdeu <color=#FF0000>" + damTaken + "</color> de Vida.";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -66,13 +66,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageExploringEventsSipCheapSoda(CharacterStats thisCharacter) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>尝了口未开封的廉价罐装苏打水。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> tomó un sorbo de una lata cerrada de refresco barato.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> tomou um gole de uma lata fechada de refrigerante barato.";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -84,13 +84,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageExploringEventsSipPremiumSoda(CharacterStats thisCharacter) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>尝了口未开封的廉价罐装苏打水，恢复了<color=#00FF00>1</color>生命值。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> tomó un sorbo de una lata cerrada de una gaseosa premium, restauró <color=#00FF00>1</color> de Salud.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> tomou um gole de uma lata fechada de refrigerante premium, restaurou <color=#00FF00>1</color> de Vida.";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -101,13 +101,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageExploringEventsSipWine(CharacterStats thisCharacter) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>喝了口未开封的酒，+1士气。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> tomó un sorbo de una botella de vino cerrada, ganó +1 Moral.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> tomou um gole de uma garrafa fechada de vinho, ganhou +1 Moral.";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -118,13 +118,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageExploringEventChocolateBar(CharacterStats thisCharacter) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>找到了一条巧克力棒，真美味啊，士气提高3。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> encontró una barra de chocolate, deliciosa, 3+ moral.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> encontrou uma barra de chocolate, deliciosa, 3+ moral";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -139,24 +139,24 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
         // GetIsFemale is called even when language matches no branch. thisCharacter is therefore
         // dereferenced here for every language value, unlike the other methods.
         if (thisCharacter.GetIsFemale()) {
-            if (language == 0) {
+            if (language == Language.Chinese) {
                 a = "橱柜里突然出现的丧尸吓了<color=#ffdb00>" + thisCharacter.CharacterName + "</color>一跳，不过她成功杀了丧尸，损失了<color=#FF0000>" + damTaken + "</color>生命值。";
             }
-            if (language == 1) {
+            if (language == Language.Spanish) {
                 a = "Al abrir un armario, un zombi sorprendió a <color=#ffdb00>" + thisCharacter.CharacterName + "</color>, pero ella logró matarlo, perdió <color=#FF0000>" + damTaken + "</color> de Salud.";
             }
-            if (language == 2) {
+            if (language == Language.Portuguese) {
                 a = "Ao abrir um armário, um zumbi surpreendeu <color=#ffdb00>" + thisCharacter.CharacterName + "</color>, mas ela conseguiu matá-lo, perdeu <color=#FF0000>" + damTaken + "</color> de Vida.";
             }
         }
         else {
-            if (language == 0) {
+            if (language == Language.Chinese) {
                 a = "橱柜里突然出现的丧尸吓了<color=#ffdb00>" + thisCharacter.CharacterName + "</color>，不过他成功杀了丧尸，损失了<color=#FF0000>" + damTaken + "</color>生命值。";
             }
-            if (language == 1) {
+            if (language == Language.Spanish) {
                 a = "Al abrir un armario, un zombi sorprendió a <color=#ffdb00>" + thisCharacter.CharacterName + "</color>, pero elle logró matarlo, perdió <color=#FF0000>" + damTaken + "</color> de Salud.";
             }
-            if (language == 2) {
+            if (language == Language.Portuguese) {
                 a = "Ao abrir um armário, um zumbi surpreendeu <color=#ffdb00>" + thisCharacter.CharacterName + "</color>, mas ele conseguiu matá-lo, perdeu <color=#FF0000>" + damTaken + "</color> de Vida.";
             }
         }
@@ -169,13 +169,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageRunAndRetrieveItemSuccessful(CharacterStats thisCharacter) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>成功取回了东西。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> recuperó el objeto con éxito.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> recuperou o item com sucesso.";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -185,13 +185,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessagePsyChologistIntervene() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "多亏了<color=#ffdb00>心理学家</color>，士气受到的影响降低了。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "Gracias al <color=#ffdb00>psicólogo</color> presente en el grupo, el impacto moral disminuyó.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "Graças ao <color=#ffdb00>psicólogo</color> presente no grupo, o impacto moral diminuiu.";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -202,13 +202,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageRunFailedZombiesDidDamage(CharacterStats thisCharacter, int damageTaken) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>不仅没能取回东西，还损失了" + damageTaken + "生命值。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> no pudo recuperar el objeto. Perdió " + damageTaken + " de Salud.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> não conseguiu recuperar o item. Perdeu " + damageTaken + " de Vida.";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -218,13 +218,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageSurvivorRescuedZombiesKilledJoin() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>你们杀光了所有丧尸，获救的幸存者对此表示感谢并决定加入你们。</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>Has logrado matar a todos los zombies. El sobreviviente agradeció la ayuda y decidió unirse al grupo.</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>Você conseguiu matar todos os zumbis. O sobrevivente apreciou a ajuda e decidiu se juntar a você.</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -235,13 +235,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageSurvivorRescuedZombiesKilledItem() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>你们杀光了所有丧尸，获救的幸存者对此表示感谢并送出了谢礼。</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>Has logrado matar a todos los zombies. El sobreviviente agradeció la ayuda y te recompensó con un objeto.</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>Você conseguiu matar todos os zumbis. O sobrevivente apreciou a ajuda e recompensou-o com um item.</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -251,13 +251,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageSurvivorsKilledZombiesSurvivorFleed() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>你们杀光了所有丧尸，但那名幸存者却趁机溜了。</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>Aunque mataste a todos los zombies, el sobreviviente aprovechó la oportunidad y escapó.</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>Embora você tenha matado todos os zumbis, o sobrevivente aproveitou uma abertura e fugiu.</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -268,13 +268,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageZombiesAttractedElsewhereJoin() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>你成功引走了大量丧尸，逃出生天的幸存者对此表示感谢并决定加入你们。</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>Usted consiguió distraer zombis suficientes para que el sobreviviente escapara. El sobreviviente decidió unirse al grupo.</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>Você conseguiu distrair zumbis suficientes para o sobrevivente escapar.</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -284,13 +284,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageZombiesAttractedElsewhereItem() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>你成功引走了大量丧尸，逃出生天的幸存者对此表示感谢并送出了谢礼。</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>Usted consiguió distraer zombis suficientes para que el sobreviviente escapara. El sobreviviente agradeció la ayuda y te recompensó con un objeto.</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>Você conseguiu distrair zumbis suficientes para o sobrevivente escapar. O sobrevivente apreciou a ajuda e recompensou-o com um item.</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -300,13 +300,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageZombiesFailedToBeAttractedSurvivorFleed() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>你的调虎离山之计效果平平，幸存者心慌之下不小心失足了，沦为了丧尸的午餐。</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>No lograste distraer a suficientes zombis para que el sobreviviente escapara. El sobreviviente entró en pánico, resbaló y se convirtió en un almuerzo zombie.</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>Você não conseguiu distrair zumbis suficientes para o sobrevivente escapar. O sobrevivente entrou em pânico, escorregou e virou almoço de zumbi.</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -317,13 +317,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageNoMoreSlotsAvailable() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#FF0000FF>无空栏</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#FF0000FF>No hay espacios disponibles</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#FF0000FF>Não há slots disponíveis</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -334,13 +334,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageCharacterRequiresGunExpertSkillToCraft() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#FF0000FF>需要枪械专家特性</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#FF0000FF>Requiere la habilidad Experto en Armas de Fogo</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#FF0000FF>Requer a habilidade Especialista em Armas de Fogo</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -350,13 +350,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageCharacterRequiresChemistExpertSkillToCraft() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#FF0000FF>需要化学专家特性</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#FF0000FF>Requiere la habilidad Experto en Quimicos</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#FF0000FF>Requer a habilidade Especialista Químico</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -366,13 +366,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageCharacterRequiresVirulogistToCraft() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#FF0000FF>需要病毒专家特定</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#FF0000FF>Requiere la habilidad Virólogo Experto</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#FF0000FF>Requer a habilidade Especialista em Virologia</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -382,13 +382,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageCharacterRequiresMunitionsExpertSkillToCraft() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#FF0000FF>需要弹药专家特性</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#FF0000FF>Requiere la habilidad Experto en Municiones</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#FF0000FF>Requer a habilidade Especialista em Munições</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -398,13 +398,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageFarmProducedFood() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>已收获农作物</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>Cultivos cosechados</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>Cultivos colhidos</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -415,13 +415,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageDoctorCouldNotCreateBag(CharacterStats thisCharacter) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>无法制作医疗包，背包已满";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> no pudo crear una Bolsa de Médico, inventario lleno";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> não pode criar uma Bolsa de Médico, inventário cheio";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -431,13 +431,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageCharacterAlreadyExplored(CharacterStats thisCharacter) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>已经没有可探索的内容";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> no tiene nada más que explorar";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> não tem mais nada a explorar";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -447,13 +447,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageDoctorCreatedBag(CharacterStats thisCharacter) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>制作了1个医疗包";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> creó una Bolsa de Médico";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> criou uma Bolsa de Médico";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -463,13 +463,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageSurvivorEscapedSuccessful(CharacterStats thisCharacter) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>成功逃跑了。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> escapó con éxito.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> escapou com sucesso.";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -479,13 +479,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageSurvivorTookDamageWhileTryingToEscapeAndDied(CharacterStats thisCharacter, int damageTaken) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>死在了逃跑路上。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> murió intentando escapar.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> morreu enquanto tentava escapar.";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -495,13 +495,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageSurvivorTookDamageWhileTryingToEscape(CharacterStats thisCharacter, int damageTaken) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>虽然逃跑了，但损失了" + damageTaken + "生命值。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> escapó pero perdió " + damageTaken + " de Salud.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> escapou mas perdeu " + damageTaken + " de Vida.";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -511,13 +511,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageSurvivorKilledAllTheZombiesNoDamage(CharacterStats thisCharacter) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>毫发无损的杀光了所有丧尸。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> mató a todos los zombies sin recibir daño.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> matou todos os zumbis.";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -527,13 +527,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageSurvivorDiedFightingZombies(CharacterStats thisCharacter, int damageTaken) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>在与丧尸的战斗中死去了。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> murió luchando contra los zombies.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> morreu lutando contra os zumbis.";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -543,13 +543,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageSurvivorKilledAllZombies(CharacterStats thisCharacter, int damageTaken) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>虽然杀光了丧尸，但损失了" + damageTaken + "生命值。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> mató a todos los zombies pero perdió " + damageTaken + " de Salud.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> matou todos os zumbis mas perdeu " + damageTaken + " de Vida.";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -559,13 +559,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageSurvivorSuccessfulDisableTrap(CharacterStats thisCharacter) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>成功解除了陷阱。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> deshabilitó la trampa.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> conseguiu desativar a armadilha.";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -575,13 +575,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageSurvivorFailedDisableTrapGrenadeExplode(CharacterStats thisCharacter, int damageTaken) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>没能解除陷阱，因此损失了" + damageTaken + "生命值。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> no pudo deshabilitar la trampa, perdió " + damageTaken + " de Salud.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> não conseguiu desativar a armadilha, perdeu " + damageTaken + " de Vida.";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -591,13 +591,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageSurvivorSuccessfulRunBeforeTrapExploded(CharacterStats thisCharacter) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>在陷阱爆炸前逃掉了。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> corrió antes de que la trampa explotara.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> correu antes da armadilha explodir.";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -607,13 +607,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageSurvivorFailedToOutRunGrenadeExplode(CharacterStats thisCharacter, int damageTaken) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>速度太慢，受到了爆炸的波及，因此损失了" + damageTaken + "生命值。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> no fue lo suficientemente rápido, la trampa explotó, perdió " + damageTaken + " de Salud.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> não foi rápido o suficiente, a armadilha explodiu, perdeu " + damageTaken + " de Vida.";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -623,13 +623,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageSurvivorDiedInTheTrap(CharacterStats thisCharacter, int damageTaken) {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color>因陷阱爆炸而亡。";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> murió con la explosión de la trampa.";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>" + thisCharacter.CharacterName + "</color> morreu com a explosão da armadilha.";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -639,13 +639,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageOnlyMedicCanConsume() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ff0002>只有医师能使用医疗包</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ff0002>Solo el Médico pude consumir la Bolsa de Doctor</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ff0002>Só o Médico pode consumir a Bolsa de Médico</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -655,13 +655,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageSurvivorJoinedGroup() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>幸存者加入了团队。</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>El sobreviviente se unió al grupo.</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>O sobrevivente juntou-se ao grupo.</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -671,13 +671,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageSurvivorSurrenderedItems() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>幸存者交出了东西。</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>El sobreviviente entregó los artículos.</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>O sobrevivente entregou os itens.</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -688,13 +688,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageSurvivorFoughtForItems() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>幸存者不肯轻易交出东西，一番战斗让你的成员受到了些伤害。</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>El sobreviviente entregó los artículos, pero no sin una pelea. Algunos de tus sobrevivientes sufrieron algún daño.</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>O sobrevivente entregou os itens, mas não sem luta. Alguns de seus sobreviventes sofreram algum dano.</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -704,13 +704,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageCouldNotOpenCopArmory() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>不仅没能打开军械库，而且还触发了警报。</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>No se pudo abrir el arsenal, se activó la alarma.</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>Não foi possível abrir o arsenal, o alarme foi acionado.</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -720,13 +720,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageSuccessfulOpenCopArmory() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>你们成功打开了警局军械库。</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>Has abierto con éxito la armería de la policía.</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>Você conseguiu abrir o arsenal da polícia.</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -736,13 +736,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageRaidedEnemyEncampment() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>你将营地搜刮一空。</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>Has saqueado el campamento.</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>Você saqueou o acampamento.</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -752,13 +752,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageNothingToRaid() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>没有能搜刮的东西。</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>Nada que saquear.</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>Nada para saquear.</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -768,13 +768,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageRadioStrangeRadioBurst() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>使用无线电联络军方的时候发现了内容奇怪的通讯波段。</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>Al usar la radio para contactar lois militares, se emitió una frecuencia extraña.</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>Ao usar o rádio para contatar os militares, uma frequência estranha foi transmitida.</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -784,13 +784,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageWaitForMillitaryToContact() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>等待军方联系你们。</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>Espera hasta que los militares te contactem.</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>Espere até os militares entrem em contato com você.</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));
@@ -801,13 +801,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// </summary>
     public void SetMessageMilitaryUnnavailable() {
         string a = "";
-        if (language == 0) {
+        if (language == Language.Chinese) {
             a = "<color=#ffdb00>Unavailable.</color>";
         }
-        if (language == 1) {
+        if (language == Language.Spanish) {
             a = "<color=#ffdb00>Indisponible.</color>";
         }
-        if (language == 2) {
+        if (language == Language.Portuguese) {
             a = "<color=#ffdb00>Indisponível.</color>";
         }
         StartCoroutine(SetTextConsoleScrollCorrect(a));

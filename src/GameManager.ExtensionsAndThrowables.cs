@@ -255,13 +255,13 @@ public partial class GameManager : MonoBehaviour
 				// the previous text in place.
 				switch (GetLanguage())
 				{
-				    case 0:
+				    case Language.Chinese:
 				  		EncampmentExtensionManagerBuildingList[e].transform.GetChild(3).GetComponent<Text>().text = ""+"距收成还有\n"+numberOfTurnToHarvest+"回合";
 				        break;
-				    case 1:
+				    case Language.Spanish:
 				        EncampmentExtensionManagerBuildingList[e].transform.GetChild(3).GetComponent<Text>().text = ""+"Cosecha lista en\n"+numberOfTurnToHarvest+" Turnos";
 				        break;
-					case 2:
+					case Language.Portuguese:
 						EncampmentExtensionManagerBuildingList[e].transform.GetChild(3).GetComponent<Text>().text = ""+"Colheita pronta em\n"+numberOfTurnToHarvest+" Turnos";
 						break;
 				}
@@ -314,19 +314,19 @@ public partial class GameManager : MonoBehaviour
 		EncampmentExtensionManager.transform.GetChild(12).GetChild(1).gameObject.SetActive(true);
 		if(buildingNumber == 0)
 		{
-			if(language == 0)
+			if(language == Language.Chinese)
 			{
 				EncampmentExtensionManager.transform.GetChild(12).GetChild(1).GetChild(0).GetComponent<Text>().text = "FARM";
 				EncampmentExtensionManager.transform.GetChild(12).GetChild(1).GetChild(1).GetComponent<Text>().text = "生产食物。";
 			}
 			
-			if(language == 1)
+			if(language == Language.Spanish)
 			{
 				EncampmentExtensionManager.transform.GetChild(12).GetChild(1).GetChild(0).GetComponent<Text>().text = "Campo de cultivo";
 				EncampmentExtensionManager.transform.GetChild(12).GetChild(1).GetChild(1).GetComponent<Text>().text = "Produce comida.";
 			}
 
-			if(language == 2)
+			if(language == Language.Portuguese)
 			{
 				EncampmentExtensionManager.transform.GetChild(12).GetChild(1).GetChild(0).GetComponent<Text>().text = "Campo de cultivo";
 				EncampmentExtensionManager.transform.GetChild(12).GetChild(1).GetChild(1).GetComponent<Text>().text = "Produz comida.";

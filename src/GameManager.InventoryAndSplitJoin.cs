@@ -46,7 +46,7 @@ public partial class GameManager : MonoBehaviour
 
         // The strings above are the fallback. Language 0, 1 and 2 replace them, and any other
         // value keeps the defaults. dmgText is not replaced by any language.
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             meleDamageText = "[近战攻击]";
             gunshotDamageText = "[远程攻击，会产生噪音]";
@@ -80,7 +80,7 @@ public partial class GameManager : MonoBehaviour
 
 
         }
-        else if (language == 1)
+        else if (language == Language.Spanish)
         {
             meleDamageText = "[Ataque Cuerpo-Cuerpo]";
             gunshotDamageText = "[Ataque de Distancia, hace ruido]";
@@ -112,7 +112,7 @@ public partial class GameManager : MonoBehaviour
             endText = "RES";
             intText = "INT";
         }
-        else if (language == 2)
+        else if (language == Language.Portuguese)
         {
             meleDamageText = "[Ataque Corpo-a-Corpo]";
             gunshotDamageText = "[Ataque de Distancia, faz barulho]";
@@ -473,13 +473,13 @@ public partial class GameManager : MonoBehaviour
                 TooltipItemSlot.transform.GetChild(5).gameObject.SetActive(true);
                 switch (language)
                 {
-                    case 0:
+                    case Language.Chinese:
                         TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = "幸存者获得Z病毒免疫性";
                         break;
-                    case 1:
+                    case Language.Spanish:
                         TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = "El sobreviviente se vuelve inmune al virus Z";
                         break;
-                    case 2:
+                    case Language.Portuguese:
                         TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = "Sobrevivente tornar-se imune ao vírus Z";
                         break;
                 }
@@ -490,13 +490,13 @@ public partial class GameManager : MonoBehaviour
                 TooltipItemSlot.transform.GetChild(5).gameObject.SetActive(true);
                 switch (language)
                 {
-                    case 0:
+                    case Language.Chinese:
                         TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = "用Z病毒感染幸存者";
                         break;
-                    case 1:
+                    case Language.Spanish:
                         TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = "Infecta el sobreviviente con el virus Z";
                         break;
-                    case 2:
+                    case Language.Portuguese:
                         TooltipItemSlot.transform.GetChild(5).GetComponent<Text>().text = "Infecta o sobrevivente com o vírus Z";
                         break;
                 }

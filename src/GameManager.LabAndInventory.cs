@@ -47,15 +47,15 @@ public partial class GameManager : MonoBehaviour
             // language values 0, 1 and 2 are handled; any other value keeps the previous text.
             if (!HasAtLeastOnePersonCraftingMeds())
             {
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     EncampmentArmouryPanel.transform.GetChild(3).GetChild(3).GetComponent<Text>().text = "分配负责制作的幸存者";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     EncampmentArmouryPanel.transform.GetChild(3).GetChild(3).GetComponent<Text>().text = "Asignar personas para produzir";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     EncampmentArmouryPanel.transform.GetChild(3).GetChild(3).GetComponent<Text>().text = "Atribua pessoas para produzir";
                 }                             
@@ -63,15 +63,15 @@ public partial class GameManager : MonoBehaviour
             else
             {
                 
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     EncampmentArmouryPanel.transform.GetChild(3).GetChild(3).GetComponent<Text>().text = "制作中\n剩余回合：" + GetTurnsUntilCraftingMedIsCompleted();
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     EncampmentArmouryPanel.transform.GetChild(3).GetChild(3).GetComponent<Text>().text = "A produzir\nTurnos restantes: " + GetTurnsUntilCraftingMedIsCompleted();
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     EncampmentArmouryPanel.transform.GetChild(3).GetChild(3).GetComponent<Text>().text = "Produzindo\nTurnos restantes: " + GetTurnsUntilCraftingMedIsCompleted();
                 }

@@ -18,15 +18,15 @@ public partial class GameManager : MonoBehaviour
             // Language 0 writes Chinese area labels but an English title here; only languages 0 to
             // 2 are handled, so any other value leaves the previous text in place.
             case 0:
-                if (this.language == 0)
+                if (this.language == Language.Chinese)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "CITY";
                 }
-                if (this.language == 1)
+                if (this.language == Language.Spanish)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "CIUDAD";
                 }
-                if (this.language == 2)
+                if (this.language == Language.Portuguese)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "CIDADE";
                 }
@@ -37,21 +37,21 @@ public partial class GameManager : MonoBehaviour
                 LocationAreaType3.gameObject.SetActive(true);
                 LocationAreaType4.gameObject.SetActive(true);
 
-                if (this.language == 0)
+                if (this.language == Language.Chinese)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "公寓&房屋";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "医疗设施";
                     LocationAreaType3.transform.GetChild(1).GetComponent<Text>().text = "商场";
                     LocationAreaType4.transform.GetChild(1).GetComponent<Text>().text = "公共设施";
                 }
-                if (this.language == 1)
+                if (this.language == Language.Spanish)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "Apartamentos y Casas";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "Instalaciones Medicas";
                     LocationAreaType3.transform.GetChild(1).GetComponent<Text>().text = "Tiendas comerciales";
                     LocationAreaType4.transform.GetChild(1).GetComponent<Text>().text = "Servicios de utilidad";
                 }
-                if (this.language == 2)
+                if (this.language == Language.Portuguese)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "Apartamentos e Casas";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "Instalações Médicas";
@@ -94,15 +94,15 @@ public partial class GameManager : MonoBehaviour
                 break;
             // The gas station shows a single area, reusing the location title as the area label.
             case 1:
-                if (this.language == 0)
+                if (this.language == Language.Chinese)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "汽油站";
                 }
-                if (this.language == 1)
+                if (this.language == Language.Spanish)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "GASOLINERA";
                 }
-                if (this.language == 2)
+                if (this.language == Language.Portuguese)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "POSTO DE GASOLINA";
                 }
@@ -114,15 +114,15 @@ public partial class GameManager : MonoBehaviour
                 LocationAreaType3.gameObject.SetActive(false);
                 LocationAreaType4.gameObject.SetActive(false);
 
-                if (this.language == 0)
+                if (this.language == Language.Chinese)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "汽油站";
                 }
-                if (this.language == 1)
+                if (this.language == Language.Spanish)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "GASOLINERA";
                 }
-                if (this.language == 2)
+                if (this.language == Language.Portuguese)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "POSTO DE GASOLINA";
                 }
@@ -131,15 +131,15 @@ public partial class GameManager : MonoBehaviour
             // The town shares sprite 3 and loot type 3 with the city's fourth area, so both show
             // the same utility services content.
             case 2:
-                if (this.language == 0)
+                if (this.language == Language.Chinese)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "TOWN";
                 }
-                if (this.language == 1)
+                if (this.language == Language.Spanish)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "PUEBLO";
                 }
-                if (this.language == 2)
+                if (this.language == Language.Portuguese)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "VILA";
                 }
@@ -153,7 +153,7 @@ public partial class GameManager : MonoBehaviour
                 LocationAreaType4.gameObject.SetActive(false);
 
 
-                if (this.language == 0)
+                if (this.language == Language.Chinese)
                 {
                     // The label for language 0 here is English while its siblings are Chinese; it
                     // is shown as written.
@@ -161,13 +161,13 @@ public partial class GameManager : MonoBehaviour
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "商场";
                     LocationAreaType3.transform.GetChild(1).GetComponent<Text>().text = "公共设施";
                 }
-                if (this.language == 1)
+                if (this.language == Language.Spanish)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "Casas";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "Tiendas Comerciales";
                     LocationAreaType3.transform.GetChild(1).GetComponent<Text>().text = "Servicios de Utilidad";
                 }
-                if (this.language == 2)
+                if (this.language == Language.Portuguese)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "Casas";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "Lojas Comerciais";
@@ -180,15 +180,15 @@ public partial class GameManager : MonoBehaviour
             // Research centre: only two areas, with loot types 9 and 10 even though its sprites
             // are 7 and 8.
             case 3:
-                if (this.language == 0)
+                if (this.language == Language.Chinese)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "研究中心";
                 }
-                if (this.language == 1)
+                if (this.language == Language.Spanish)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "CENTRO DE INVESTIGACIÓN";
                 }
-                if (this.language == 2)
+                if (this.language == Language.Portuguese)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "CENTRO DE PESQUISA";
                 }
@@ -197,17 +197,17 @@ public partial class GameManager : MonoBehaviour
                 LocationAreaType3.gameObject.SetActive(false);
                 LocationAreaType4.gameObject.SetActive(false);
 
-                if (this.language == 0)
+                if (this.language == Language.Chinese)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "高级疾病研究区";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "医疗区";
                 }
-                if (this.language == 1)
+                if (this.language == Language.Spanish)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "Ala Avanzada de la investigación de las Enfermedades";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "Ala médica";
                 }
-                if (this.language == 2)
+                if (this.language == Language.Portuguese)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "Ala de pesquisa de Doenças Avançadas";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "Ala Médica";
@@ -229,15 +229,15 @@ public partial class GameManager : MonoBehaviour
             // Military base: sprites 9 and 10 with loot types 7 and 8, the reverse pairing of the
             // research centre.
             case 4:
-                if (this.language == 0)
+                if (this.language == Language.Chinese)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "军事基地";
                 }
-                if (this.language == 1)
+                if (this.language == Language.Spanish)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "BASE MILITAR";
                 }
-                if (this.language == 2)
+                if (this.language == Language.Portuguese)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "BASE MILITAR";
                 }
@@ -246,17 +246,17 @@ public partial class GameManager : MonoBehaviour
                 LocationAreaType3.gameObject.SetActive(false);
                 LocationAreaType4.gameObject.SetActive(false);
 
-                if (this.language == 0)
+                if (this.language == Language.Chinese)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "武器库";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "休息区";
                 }
-                if (this.language == 1)
+                if (this.language == Language.Spanish)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "Depósito de Armas";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "Área común";
                 }
-                if (this.language == 2)
+                if (this.language == Language.Portuguese)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "Depósito de armas";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "Área comum";
@@ -278,15 +278,15 @@ public partial class GameManager : MonoBehaviour
                 break;
             // Power plant: sprites and loot types both use 11 and 12.
             case 6:
-                if (this.language == 0)
+                if (this.language == Language.Chinese)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "发电厂";
                 }
-                if (this.language == 1)
+                if (this.language == Language.Spanish)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "Usina de Energía";
                 }
-                if (this.language == 2)
+                if (this.language == Language.Portuguese)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "Usina Elétrica";
                 }
@@ -295,17 +295,17 @@ public partial class GameManager : MonoBehaviour
                 LocationAreaType3.gameObject.SetActive(false);
                 LocationAreaType4.gameObject.SetActive(false);
 
-                if (this.language == 0)
+                if (this.language == Language.Chinese)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "工作区";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "控制室";
                 }
-                if (this.language == 1)
+                if (this.language == Language.Spanish)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "Área de Trabajo";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "Sala de Control";
                 }
-                if (this.language == 2)
+                if (this.language == Language.Portuguese)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "Área de Trabalho";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "Sala de Controle";
@@ -318,15 +318,15 @@ public partial class GameManager : MonoBehaviour
                 break;
             // Prison: sprites and loot types both use 13 and 14.
             case 7:
-                if (this.language == 0)
+                if (this.language == Language.Chinese)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "Prison";
                 }
-                if (this.language == 1)
+                if (this.language == Language.Spanish)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "Prisión";
                 }
-                if (this.language == 2)
+                if (this.language == Language.Portuguese)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "Prisão";
                 }
@@ -336,17 +336,17 @@ public partial class GameManager : MonoBehaviour
                 LocationAreaType4.gameObject.SetActive(false);
 
 
-                if (this.language == 0)
+                if (this.language == Language.Chinese)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "监狱牢房";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "行政办公室";
                 }
-                if (this.language == 1)
+                if (this.language == Language.Spanish)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "Células de Prisión";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "Oficinas Administrativas";
                 }
-                if (this.language == 2)
+                if (this.language == Language.Portuguese)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "Celas da Prisão";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "Escritórios Administrativos";
@@ -359,15 +359,15 @@ public partial class GameManager : MonoBehaviour
                 break;
             // Factory: sprites and loot types both use 15 and 16.
             case 8:
-                if (this.language == 0)
+                if (this.language == Language.Chinese)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "工厂";
                 }
-                if (this.language == 1)
+                if (this.language == Language.Spanish)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "Fábrica Industrial";
                 }
-                if (this.language == 2)
+                if (this.language == Language.Portuguese)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "Fábrica Industrial";
                 }
@@ -376,17 +376,17 @@ public partial class GameManager : MonoBehaviour
                 LocationAreaType3.gameObject.SetActive(false);
                 LocationAreaType4.gameObject.SetActive(false);
 
-                if (this.language == 0)
+                if (this.language == Language.Chinese)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "生产区";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "Offices";
                 }
-                if (this.language == 1)
+                if (this.language == Language.Spanish)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "Área de producción";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "Oficinas";
                 }
-                if (this.language == 2)
+                if (this.language == Language.Portuguese)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "Área de produção";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "Escritórios";
@@ -402,15 +402,15 @@ public partial class GameManager : MonoBehaviour
             // Airport: the only type with an action area, and the only one that sets
             // LocationAreaAction visibility.
             case 10:
-                if (this.language == 0)
+                if (this.language == Language.Chinese)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "Airport";
                 }
-                if (this.language == 1)
+                if (this.language == Language.Spanish)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "Aeropuerto";
                 }
-                if (this.language == 2)
+                if (this.language == Language.Portuguese)
                 {
                     LocationPanel.transform.GetChild(2).GetComponent<Text>().text = "Aeroporto";
                 }
@@ -419,17 +419,17 @@ public partial class GameManager : MonoBehaviour
                 LocationAreaType3.gameObject.SetActive(false);
                 LocationAreaType4.gameObject.SetActive(false);
 
-                if (this.language == 0)
+                if (this.language == Language.Chinese)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "终端&购物区";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "行政区";
                 }
-                if (this.language == 1)
+                if (this.language == Language.Spanish)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "Terminales y área de compras";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "Área administrativa";
                 }
-                if (this.language == 2)
+                if (this.language == Language.Portuguese)
                 {
                     LocationAreaType1.transform.GetChild(1).GetComponent<Text>().text = "Terminais e Área comercial";
                     LocationAreaType2.transform.GetChild(1).GetComponent<Text>().text = "Área administrativa";
@@ -479,15 +479,15 @@ public partial class GameManager : MonoBehaviour
         float value = auxCurrentLocation.GetComponent<Location>().GetLocationActionPercentage();
         // English is the default, so unsupported language values still get a label.
         string text = "Cleared: ";
-        if (GetLanguage() == 0)
+        if (GetLanguage() == Language.Chinese)
         {
             text = "Cleared: ";
         }
-        if (GetLanguage() == 1)
+        if (GetLanguage() == Language.Spanish)
         {
             text = "Limpio: ";
         }
-        if (GetLanguage() == 2)
+        if (GetLanguage() == Language.Portuguese)
         {
             text = "Limpo: ";
         }

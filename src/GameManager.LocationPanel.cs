@@ -314,15 +314,15 @@ public partial class GameManager : MonoBehaviour
         // Refresh text
         exploreString = "Explored:";
         // Any language value other than 0, 1 or 2 keeps the default text set just above.
-        if (GetLanguage() == 0)
+        if (GetLanguage() == Language.Chinese)
         {
             exploreString = "已探索：";
         }
-        else if (GetLanguage() == 1)
+        else if (GetLanguage() == Language.Spanish)
         {
             exploreString = "Explorado: ";
         }
-        else if (GetLanguage() == 2)
+        else if (GetLanguage() == Language.Portuguese)
         {
             exploreString = "Explorado: ";
         }
@@ -374,15 +374,15 @@ public partial class GameManager : MonoBehaviour
         string cleaningString = "Cleaning";
         // This reads the language field directly, while RefreshLocationPanel calls GetLanguage().
         // Any value other than 0, 1 or 2 keeps "Cleaning".
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             cleaningString = "Cleaning";
         }
-        else if (language == 1)
+        else if (language == Language.Spanish)
         {
             cleaningString = "Limpiando";
         }
-        else if (language == 2)
+        else if (language == Language.Portuguese)
         {
             cleaningString = "Limpando";
         }

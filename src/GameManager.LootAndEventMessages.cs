@@ -18,7 +18,7 @@ public partial class GameManager : MonoBehaviour
 
         // The language checks are independent ifs rather than else-ifs. They are correct only
         // because each value matches at most one branch.
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             // Player-error messages use opaque red #FF0000FF. Story results use yellow #ffdb00,
             // and the failed-amputation death uses #ff0002. Keep new messages in the same scheme
@@ -26,11 +26,11 @@ public partial class GameManager : MonoBehaviour
             textConsole = "<color=#FF0000FF>背包已满！无法收集</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#FF0000FF>El Inventario está lleno! No se puede cosechar</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#FF0000FF>Inventario está cheio! Não pode colher</color>";
 
@@ -50,16 +50,16 @@ public partial class GameManager : MonoBehaviour
         fullInventorySound.Play();
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#FF0000FF>背包已满，需要至少1格空栏</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#FF0000FF>El Inventario está lleno, se requiere una ranura libre</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#FF0000FF>Inventario está cheio, é preciso um slot livre</color>";
 
@@ -75,15 +75,15 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + "撑过了截肢手术</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " sobrevivió a la amputación</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " sobreviveu a amputação</color>";
         }
@@ -106,15 +106,15 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ff0002>" + thisCharacter.CharacterName + "没能撑过截肢手术</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ff0002>" + thisCharacter.CharacterName + " no sobrevivió a la amputación</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ff0002>" + thisCharacter.CharacterName + " não sobreviveu à amputação</color>";
         }
@@ -125,15 +125,15 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>团队资源储存在营地仓库中</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>Los recursos del grupo se almacenaron en el Almacenamiento del Campamento</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>Os recursos do grupo foram armazenados no Armazenamento do Acampamento</color>";
 
@@ -146,17 +146,17 @@ public partial class GameManager : MonoBehaviour
 
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>幸存者非常感谢，送出了谢礼</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>El sobreviviente agradeció la ayuda y recompensó un objeto</color>";
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>O sobrevivente apreciou a ajuda e recompensou um item</color>";
         }
@@ -168,15 +168,15 @@ public partial class GameManager : MonoBehaviour
 
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>幸存者非常感谢，然后迅速离开了</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>El sobreviviente agradeció la ayuda y rápidamente se fue</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>O sobrevivente apreciou a ajuda e saiu rapidamente</color>";
 
@@ -192,15 +192,15 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + "成功打开了保险箱并从中获得了一件物品</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " abrió la caja fuerte y encontró un objeto</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " abriu o cofre e encontrou um item</color>";
         }
@@ -211,17 +211,17 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>幸存者感谢你们的帮助，决定加入你们的团队</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>El sobreviviente agradeció la ayuda y decidió unirse a tu grupo</color>";
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>O sobrevivente apreciou a ajuda e decidiu se juntar ao seu grupo</color>";
         }
@@ -233,15 +233,15 @@ public partial class GameManager : MonoBehaviour
 
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + "没能打开保险箱</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " no ha podido abrir la caja fuerte</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " não conseguiu abrir o cofre</color>";
         }
@@ -253,15 +253,15 @@ public partial class GameManager : MonoBehaviour
 
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + "用蛮力打开了保险箱并从中获得了一件物品</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " abrió la caja fuerte por la fuerza y encontró un objeto</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " conseguiu abrir o cofre pela força e encontrou um item</color>";
         }
@@ -273,15 +273,15 @@ public partial class GameManager : MonoBehaviour
 
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + "没能打开保险箱，而且弄出了不小的声响</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " no pudo forzar la caja fuerte, hizo demasiado ruido</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " não conseguiu forçar o cofre, fez demasiado barulho</color>";
         }
@@ -292,15 +292,15 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>保险箱装了报警器</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>La caja fuerte tenia alarma</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>O cofre tinha um alarme</color>";
         }
@@ -315,12 +315,12 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>虽然车载报警器引来了许多丧尸，但" + thisCharacter.CharacterName + "仍然悄悄逃走了</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             // GetIsFemale() false gives the masculine form. Anyone who is not female gets the
             // masculine wording.
@@ -334,7 +334,7 @@ public partial class GameManager : MonoBehaviour
             }
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             if (!thisCharacter.GetIsFemale())
             {
@@ -357,12 +357,12 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>车载报警器引来了许多丧尸，" + thisCharacter.CharacterName + "因此被他们发现了。</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             if (!thisCharacter.GetIsFemale())
             {
@@ -374,7 +374,7 @@ public partial class GameManager : MonoBehaviour
             }
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             if (!thisCharacter.GetIsFemale())
             {
@@ -398,15 +398,15 @@ public partial class GameManager : MonoBehaviour
 
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>由于迅速关闭了车载报警器，所以并没有引来丧尸。</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>La alarma del coche fue silenciada tan rápidamente que no apareció ningún zombi</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>O alarme do carro foi tão rapidamente silenciado que nenhum zumbi apareceu</color>";
         }
@@ -422,17 +422,17 @@ public partial class GameManager : MonoBehaviour
 
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + "没能关掉报警器，成群的丧尸闻声而来。</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " no pudo desarmar la alarma del coche, aparecieron hordas de zombis.</color>";
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " não conseguiu desarmar o alarme do carro, hordas de zumbis apareceram.</color>";
         }
@@ -446,11 +446,11 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>虽然车载报警器引来了许多丧尸，但" + thisCharacter.CharacterName + "没有被它们发现，而且趁机离开了那里。</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             if (!thisCharacter.GetIsFemale())
             {
@@ -462,7 +462,7 @@ public partial class GameManager : MonoBehaviour
             }
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             if (!thisCharacter.GetIsFemale())
             {
@@ -482,12 +482,12 @@ public partial class GameManager : MonoBehaviour
 
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>车载报警器引来了许多丧尸，" + thisCharacter.CharacterName + "被丧尸看到了。</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             if (!thisCharacter.GetIsFemale())
             {
@@ -499,7 +499,7 @@ public partial class GameManager : MonoBehaviour
             }
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             if (!thisCharacter.GetIsFemale())
             {
@@ -522,11 +522,11 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + "沦为了丧尸的口粮。</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             if (!thisCharacter.GetIsFemale())
             {
@@ -538,7 +538,7 @@ public partial class GameManager : MonoBehaviour
             }
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             if (!thisCharacter.GetIsFemale())
             {
@@ -556,16 +556,16 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + "奇迹般地杀死了所有丧尸，真是太强了。</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " milagrosamente mató a todos los zombies. Que acto tan heroico</color>";
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " milagrosamente matou todos os zumbis. Que ato heróico.</color>";
         }
@@ -576,16 +576,16 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + "顽强抵抗，但最终死在丧尸口下。</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " murió luchando contra zombis en un acto de desespero</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " morreu lutando contra zumbis em um ato de desespero.</color>";
         }
@@ -600,7 +600,7 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             if (!thisCharacter.GetIsFemale())
             {
@@ -611,11 +611,11 @@ public partial class GameManager : MonoBehaviour
                 textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + "成功跑进了通风管道中，因此保住了小命。</color>";
             }
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " logró entrar en la conducta de ventilación, salvando su vida</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             if (!thisCharacter.GetIsFemale())
             {
@@ -633,16 +633,16 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + "最终没能躲到通风管道中，沦为了丧尸的食物。</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " no pudo alcanzar la conducta de ventilación se convirtió en un almuerzo para zombies.</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " não conseguiu alcançar a conduta de ventilação, tornou-se almoço para zumbis.</color>";
         }
@@ -653,15 +653,15 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + "残忍地干掉了丧尸。</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " atacó brutalmente al zombi.</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " atacou brutalmente o zumbi.</color>";
         }
@@ -672,15 +672,15 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + "用较为人道的方式处死了丧尸。愿他的灵魂得到安息。</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " le dio al zombi una muerte humana. Que la alma descanse en paz.</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " deu ao zumbi uma morte humana. Que a alma descanse em paz.</color>";
         }
@@ -691,16 +691,16 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + "情难自已拥抱了丧尸，但因此感染不幸去世。</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " no pudo contener las emociones y abrazó al zombi, se infectó y murió.</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>" + thisCharacter.CharacterName + " não conseguiu segurar as emoções e abraçou o zumbi, se infectou e morreu.</color>";
         }
@@ -716,17 +716,17 @@ public partial class GameManager : MonoBehaviour
 
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>Now not even the zombies will be bothered.</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>Ahora ni siquiera los muertos serán molestados.</color>";
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>Agora nem os mortos serão incomodados.</color>";
         }
@@ -738,15 +738,15 @@ public partial class GameManager : MonoBehaviour
 
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#FF0000FF>无法回收该类型的物品</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#FF0000FF>No se puede desguazar ese tipo de objeto</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#FF0000FF>Não é possível reciclar esse tipo de item</color>";
         }
@@ -762,15 +762,15 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>没有可以搜刮的东西，改日再说吧</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>Nada para saquear, intenta en la próxima</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>Nada a saquear, talvez da próxima vez</color>";
         }
@@ -781,17 +781,17 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>找到了一件近战武器</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>Se encontró un arma cuerpo a cuerpo</color>";
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>Uma arma branca foi encontrada</color>";
         }
@@ -802,17 +802,17 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>找到了一把枪械</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>Un arma de fuego fue encontrada</color>";
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>Uma arma de fogo foi encontrada</color>";
         }
@@ -823,16 +823,16 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>找到了一件实用的衣物</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>Una ropa fue encontrado</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>Uma roupa  foi encontrada</color>";
         }
@@ -843,17 +843,17 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>找到了一件饰品</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>Se encontró un accesorio</color>";
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>Um acessório foi encontrado</color>";
         }
@@ -864,15 +864,15 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>找到了一件医疗用品</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>Se encontró un objeto médico</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>Um item médico foi encontrado</color>";
         }
@@ -883,15 +883,15 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>找到了食物</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>Comida fue encontrada</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>Comida foi encontrada</color>";
         }
@@ -903,16 +903,16 @@ public partial class GameManager : MonoBehaviour
 
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>幸存者拒绝并离开了。</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>El sobreviviente se negó y se fue.</color>";
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>O sobrevivente se recusou e foi embora.</color>";
         }
@@ -923,16 +923,16 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>幸存者同意并加入了团队。</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>El sobreviviente aceptó y se unió al grupo.</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>O sobrevivente aceitou e se juntou ao grupo..</color>";
         }
@@ -947,17 +947,17 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>团队成功打开了车并得到了里面的物品。</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>El grupo abrió con éxito el automóvil y obtuvo los objetos.</color>";
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>O grupo abriu o carro com sucesso e conseguiu os itens.</color>";
         }
@@ -969,16 +969,16 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>团队没能打开车，而且还触发了报警器！成群的丧尸出现了</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>¡El grupo no pudo abrir el automóvil y se activó la alarma! Muchos zombis aparecieron</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>O grupo não conseguiu abrir o carro e o alarme disparou! Muitos zumbis apareceram</color>";
 
@@ -990,16 +990,16 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#ffdb00>团队砸开车窗得到了里面的东西。但触发的报警器引来了许多丧尸！</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#ffdb00>El grupo rompió las ventanillas del automóvil y consiguió los objetos. ¡La alarma del auto disparo! Muchos zombis aparecieron</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#ffdb00>O grupo quebrou as janelas do carro e pegou os itens. O alarme do carro disparou! Muitos zumbis apareceram</color>";
         }
@@ -1014,17 +1014,17 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#FF0000FF>事件中无法跳过回合。</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#FF0000FF>No puede pasar turno mientras está en el evento</color>";
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#FF0000FF>Não pode passar turno enquanto estiver no evento</color>";
         }
@@ -1039,16 +1039,16 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#FF0000FF>暂时无法跳过回合。</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#FF0000FF>No puede pasar turno ahora.</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#FF0000FF>Não pode passar turno por agora.</color>";
         }
@@ -1064,17 +1064,17 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#FF0000FF>For a ranged attack, one survivor with a firearm and enabled to attack required</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#FF0000FF>Para un ataque a distancia, se requiere un sobreviviente con un arma de fuego y habilitado para atacar.</color>";
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#FF0000FF>Para um ataque à distância, é necessário um sobrevivente com uma arma de fogo e habilitado para atacar.</color>";
         }
@@ -1089,17 +1089,17 @@ public partial class GameManager : MonoBehaviour
     {
         var textConsole = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "<color=#FF0000FF>无弹药</color>";
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "<color=#FF0000FF>Sin munición</color>";
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "<color=#FF0000FF>Sem munição</color>";
         }
@@ -1119,7 +1119,7 @@ public partial class GameManager : MonoBehaviour
 
         // typeOfitem must be 0 to 5. Any other value matches no case, so textitem stays empty and
         // the message still shows, ending in an empty yellow span.
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             // Each language's table uses the same index-to-category mapping. If a category is
             // added or reordered in one table, all three must change together, or the same index
@@ -1152,7 +1152,7 @@ public partial class GameManager : MonoBehaviour
             }
         }
 
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             switch (typeOfitem)
             {
@@ -1182,7 +1182,7 @@ public partial class GameManager : MonoBehaviour
             }
         }
 
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             switch (typeOfitem)
             {
@@ -1215,15 +1215,15 @@ public partial class GameManager : MonoBehaviour
 
         // This is a separate language check from the table lookup above. If language is not 0, 1
         // or 2, both stages are skipped and an empty string is sent to the console.
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             textConsole = "幸存者们杀光丧尸后找到了<color=#ffdb00>" + textitem + "</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             textConsole = "Después de matar a los zombies, los sobrevivientes encontraron <color=#ffdb00>" + textitem + " </color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             textConsole = "Depois de matar os zumbis, os sobreviventes encontraram <color=#ffdb00>" + textitem + "</color>";
         }

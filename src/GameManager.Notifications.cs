@@ -13,17 +13,17 @@ public partial class GameManager : MonoBehaviour
         auxNotification.GetComponent<NotificationScript>().SetIndexOfPortraitToShow(indexOfCharacterInList);
         // Only language values 0, 1 and 2 set a tooltip. Any other value leaves the text unset by
         // this method.
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             if (isFemale) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color>被丧尸咬伤了，尽快采取相应措施");
             else auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color>被丧尸咬伤了，尽快采取相应措施。");
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             if (isFemale) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> fue mordida por un zombie, tome medidas antes que muera.");
             else auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> fue mordido por un zombie, tome medidas antes que muera.");
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             if (isFemale) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> foi mordida por um zumbi, faça algo antes que morra.");
             else auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> foi mordido por um zumbi, faça algo antes que morra.");
@@ -44,48 +44,48 @@ public partial class GameManager : MonoBehaviour
             // accessories count. Types 3, 4 and 5 update no counter.
             case 0:
                 AddCountToTotalWeaponsFound(1);
-                if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color>找到了一件近战武器。");               
-                if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontró una Arma cuerpo a cuerpo.");
-                if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontrou uma Arma branca.");
+                if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color>找到了一件近战武器。");               
+                if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontró una Arma cuerpo a cuerpo.");
+                if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontrou uma Arma branca.");
                 break;
 
             case 1:
                 AddCountToTotalClothesFound(1);
-                if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color>找到了衣服。");
-                if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontró Ropa.");
-                if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontrou Roupa.");
+                if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color>找到了衣服。");
+                if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontró Ropa.");
+                if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontrou Roupa.");
                 break;
 
             case 2:
                 AddCountToTotalAccessoriesFound(1);
-                if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color>找到了一件饰品。");
-                if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontró Accesorio.");
-                if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontrou um Acessório.");
+                if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color>找到了一件饰品。");
+                if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontró Accesorio.");
+                if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontrou um Acessório.");
                 break;
 
             case 3:
-                if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color>找到了一件消耗品。");
-                if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontró un Consumible.");
-                if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontrou um Consumível.");
+                if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color>找到了一件消耗品。");
+                if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontró un Consumible.");
+                if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontrou um Consumível.");
                 break;
 
             case 4:
-                if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color>找到了物资。");
-                if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontró un Recurso.");
-                if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontrou um Recurso.");
+                if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color>找到了物资。");
+                if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontró un Recurso.");
+                if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontrou um Recurso.");
                 break;
 
             case 5:
-                if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color>找到了食物。");
-                if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontró Comida.");
-                if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontrou Comida.");
+                if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color>找到了食物。");
+                if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontró Comida.");
+                if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontrou Comida.");
                 break;
 
             case 6:
                 AddCountToTotalWeaponsFound(1);
-                if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color>找到了枪械。");
-                if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontró una Arma de fuego.");
-                if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontrou uma Arma de fogo.");
+                if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color>找到了枪械。");
+                if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontró una Arma de fuego.");
+                if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("<color=#ffdb00>" + characterName + "</color> encontrou uma Arma de fogo.");
                 break;
         }
         // Every loot notice found by a single character uses type 1, whatever the item.
@@ -101,48 +101,48 @@ public partial class GameManager : MonoBehaviour
         {
             case 0:
                 AddCountToTotalWeaponsFound(1);
-                if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("小队找到了一件武器。");
-                if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("El Grupo encontró una Arma.");
-                if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("O Grupo encontrou uma Arma.");
+                if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("小队找到了一件武器。");
+                if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("El Grupo encontró una Arma.");
+                if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("O Grupo encontrou uma Arma.");
                 break;
 
             case 1:
                 AddCountToTotalClothesFound(1);
-                if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("小队找到了一件衣服。");
-                if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("El Grupo encontró Ropa.");
-                if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("O Grupo encontrou Roupa.");
+                if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("小队找到了一件衣服。");
+                if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("El Grupo encontró Ropa.");
+                if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("O Grupo encontrou Roupa.");
                 break;
 
             case 2:
                 AddCountToTotalAccessoriesFound(1);
-                if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("小队找到了一件饰品。");
-                if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("El Grupo encontró Accesorio.");
-                if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("O Grupo encontrou um Acessório.");
+                if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("小队找到了一件饰品。");
+                if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("El Grupo encontró Accesorio.");
+                if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("O Grupo encontrou um Acessório.");
                 break;
 
             case 3:
-                if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("小队找到了一件消耗品。");
-                if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("El Grupo encontró un Consumible.");
-                if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("O Grupo encontrou um Consumível.");
+                if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("小队找到了一件消耗品。");
+                if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("El Grupo encontró un Consumible.");
+                if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("O Grupo encontrou um Consumível.");
                 break;
 
             case 4:
-                if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("小队找到了物资。");
-                if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("El Grupo encontró un Recurso.");
-                if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("O Grupo encontrou um Recurso.");
+                if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("小队找到了物资。");
+                if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("El Grupo encontró un Recurso.");
+                if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("O Grupo encontrou um Recurso.");
                 break;
 
             case 5:
-                if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("小队找到了食物。");
-                if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("El Grupo encontró Comida.");
-                if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("O Grupo encontrou Comida.");
+                if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("小队找到了食物。");
+                if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("El Grupo encontró Comida.");
+                if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("O Grupo encontrou Comida.");
                 break;
 
             case 6:
                 AddCountToTotalWeaponsFound(1);
-                if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("小队找到了军用武器。");
-                if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("El Grupo encontró arma de grado militar.");
-                if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("O Grupo encontrou arma de grau militar.");
+                if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("小队找到了军用武器。");
+                if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("El Grupo encontró arma de grado militar.");
+                if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("O Grupo encontrou arma de grau militar.");
                 break;
         }
         // Group loot also uses type 1, so both loot paths are handled alike by the notification.
@@ -155,9 +155,9 @@ public partial class GameManager : MonoBehaviour
         // The weapon count always rises by one here, regardless of typeOfItem, which only picks
         // the portrait.
         AddCountToTotalWeaponsFound(1);
-        if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("小队找到了一件军用武器。");
-        if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("El Grupo encontró una arma de grado militar.");
-        if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("O Grupo encontrou uma arma de grau militar.");
+        if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("小队找到了一件军用武器。");
+        if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("El Grupo encontró una arma de grado militar.");
+        if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("O Grupo encontrou uma arma de grau militar.");
         auxNotification.GetComponent<NotificationScript>().SetTypeOfNotification(1, characterGroup);
     }
     public void SetNotificationItemCraft(Item item, GameObject location)
@@ -167,9 +167,9 @@ public partial class GameManager : MonoBehaviour
         var auxNotification = CreateNotificationOrReUseAndReturn();
         // The item name is fetched in the current language and the suffix is appended, so the name
         // always comes first.
-        if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip(item.GetItemName(language) + " has been crafted");
-        if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip(item.GetItemName(language) + " ha sido creado.");
-        if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip(item.GetItemName(language) + " foi criada.");
+        if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip(item.GetItemName(language) + " has been crafted");
+        if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip(item.GetItemName(language) + " ha sido creado.");
+        if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip(item.GetItemName(language) + " foi criada.");
         // Medical consumables use type 3 and every other crafted item uses type 2.
         if (item.GetTypeOfItem() == Item.TypeOfItem.isMedicalConsumable) auxNotification.GetComponent<NotificationScript>().SetTypeOfNotification(3, location);
         else auxNotification.GetComponent<NotificationScript>().SetTypeOfNotification(2, location);
@@ -177,71 +177,71 @@ public partial class GameManager : MonoBehaviour
     public void SetNotificationConstructionComplete(GameObject location)
     {
         var auxNotification = CreateNotificationOrReUseAndReturn();
-        if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("建造完成。");
-        if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Construcción completa.");
-        if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Construção completa.");
+        if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("建造完成。");
+        if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Construcción completa.");
+        if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Construção completa.");
         // Construction notices are type 4 and point at the building's location.
         auxNotification.GetComponent<NotificationScript>().SetTypeOfNotification(4, location);
     }
     public void SetNotificationNewLocationFound(GameObject thisLocation)
     {
         var auxNotification = CreateNotificationOrReUseAndReturn();
-        if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("找到了新地点。");
-        if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Nueva ubicación encontrada.");
-        if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Novo local encontrado.");
+        if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("找到了新地点。");
+        if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Nueva ubicación encontrada.");
+        if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Novo local encontrado.");
         // Type 5 points at the newly found location.
         auxNotification.GetComponent<NotificationScript>().SetTypeOfNotification(5, thisLocation);
     }
     public void SetNotificationNewTempLocationQuest(GameObject thisLocation)
     {
         var auxNotification = CreateNotificationOrReUseAndReturn();
-        if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("寻找幸存者。");
-        if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Búsqueda de sobreviviente.");
-        if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Procure pelo sobrevivente.");
+        if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("寻找幸存者。");
+        if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Búsqueda de sobreviviente.");
+        if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Procure pelo sobrevivente.");
         // Type 6 marks the temporary survivor-search location.
         auxNotification.GetComponent<NotificationScript>().SetTypeOfNotification(6, thisLocation);
     }
     public void SetNotificationOnPlaneCrash(GameObject thisLocation)
     {
         var auxNotification = CreateNotificationOrReUseAndReturn();
-        if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("一架飞机坠毁了。");
-        if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Un avión se estrelló.");
-        if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Um avião caiu.");
+        if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("一架飞机坠毁了。");
+        if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Un avión se estrelló.");
+        if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Um avião caiu.");
         // Plane and helicopter crashes share type 7 and differ only in their text.
         auxNotification.GetComponent<NotificationScript>().SetTypeOfNotification(7, thisLocation);
     }
     public void SetNotificationOnChopperCrash(GameObject thisLocation)
     {
         var auxNotification = CreateNotificationOrReUseAndReturn();
-        if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("一架直升机坠毁了。");
-        if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Un helicóptero se estrelló.");
-        if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Um helicóptero caiu.");
+        if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("一架直升机坠毁了。");
+        if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Un helicóptero se estrelló.");
+        if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Um helicóptero caiu.");
         auxNotification.GetComponent<NotificationScript>().SetTypeOfNotification(7, thisLocation);
     }
     public void SetNotificationEncampmentRaided(GameObject thisLocation)
     {
         var auxNotification = CreateNotificationOrReUseAndReturn();
-        if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("营地遭人洗劫了。");
-        if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Campamento fue asaltado.");
-        if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Acampamento foi invadido.");
+        if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("营地遭人洗劫了。");
+        if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Campamento fue asaltado.");
+        if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Acampamento foi invadido.");
         // Type 8 points at the raided encampment.
         auxNotification.GetComponent<NotificationScript>().SetTypeOfNotification(8, thisLocation);
     }
     public void SetNotificationGroupRobbedNPC(GameObject characterGroup)
     {
         var auxNotification = CreateNotificationOrReUseAndReturn();
-        if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("你成功抢走了资源。");
-        if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Robaste con éxito los recursos.");
-        if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Você roubou recursos com êxito.");
+        if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("你成功抢走了资源。");
+        if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Robaste con éxito los recursos.");
+        if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Você roubou recursos com êxito.");
         // Type 9 refers to the character group that did the robbing, not to a location.
         auxNotification.GetComponent<NotificationScript>().SetTypeOfNotification(9, characterGroup);
     }
     public void SetNotificationSupplies(GameObject thisLocation)
     {
         var auxNotification = CreateNotificationOrReUseAndReturn();
-        if (language == 0) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Supplies!");
-        if (language == 1) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("¡Suministros!");
-        if (language == 2) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Suprimentos!");
+        if (language == Language.Chinese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Supplies!");
+        if (language == Language.Spanish) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("¡Suministros!");
+        if (language == Language.Portuguese) auxNotification.GetComponent<NotificationScript>().SetTextOfTooltip("Suprimentos!");
         // Type 10 marks a supplies location.
         auxNotification.GetComponent<NotificationScript>().SetTypeOfNotification(10, thisLocation);
     }

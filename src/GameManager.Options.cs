@@ -60,17 +60,17 @@ public partial class GameManager : MonoBehaviour {
 		string stringVeryHungry = "";
 		string stringStarving = "";
 		// Only languages 0, 1 and 2 fill these strings. Any other value leaves all three empty.
-		if (language == 0) {
+		if (language == Language.Chinese) {
 			stringhungry = "Hungry";
 			stringVeryHungry = "非常饥饿";
 			stringStarving = "starving";
 		}
-		if (language == 1) {
+		if (language == Language.Spanish) {
 			stringhungry = "Hungry";
 			stringVeryHungry = "非常饥饿";
 			stringStarving = "starving";
 		}
-		if (language == 2) {
+		if (language == Language.Portuguese) {
 			stringhungry = "Hungry";
 			stringVeryHungry = "非常饥饿";
 			stringStarving = "starving";
@@ -414,17 +414,17 @@ public partial class GameManager : MonoBehaviour {
 		string stringhungry = "";
 		string stringVeryHungry = "";
 		string stringStarving = "";
-		if (language == 0) {
+		if (language == Language.Chinese) {
 			stringhungry = "Hungry";
 			stringVeryHungry = "非常饥饿";
 			stringStarving = "starving";
 		}
-		if (language == 1) {
+		if (language == Language.Spanish) {
 			stringhungry = "Hungry";
 			stringVeryHungry = "非常饥饿";
 			stringStarving = "starving";
 		}
-		if (language == 2) {
+		if (language == Language.Portuguese) {
 			stringhungry = "Hungry";
 			stringVeryHungry = "非常饥饿";
 			stringStarving = "starving";

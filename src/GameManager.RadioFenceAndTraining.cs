@@ -258,15 +258,15 @@ public partial class GameManager : MonoBehaviour
         // keeps the English default set here.
         string txt = "Kills";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             txt = "Kills";
         }
-        else if (language == 1)
+        else if (language == Language.Spanish)
         {
             txt = "Muertos";
         }
-        else if (language == 2)
+        else if (language == Language.Portuguese)
         {
             txt = "Mortos";
         }

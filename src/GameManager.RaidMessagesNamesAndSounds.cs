@@ -86,17 +86,17 @@ public partial class GameManager : MonoBehaviour
         //显示文字所在位置：主游戏窗口上的文字列表
         string messageToPlayer = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             // Each message wraps its own text in a rich-text color tag. The colors match across
             // methods: #ff0002 for losses, #ffdb00 for gains.
             messageToPlayer = "<color=#ff0002>你的营地遭到了洗劫。</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             messageToPlayer = "<color=#ff0002>Su campamento ha sido saqueado.</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             messageToPlayer = "<color=#ff0002>Seu acampamento foi saqueado.</color>";
         }
@@ -111,15 +111,15 @@ public partial class GameManager : MonoBehaviour
         //显示文字所在位置：主游戏窗口上的文字列表
         string messageToPlayer = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             messageToPlayer = "<color=#ffdb00>你成功抢到了资源。</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             messageToPlayer = "<color=#ffdb00>Robaste con éxito los recursos.</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             messageToPlayer = "<color=#ffdb00>Você roubou recursos com êxito.</color>";
         }
@@ -133,15 +133,15 @@ public partial class GameManager : MonoBehaviour
         string messageToPlayer = "";
 
         // Language 0 gets English text here, while the other language-0 messages are Chinese.
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             messageToPlayer = "<color=#ff0002>Survivor has no alternative weapon equipped.</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             messageToPlayer = "<color=#ff0002>Survivor no tiene arma alternativa equipada.</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             messageToPlayer = "<color=#ff0002>O sobrevivente não tem arma alternativa equipada.</color>";
         }
@@ -154,15 +154,15 @@ public partial class GameManager : MonoBehaviour
         //显示文字所在位置：主游戏窗口上的文字列表
         string messageToPlayer = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             messageToPlayer = "<color=#ffdb00>你成功抢到了物资。</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             messageToPlayer = "<color=#ffdb00>Robaste con éxito los suministros.</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             messageToPlayer = "<color=#ffdb00>Você roubou os suprimentos com êxito.</color>";
         }
@@ -176,15 +176,15 @@ public partial class GameManager : MonoBehaviour
         //显示文字所在位置：主游戏窗口上的文字列表
         string messageToPlayer = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             messageToPlayer = "<color=#ffdb00>你成功收获了一名新幸存者同胞</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             messageToPlayer = "<color=#ffdb00>Has adquirido con éxito un nuevo sobreviviente</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             messageToPlayer = "<color=#ffdb00>Você adquiriu com sucesso um novo sobrevivente</color>";
         }
@@ -197,15 +197,15 @@ public partial class GameManager : MonoBehaviour
         //显示文字所在位置：主游戏窗口上的文字列表
         string messageToPlayer = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             messageToPlayer = "<color=#ffdb00>你拿走了物资。</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             messageToPlayer = "<color=#ffdb00>Agarraste los suministros.</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             messageToPlayer = "<color=#ffdb00>Você pegou os suprimentos.</color>";
         }
@@ -221,15 +221,15 @@ public partial class GameManager : MonoBehaviour
         //显示文字所在位置：主游戏窗口上的文字列表
         string messageToPlayer = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             messageToPlayer = "你得到了<color=#ffdb00>军方无线电代码</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             messageToPlayer = "Aseguraste los <color=#ffdb00>Códigos de Radio Militar</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             messageToPlayer = "Você assegurou os <color=#ffdb00>Códigos de Rádio Militar</color>";
         }
@@ -242,15 +242,15 @@ public partial class GameManager : MonoBehaviour
         //显示文字所在位置：主游戏窗口上的文字列表
         string messageToPlayer = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             messageToPlayer = "你得到了<color=#ffdb00>Z研究情报</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             messageToPlayer = "Recuperaste la <color=#ffdb00>Información de Investigación Z</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             messageToPlayer = "Você recuperou as <color=#ffdb00>Informações de Pesquisa Z</color>";
         }
@@ -263,15 +263,15 @@ public partial class GameManager : MonoBehaviour
         //显示文字所在位置：主游戏窗口上的文字列表
         string messageToPlayer = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             messageToPlayer = "你得到了<color=#ffdb00>高级无线电传输器</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             messageToPlayer = "Recuperaste el <color=#ffdb00>Transmisor de Radio Avanzado</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             messageToPlayer = "Você recuperou o <color=#ffdb00>Transmissor de Rádio Avançado</color>";
         }
@@ -284,15 +284,15 @@ public partial class GameManager : MonoBehaviour
         //显示文字所在位置：主游戏窗口上的文字列表
         string messageToPlayer = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             messageToPlayer = "你得到了<color=#ffdb00>高级卫星天线</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             messageToPlayer = "Has obtenido la <color=#ffdb00>Antena Parabólica Avanzada</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             messageToPlayer = "Você obteve a <color=#ffdb00>Antena Parabólica Avançada</color>";
         }
@@ -313,15 +313,15 @@ public partial class GameManager : MonoBehaviour
         //显示文字所在位置：主游戏窗口上的文字列表
         string messageToPlayer = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             messageToPlayer = "<color=#FF0000FF>只有接受过截肢手术的幸存者能装备义肢。</color>";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             messageToPlayer = "<color=#FF0000FF>Solo el amputado puede equipar una prótesis.</color>";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             messageToPlayer = "<color=#FF0000FF>Somente um amputado pode equipar uma prótese.</color>";
         }

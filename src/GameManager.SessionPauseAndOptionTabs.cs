@@ -273,24 +273,24 @@ public partial class GameManager : MonoBehaviour {
 		switch (questFinalNumber) {
 
 			case 0:
-				if (language == 0) {
+				if (language == Language.Chinese) {
 					questDescription = "想办法联系军方获得救援，借助无线电或许是最佳方案。";
 				}
-				if (language == 1) {
+				if (language == Language.Spanish) {
 					questDescription = "Encuentre una manera de contactar a los militares para obtener rescate, a través de la radio es la mejor opción.";
 				}
-				if (language == 2) {
+				if (language == Language.Portuguese) {
 					questDescription = "Encontre uma maneira de entrar em contato com os militares para obter resgate, pelo rádio pode ser a melhor opção.";
 				}
 				break;
 			case 1:
-				if (language == 0) {
+				if (language == Language.Chinese) {
 					questDescription = "想办法获得应急机构的救援，去城市中探索医疗设施或许会是最好的办法。";
 				}
-				if (language == 1) {
+				if (language == Language.Spanish) {
 					questDescription = "Encuentre una manera de ser rescatado por los servicios de emergencia, explorando las instalaciones médicas en una ciudad, es la mejor opción.";
 				}
-				if (language == 2) {
+				if (language == Language.Portuguese) {
 					questDescription = "Encontre uma maneira de ser resgatado pelos serviços de emergência, explorar as instalações médicas em uma cidade pode ser a melhor opção.";
 				}
 				break;
@@ -312,79 +312,79 @@ public partial class GameManager : MonoBehaviour {
 		case 0:
 			switch (objectiveNumber) {
 			case 0:
-				if (language == 0) {
+				if (language == Language.Chinese) {
 					objectiveNumberString = "建造无线电塔。";
 				}
-				if (language == 1) {
+				if (language == Language.Spanish) {
 					objectiveNumberString = "Construye la torre de radio.";
 				}
-				if (language == 2) {
+				if (language == Language.Portuguese) {
 					objectiveNumberString = "Construa a torre de rádio.";
 				}
 				break;
 			case 1:
-				if (language == 0) {
+				if (language == Language.Chinese) {
 					objectiveNumberString = "找到3个卫星天线并存放在营地里。";
 				}
-				if (language == 1) {
+				if (language == Language.Spanish) {
 					objectiveNumberString = "Encuentra 3 antenas parabólicas y guárdalas en el campamento.";
 				}
-				if (language == 2) {
+				if (language == Language.Portuguese) {
 					objectiveNumberString = "Encontre 3 antenas parabólicas e guarde-as no acampamento.";
 				}
 				break;
 			case 2:
-				if (language == 0) {
+				if (language == Language.Chinese) {
 					objectiveNumberString = "找到军事代码并存放在营地里。";
 				}
-				if (language == 1) {
+				if (language == Language.Spanish) {
 					objectiveNumberString = "Encuentra códigos militares y guárdalos en el campamento.";
 				}
-				if (language == 2) {
+				if (language == Language.Portuguese) {
 					objectiveNumberString = "Encontre códigos militares e guarde-os no acampamento.";
 				}
 				break;
 			case 3:
-				if (language == 0) {
+				if (language == Language.Chinese) {
 					objectiveNumberString = "找到高级无线电传输器并存放在营地里。";
 				}
-				if (language == 1) {
+				if (language == Language.Spanish) {
 					objectiveNumberString = "Encuentre un transmisor de radio avanzado y guárdelo en el campamento.";
 				}
-				if (language == 2) {
+				if (language == Language.Portuguese) {
 					objectiveNumberString = "Encontre um transmissor de rádio avançado e guarde-o no acampamento.";
 				}
 				break;
 			case 4:
-				if (language == 0) {
+				if (language == Language.Chinese) {
 					objectiveNumberString = "联络军方并说服他们救援你们。";
 				}
-				if (language == 1) {
+				if (language == Language.Spanish) {
 					objectiveNumberString = "Contacta a los militares y convencelos para que te rescaten.";
 				}
-				if (language == 2) {
+				if (language == Language.Portuguese) {
 					objectiveNumberString = "Entre em contato com os militares e convença-os a resgatá-lo.";
 				}
 				break;
 			case 5:
-				if (language == 0) {
+				if (language == Language.Chinese) {
 					objectiveNumberString = "清除跑道让飞机安全着陆。";
 				}
-				if (language == 1) {
+				if (language == Language.Spanish) {
 					objectiveNumberString = "Despeje la pista de escombros para permitir que el avión aterrice.";
 				}
-				if (language == 2) {
+				if (language == Language.Portuguese) {
 					objectiveNumberString = "Limpe a pista de destroços para permitir que o avião aterre.";
 				}
 				break;
 				case 6:
-					if (language == 0) {
+					if (language == Language.Chinese) {
 						objectiveNumberString = "获得救援！";
 					}
-					if (language == 1) {
+					if (language == Language.Spanish) {
 						objectiveNumberString = "¡Sea rescatado!";
 					}
-					if (language == 2) {
+					if (language == Language.Portuguese) {
 						objectiveNumberString = "Seja resgatado!";
 					}
 					break;
@@ -394,79 +394,79 @@ public partial class GameManager : MonoBehaviour {
 		case 1:
 			switch (objectiveNumber) {
 			case 0:
-				if (language == 0) {
+				if (language == Language.Chinese) {
 					objectiveNumberString = "探索医疗设施寻求救援。";
 				}
-				if (language == 1) {
+				if (language == Language.Spanish) {
 					objectiveNumberString = "Explore las instalaciones médicas para una opción de rescate.";
 				}
-				if (language == 2) {
+				if (language == Language.Portuguese) {
 					objectiveNumberString = "Explore instalações médicas para uma opção de resgate.";
 				}
 				break;
 			case 1:
-				if (language == 0) {
+				if (language == Language.Chinese) {
 					objectiveNumberString = "修理医院的通讯中心";
 				}
-				if (language == 1) {
+				if (language == Language.Spanish) {
 					objectiveNumberString = "Reparar el centro de comunicaciones en el Hospital.";
 				}
-				if (language == 2) {
+				if (language == Language.Portuguese) {
 					objectiveNumberString = "Repare o centro de comunicações do Hospital Mercy";
 				}
 				break;
 			case 2:
-				if (language == 0) {
+				if (language == Language.Chinese) {
 					objectiveNumberString = "利用通讯中心建立联络。";
 				}
-				if (language == 1) {
+				if (language == Language.Spanish) {
 					objectiveNumberString = "Use el Centro de comunicaciones para hacer contacto.";
 				}
-				if (language == 2) {
+				if (language == Language.Portuguese) {
 					objectiveNumberString = "Use o Centro de Comunicações para fazer contato.";
 				}
 				break;
 			case 3:
-				if (language == 0) {
+				if (language == Language.Chinese) {
 					objectiveNumberString = "在研究中心获得Z研究情报。";
 				}
-				if (language == 1) {
+				if (language == Language.Spanish) {
 					objectiveNumberString = "Obtenga la información de investigación Z en el Centro de investigación.";
 				}
-				if (language == 2) {
+				if (language == Language.Portuguese) {
 					objectiveNumberString = "Obtenha as informações da pesquisa Z no Centro de Pesquisa.";
 				}
 				break;
 			case 4:
-				if (language == 0) {
+				if (language == Language.Chinese) {
 					objectiveNumberString = "建立联络的同时获得Z研究情报。";
 				}
-				if (language == 1) {
+				if (language == Language.Spanish) {
 					objectiveNumberString = "Póngase en contacto mientras posee la información de investigación Z.";
 				}
-				if (language == 2) {
+				if (language == Language.Portuguese) {
 					objectiveNumberString = "Faça contato enquanto na posse das Informações de Pesquisa Z.";
 				}
 				break;
 			case 5:
-				if (language == 0) {
+				if (language == Language.Chinese) {
 					objectiveNumberString = "等待救援直升机。";
 				}
-				if (language == 1) {
+				if (language == Language.Spanish) {
 					objectiveNumberString = "Espera al helicóptero de rescate.";
 				}
-				if (language == 2) {
+				if (language == Language.Portuguese) {
 					objectiveNumberString = "Aguarde o helicóptero de resgate.";
 				}
 				break;
 			case 6:
-				if (language == 0) {
+				if (language == Language.Chinese) {
 					objectiveNumberString = "获得救援！";
 				}
-				if (language == 1) {
+				if (language == Language.Spanish) {
 					objectiveNumberString = "¡Sea rescatado!";
 				}
-				if (language == 2) {
+				if (language == Language.Portuguese) {
 					objectiveNumberString = "Seja resgatado!";
 				}
 				break;

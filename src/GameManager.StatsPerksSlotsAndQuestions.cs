@@ -513,18 +513,18 @@ public partial class GameManager : MonoBehaviour
         {
             case 0:
             case 1:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text = "这样做会让探索模式的角色停止行动，确认继续？";
                 }
 
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text =
                         "Esta acción eliminará cualquier personaje en modo exploración, ¿estás seguro ?";
                 }
 
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text =
                         "Esta ação removerá qualquer personagem no modo de exploração, você tem certeza ?";
@@ -532,18 +532,18 @@ public partial class GameManager : MonoBehaviour
 
                 break;
             case 2:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text = "确定在这里建造营地？";
                 }
 
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text =
                         "¿Estás seguro de que quieres construir un campamento en esta ubicación?";
                 }
 
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text =
                         "Tem certeza de que deseja construir um acampamento nesse local?";
@@ -551,18 +551,18 @@ public partial class GameManager : MonoBehaviour
 
                 break;
             case 3:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text = "该行动会消耗1点行动点，确定继续？";
                 }
 
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text =
                         "Esta acción cuesta 1 punto de acción. ¿Estás seguro?";
                 }
 
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text =
                         "Esta ação custa 1 Ponto de Ação. Você tem certeza?";
@@ -570,18 +570,18 @@ public partial class GameManager : MonoBehaviour
 
                 break;
             case 4:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text = "该行动会让小队停止采集木材，确定继续？";
                 }
 
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text =
                         "Esta acción eliminará al grupo de la recolección de madera, ¿estás seguro?";
                 }
 
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text =
                         "Essa ação irá remover o grupo da coleta de madeira, tem certeza?";
@@ -589,18 +589,18 @@ public partial class GameManager : MonoBehaviour
 
                 break;
             case 5:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text = "确定收起营地？将会丢失仓库中的物品。";
                 }
 
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text =
                         "¿Estás seguro de que quieres empacar el campamento? Los artículos en el almacenamiento se perderán.";
                 }
 
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text =
                         "Tem certeza de que quer empacotar o acampamento? Itens no Armazenamento serão perdidos.";
@@ -608,18 +608,18 @@ public partial class GameManager : MonoBehaviour
 
                 break;
             case 6:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text = "确定将该名幸存者移出队伍？";
                 }
 
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text =
                         "¿Seguro que quieres expulsar a este sobreviviente del grupo?";
                 }
 
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text =
                         "Tem certeza de que quer dispensar esse sobrevivente do grupo?";
@@ -627,18 +627,18 @@ public partial class GameManager : MonoBehaviour
 
                 break;
             case 7:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text = "该行动会让小队停止采集木材，确定继续？";
                 }
 
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text =
                         "Esta acción eliminará al grupo de la recolección de madera, ¿estás seguro?";
                 }
 
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text =
                         "Essa ação irá remover o grupo da coleta de madeira, tem certeza?";
@@ -646,18 +646,18 @@ public partial class GameManager : MonoBehaviour
 
                 break;
             case 8:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text = "这样做会让探索模式的角色停止行动，确认继续？";
                 }
 
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text =
                         "Esta acción eliminará cualquier personaje en modo exploración, ¿estás seguro ?";
                 }
 
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     QuestionConfirmationPanel.transform.GetChild(1).GetComponent<Text>().text =
                         "Esta ação removerá qualquer personagem no modo de exploração, você tem certeza ?";

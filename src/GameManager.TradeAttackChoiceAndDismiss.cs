@@ -12,17 +12,17 @@ public partial class GameManager : MonoBehaviour
     /// </summary>
     private void RefreshDiplomaticTradePanel()
     {
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             // The header shows turns until new deals. Only languages 0, 1 and 2 are handled; any
             // other value leaves the header text unchanged.
             DiplomaticTradePanel.transform.GetChild(1).GetComponent<Text>().text = "可交易物品（距离刷新：" + auxNPCCharInDiplomacy.GetComponent<CharacterGroup>().GetTurnUntilNewDeal() + "回合）";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             DiplomaticTradePanel.transform.GetChild(1).GetComponent<Text>().text = "NEGOCIOS DISPONIBLES (Se Actualizan en " + auxNPCCharInDiplomacy.GetComponent<CharacterGroup>().GetTurnUntilNewDeal() + " turnos)";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             DiplomaticTradePanel.transform.GetChild(1).GetComponent<Text>().text = "TROCAS DISPONIVEIS (Actualizam em " + auxNPCCharInDiplomacy.GetComponent<CharacterGroup>().GetTurnUntilNewDeal() + " turnos)";
         }
@@ -260,43 +260,43 @@ public partial class GameManager : MonoBehaviour
         switch (value)
         {
             case 0:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     return "Hostile";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     return "Hostil";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     return "Hostil";
                 }
                 break;
             case 1:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     return "Neutral";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     return "Neutral";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     return "Neutro";
                 }
                 break;
             case 2:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     return "Friendly";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     return "Amistoso";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     return "Amigável";
                 }

@@ -560,15 +560,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageCharacterKilledByZombification(CharacterStats thisCharacter)
     {
         string t = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             t = "<color=#ff0002>" + thisCharacter.CharacterName + "死于丧尸感染</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             t = "<color=#ff0002>" + thisCharacter.CharacterName + " ha sucumbido a la infección zombie</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             t = "<color=#ff0002>" + thisCharacter.CharacterName + " sucumbiu à infecção zumbi</color>";
         }
@@ -578,15 +578,15 @@ public partial class GameManager : MonoBehaviour
     public void SetKilledZombiesConsoleMessage(int killedZombies)
     {
         string t = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             t = "进攻而亡的丧尸数量:  <color=#FFFFFFFF>" + killedZombies + "</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             t = "Zombies muertos en el ataque:  <color=#FFFFFFFF>" + killedZombies + "</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             t = "Zumbis mortos no ataque:  <color=#FFFFFFFF>" + killedZombies + "</color>";
         }
@@ -596,15 +596,15 @@ public partial class GameManager : MonoBehaviour
     public void SetDamageDoneToBruteZombie(int healthTaken)
     {
         string t = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             t = "Damage done to Zombie Brute:  <color=#FFFFFFFF>" + healthTaken + "</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             t = "Daños al zombie bruto:  <color=#FFFFFFFF>" + healthTaken + "</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             t = "Dano ao zumbi brutamontes:  <color=#FFFFFFFF>" + healthTaken + "</color>";
         }
@@ -614,15 +614,15 @@ public partial class GameManager : MonoBehaviour
     public void SetKilledZombiesDefendingConsoleMessage(int killedZombies)
     {
         string t = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             t = "防守而亡的丧尸数量:  <color=#FFFFFFFF>" + killedZombies + "</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             t = "Zombies muertos mientras defendían:  <color=#FFFFFFFF>" + killedZombies + "</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             t = "Zumbis mortos enquanto defendendo:  <color=#FFFFFFFF>" + killedZombies + "</color>";
         }
@@ -632,15 +632,15 @@ public partial class GameManager : MonoBehaviour
     public void SetDamageDoneToBruteZombieDefendind(int healthTaken)
     {
         string t = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             t = "Damage to Zombie Brute while defending:  <color=#FFFFFFFF>" + healthTaken + "</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             t = "Daños al zombie bruto mientras defendían: <color=#FFFFFFFF>" + healthTaken + "</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             t = "Dano ao Zumbi brutamontes enquanto defendendo:  <color=#FFFFFFFF>" + healthTaken + "</color>";
         }
@@ -650,15 +650,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageWasInfected(int indexOfCharacter, CharacterStats thisCharacter)
     {
         string t = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             t = "<color=#ffdb00>" + thisCharacter.CharacterName + "被丧尸咬了</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             t = "<color=#ffdb00>" + thisCharacter.CharacterName + " fue mordido por un zombie</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             t = "<color=#ffdb00>" + thisCharacter.CharacterName + " foi mordido por um zumbi</color>";
         }
@@ -673,30 +673,30 @@ public partial class GameManager : MonoBehaviour
         string t = "";
         if (thisCharacter.GetIsFemale())
         {
-            if (this.language == 0)
+            if (this.language == Language.Chinese)
             {
                 t = "<color=#087B00>" + thisCharacter.CharacterName + "虽然被丧尸咬了，但她对这种病毒免疫。</color>";
             }
-            if (this.language == 1)
+            if (this.language == Language.Spanish)
             {
                 t = "<color=#087B00>" + thisCharacter.CharacterName + " mordida por un zombie, pero es inmune al virus.</color>";
             }
-            if (this.language == 2)
+            if (this.language == Language.Portuguese)
             {
                 t = "<color=#087B00>" + thisCharacter.CharacterName + " mordida por um zumbi, mas é imune ao vírus.</color>";
             }
         }
         else
         {
-            if (this.language == 0)
+            if (this.language == Language.Chinese)
             {
                 t = "<color=#087B00>" + thisCharacter.CharacterName + "虽然被丧尸咬了，但他对这种病毒免疫。</color>";
             }
-            if (this.language == 1)
+            if (this.language == Language.Spanish)
             {
                 t = "<color=#087B00>" + thisCharacter.CharacterName + " mordido por un zombie, pero es inmune al virus.</color>";
             }
-            if (this.language == 2)
+            if (this.language == Language.Portuguese)
             {
                 t = "<color=#087B00>" + thisCharacter.CharacterName + " mordido por um zumbi, mas ele é imune ao vírus.</color>";
             }
@@ -707,15 +707,15 @@ public partial class GameManager : MonoBehaviour
     public void SetMessageLowHealth(int indexOfCharacter, CharacterStats thisCharacter)
     {
         string t = "";
-        if (this.language == 0)
+        if (this.language == Language.Chinese)
         {
             t = "<color=#ad4041>" + thisCharacter.CharacterName + "的生命值较低</color>";
         }
-        if (this.language == 1)
+        if (this.language == Language.Spanish)
         {
             t = "<color=#ad4041>" + thisCharacter.CharacterName + " tiene poco de Salud</color>";
         }
-        if (this.language == 2)
+        if (this.language == Language.Portuguese)
         {
             t = "<color=#ad4041>" + thisCharacter.CharacterName + " está com pouca Vida</color>";
         }

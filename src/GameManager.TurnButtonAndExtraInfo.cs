@@ -52,17 +52,17 @@ public partial class GameManager : MonoBehaviour
         // A day is 48 turns and integer division rounds down. Turns 0 to 47 show "Day 0", and turn
         // 100 shows "Day 2".
         int numberOfDayPassed = numberOfTurns / 48;
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             Button_NextTurn.transform.GetChild(3).GetComponent<Text>().text = "回合：" + numberOfTurns;
             DayCounter.transform.GetChild(0).GetComponent<Text>().text = "Day " + numberOfDayPassed ;
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             Button_NextTurn.transform.GetChild(3).GetComponent<Text>().text = "Turno: " + numberOfTurns;
             DayCounter.transform.GetChild(0).GetComponent<Text>().text = "Día " + numberOfDayPassed;
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             Button_NextTurn.transform.GetChild(3).GetComponent<Text>().text = "Turno: " + numberOfTurns;
             DayCounter.transform.GetChild(0).GetComponent<Text>().text = "Dia " + numberOfDayPassed;
@@ -79,15 +79,15 @@ public partial class GameManager : MonoBehaviour
                 // HasPlayerBuiltAnEncampment reports true.
                 if (mapGenerator.GetTurnNumber() < 11)
                 {
-                    if (GetLanguage() == 0)
+                    if (GetLanguage() == Language.Chinese)
                     {
                         TurnsUntilAutoBuildCamp.GetComponent<Text>().text = "距离建立营地：" + (11-mapGenerator.GetTurnNumber()) + "回合";
                     }
-                    if (GetLanguage() == 1)
+                    if (GetLanguage() == Language.Spanish)
                     {
                         TurnsUntilAutoBuildCamp.GetComponent<Text>().text = "El campamento se construirá en: " + (11 - mapGenerator.GetTurnNumber()) + " Turnos";
                     }
-                    if (GetLanguage() == 2)
+                    if (GetLanguage() == Language.Portuguese)
                     {
                         TurnsUntilAutoBuildCamp.GetComponent<Text>().text = "O acampamento será construído em: " + (11 - mapGenerator.GetTurnNumber()) + " Turnos";
                     }
@@ -205,15 +205,15 @@ public partial class GameManager : MonoBehaviour
         // prefix.
         string stringExplored = "";
 
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             stringExplored = "已探索：";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             stringExplored = "Explorado: ";
         }
-        if (language == 2)
+        if (language == Language.Portuguese)
         {
             stringExplored = "Explorado: ";
         }
@@ -441,29 +441,29 @@ public partial class GameManager : MonoBehaviour
         switch (questNameInt)
         {
             case 0:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     theReturn = "军方救援";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     theReturn = "Rescate militar" ;
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     theReturn = "Resgate militar" ;
                 }
                 break;
             case 1:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     theReturn = "平民救援";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     theReturn = "Rescate Civil";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     theReturn = "Resgate Civil" ;
                 }

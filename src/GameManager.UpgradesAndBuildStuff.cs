@@ -15,17 +15,17 @@ public partial class GameManager : MonoBehaviour
         EncampmentUpgradeBuildingPanel.transform.GetChild(1).GetComponent<Text>().text = GetUpgradeBuildingDesc(currentEncampmentBuildingOpen); // Establece la descripción de la mejora
 
         // If language is not 0, 1 or 2, the button keeps whatever text it had before.
-        if (language == 0) // Inglés
+        if (language == Language.Chinese) // Inglés
         {
             EncampmentUpgradeBuildingPanel.transform.GetChild(3).GetChild(1).GetComponent<Text>().text = "Upgrade\nBuilding"; // Se establece el texto del botón
         }
 
-        if (language == 1) // Español
+        if (language == Language.Spanish) // Español
         {
             EncampmentUpgradeBuildingPanel.transform.GetChild(3).GetChild(1).GetComponent<Text>().text = "Mejorar\nConstrucción"; // Se establece el texto del botón
         }
 
-        if (language == 2) // Portugués
+        if (language == Language.Portuguese) // Portugués
         {
             EncampmentUpgradeBuildingPanel.transform.GetChild(3).GetChild(1).GetComponent<Text>().text = "Atualizar\nConstrução"; // Se establece el texto del botón
         }
@@ -45,17 +45,17 @@ public partial class GameManager : MonoBehaviour
         {
             case 3: // Muro de Hormigón
                 {
-                    if (language == 0) // Inglés
+                    if (language == Language.Chinese) // Inglés
                     {
                         name = "混凝土墙";
                     }
 
-                    if (language == 1) // Español
+                    if (language == Language.Spanish) // Español
                     {
                         name = "Muro de Hormigón";
                     }
 
-                    if (language == 2) // Portugués
+                    if (language == Language.Portuguese) // Portugués
                     {
                         name = "Muro de Cimento";
                     }
@@ -65,17 +65,17 @@ public partial class GameManager : MonoBehaviour
 
             case 8: // Casas de Hormigón
                 {
-                    if (language == 0) // Inglés
+                    if (language == Language.Chinese) // Inglés
                     {
                         name = "混凝土房屋";
                     }
 
-                    if (language == 1) // Español
+                    if (language == Language.Spanish) // Español
                     {
                         name = "Casas de Hormigón";
                     }
 
-                    if (language == 2) // Portugués
+                    if (language == Language.Portuguese) // Portugués
                     {
                         name = "Casas de Cimento";
                     }
@@ -85,17 +85,17 @@ public partial class GameManager : MonoBehaviour
 
             case 15: // Torre de Agua Avanzada
                 {
-                    if (language == 0) // Inglés
+                    if (language == Language.Chinese) // Inglés
                     {
                         name = "高级贮水塔";
                     }
 
-                    if (language == 1) // Español
+                    if (language == Language.Spanish) // Español
                     {
                         name = "Torre de Agua Avanzada";
                     }
 
-                    if (language == 2) // Portugués
+                    if (language == Language.Portuguese) // Portugués
                     {
                         name = "Torre de Água Avançada";
                     }
@@ -119,17 +119,17 @@ public partial class GameManager : MonoBehaviour
         {
             case 3: // Muro de Hormigón
                 {
-                    if (language == 0) // Inglés
+                    if (language == Language.Chinese) // Inglés
                     {
                         desc = "增加额外<color=#ffdb00>300</color>防御";
                     }
 
-                    if (language == 1) // Español
+                    if (language == Language.Spanish) // Español
                     {
                         desc = "Agrega una defensa adicional de <color=#ffdb00>+300</color>";
                     }
 
-                    if (language == 2) // Portugués
+                    if (language == Language.Portuguese) // Portugués
                     {
                         desc = "Adiciona <color=#ffdb00>+300</color> de defesa adicional";
                     }
@@ -139,17 +139,17 @@ public partial class GameManager : MonoBehaviour
 
             case 8: // Casas de Hormigón
                 {
-                    if (language == 0) // Inglés
+                    if (language == Language.Chinese) // Inglés
                     {
                         desc = "降低休息所需的时间。";
                     }
 
-                    if (language == 1) // Español
+                    if (language == Language.Spanish) // Español
                     {
                         desc = "Disminuye el tiempo de descanso necesario.";
                     }
 
-                    if (language == 2) // Portugués
+                    if (language == Language.Portuguese) // Portugués
                     {
                         desc = "Diminui o tempo de descanso necessário.";
                     }
@@ -159,17 +159,17 @@ public partial class GameManager : MonoBehaviour
 
             case 15: // Torre de Agua Avanzada
                 {
-                    if (language == 0) // Inglés
+                    if (language == Language.Chinese) // Inglés
                     {
                         desc = "能在距离营地2以内的地方建造第二排农场。";
                     }
 
-                    if (language == 1) // Español
+                    if (language == Language.Spanish) // Español
                     {
                         desc = "Permite construir una segunda fila de granjas hasta 2 de distancia del campamento.";
                     }
 
-                    if (language == 2) // Portugués
+                    if (language == Language.Portuguese) // Portugués
                     {
                         desc = "Permite construir uma segunda fila de fazendas a até 2 de distância do acampamento.";
                     }
@@ -225,19 +225,19 @@ public partial class GameManager : MonoBehaviour
         string costText = "Cost";
         string costWithArchitectText = "消耗（有建筑师）";
 
-        if (language == 0) // Inglés
+        if (language == Language.Chinese) // Inglés
         {
             costText = "Cost";
             costWithArchitectText = "消耗（有建筑师）";
         }
 
-        if (language == 1) // Español
+        if (language == Language.Spanish) // Español
         {
             costText = "Costo";
             costWithArchitectText = "Costo (con Arquitecto)";
         }
 
-        if (language == 2) // Portugués
+        if (language == Language.Portuguese) // Portugués
         {
             costText = "Custo";
             costWithArchitectText = "Custo (com Arquitecto)";

@@ -38,18 +38,18 @@ public partial class GameManager : MonoBehaviour
 		// initial text.
 		string costString = "Cost";
 		string costStringArchitectTinkers = "消耗（有建筑师）";
-		if (language == 0)
+		if (language == Language.Chinese)
 		{
 			//English
 			costString = "Cost";
 			costStringArchitectTinkers = "消耗（有建筑师）";
 		}
-		if (language == 1)
+		if (language == Language.Spanish)
 		{
 			costString = "Costo";
 			costStringArchitectTinkers = "Costo (con Arquitecto)";
 		}
-		if (language == 2)
+		if (language == Language.Portuguese)
 		{
 			costString = "Custo";
 			costStringArchitectTinkers = "Custo (com Arquitecto)";
@@ -372,30 +372,30 @@ public partial class GameManager : MonoBehaviour
 			// turns left.
 			if(HasAtLeastOnePersonCrafting() == false)
 			{
-				if (language == 0)
+				if (language == Language.Chinese)
 				{
 					EncampmentArmouryPanel.transform.GetChild(1).GetChild(3).GetComponent<Text>().text = ("分配负责制作的幸存者");
 				}
-				if (language == 1)
+				if (language == Language.Spanish)
 				{
 					EncampmentArmouryPanel.transform.GetChild(1).GetChild(3).GetComponent<Text>().text = "Asignar personas para construir";
 				}
-				if (language == 2)
+				if (language == Language.Portuguese)
 				{
 					EncampmentArmouryPanel.transform.GetChild(1).GetChild(3).GetComponent<Text>().text = "Atribua pessoas para construir";
 				}
 			}
 			else
 			{
-				if (language == 0)
+				if (language == Language.Chinese)
 				{
 					EncampmentArmouryPanel.transform.GetChild(1).GetChild(3).GetComponent<Text>().text = ("制作中\n剩余回合：" + GetTurnsUntilCraftingIsCompleted());
 				}
-				if (language == 1)
+				if (language == Language.Spanish)
 				{
 					EncampmentArmouryPanel.transform.GetChild(1).GetChild(3).GetComponent<Text>().text = ("A construir\nTurnos restantes: " + GetTurnsUntilCraftingIsCompleted());
 				}
-				if (language == 2)
+				if (language == Language.Portuguese)
 				{
 					EncampmentArmouryPanel.transform.GetChild(1).GetChild(3).GetComponent<Text>().text = ("Construindo\nTurnos restantes: " + GetTurnsUntilCraftingIsCompleted());
 				}

@@ -139,21 +139,21 @@ public partial class GameManager : MonoBehaviour
 
         // Only language values 0, 1 and 2 set text here. Any other value leaves whatever the
         // labels held before.
-        if (language == 0)
+        if (language == Language.Chinese)
         {
             EncampmentArmouryPanel.transform.GetChild(4).GetChild(0).GetComponent<Text>().text = "制作物品";
             EncampmentArmouryPanel.transform.GetChild(4).GetChild(1).GetChild(1).GetComponent<Text>().text = "Firearms";
             EncampmentArmouryPanel.transform.GetChild(4).GetChild(2).GetChild(1).GetComponent<Text>().text = "近战武器";
             EncampmentArmouryPanel.transform.GetChild(4).GetChild(3).GetChild(1).GetComponent<Text>().text = "Clothes";
         }
-        if (language == 1)
+        if (language == Language.Spanish)
         {
             EncampmentArmouryPanel.transform.GetChild(4).GetChild(0).GetComponent<Text>().text = "Construir Objetos";
             EncampmentArmouryPanel.transform.GetChild(4).GetChild(1).GetChild(1).GetComponent<Text>().text = "Armas de Fuego";
             EncampmentArmouryPanel.transform.GetChild(4).GetChild(2).GetChild(1).GetComponent<Text>().text = "Armas Cuerpo a Cuerpo";
             EncampmentArmouryPanel.transform.GetChild(4).GetChild(3).GetChild(1).GetComponent<Text>().text = "Ropa";
         }
-        if(language == 2)
+        if(language == Language.Portuguese)
         {
             EncampmentArmouryPanel.transform.GetChild(4).GetChild(0).GetComponent<Text>().text = "Construir Items";
             EncampmentArmouryPanel.transform.GetChild(4).GetChild(1).GetChild(1).GetComponent<Text>().text = "Armas de Fogo";
@@ -306,16 +306,16 @@ public partial class GameManager : MonoBehaviour
                 workshopItem.transform.GetChild(2).gameObject.SetActive(false);
                 workshopItem.transform.GetChild(3).gameObject.SetActive(false);
                 workshopItem.transform.GetChild(4).gameObject.SetActive(true);
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     // The quantity shown is the item's own stack size, which is 20 for ammo 100.
                     workshopItem.transform.GetChild(4).GetComponent<Text>().text = item.GetQuantity() + "弹药";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     workshopItem.transform.GetChild(4).GetComponent<Text>().text = item.GetQuantity() + " Munición";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     workshopItem.transform.GetChild(4).GetComponent<Text>().text = item.GetQuantity() + " Munição";
                 }
@@ -341,7 +341,7 @@ public partial class GameManager : MonoBehaviour
             workshopItem.transform.GetChild(2).gameObject.SetActive(false);
             workshopItem.transform.GetChild(3).gameObject.SetActive(false);
             workshopItem.transform.GetChild(4).gameObject.SetActive(true);
-            if (language == 0)
+            if (language == Language.Chinese)
             {
                 // The HP-restore line is written first as the default. The item checks below then
                 // overwrite it for 6002, which restores action points, and for the two virus
@@ -361,7 +361,7 @@ public partial class GameManager : MonoBehaviour
                 }
 
             }
-            if (language == 1)
+            if (language == Language.Spanish)
             {
                 workshopItem.transform.GetChild(4).GetComponent<Text>().text = "Restaura <color=#FFC800FF>" + item.GetHpRestore() + "</color>  de Salud";
                 if (item.GetItemID() == 6002)
@@ -377,7 +377,7 @@ public partial class GameManager : MonoBehaviour
                     workshopItem.transform.GetChild(4).GetComponent<Text>().text = "Infecta el sobreviviente con el virus Z.";
                 }
             }
-            if(language == 2)
+            if(language == Language.Portuguese)
             {
                 workshopItem.transform.GetChild(4).GetComponent<Text>().text = "Restaura <color=#FFC800FF>" + item.GetHpRestore() + "</color>  de Vida";
                 if (item.GetItemID() == 6002)

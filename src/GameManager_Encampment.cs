@@ -71,34 +71,34 @@ public partial class GameManager : MonoBehaviour
         switch (buildingNumber)
         {
             case 0:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "金属罐&电线";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "营地<color=#ffdb00>+1视野</color>";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Latas y alambres";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "<color=#ffdb00>+1 Línea de Visión</color> para el acampamiento";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Latas e fio";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "<color=#ffdb00>+1 Linha de Visão</color> para o acampamento";
                 }
                 break;
             case 1:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "瞭望塔";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "营地<color=#ffdb00>+1 视野和攻击范围</color>\n可分配哨兵获得攻击加成";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "torre de vigilancia";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "<color=#ffdb00>+1 Línea de Visión y rango de ataque</color> para el acampamiento\nPuede asignar guardias para una bonificación de ataque";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "torre de vigia";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "<color=#ffdb00>+1 Linha de Visão e Alcance de Ataque</color> para o acampamento\nPode designar guardas para um bônus de ataque";
@@ -106,17 +106,17 @@ public partial class GameManager : MonoBehaviour
 
                 break;
             case 2:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "运动感应器";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "营地<color=#ffdb00>+1视野</color>";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Sensores de movimiento";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "<color=#ffdb00>+1 Línea de Visión</color> para el acampamiento";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Sensores de movimento";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "<color=#ffdb00>+1 Linha de Visão</color> para o acampamento";
@@ -130,17 +130,17 @@ public partial class GameManager : MonoBehaviour
                 {
                     defenseBonus = 500;
                 }
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "木墙";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "<color=#ffdb00>+" + defenseBonus + "防御</color>：防御营地时有效";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "muros de madera";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "<color=#ffdb00>+" + defenseBonus + " de Defesa</color> mientras defiendes el campamento";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Muros de madeira";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "<color=#ffdb00>+" + defenseBonus + " Defesa</color> enquanto defende o acampamento";
@@ -158,85 +158,85 @@ public partial class GameManager : MonoBehaviour
                 }
                 break;
             case 4:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "钉刺墙";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "防守营地时<color=#ffdb00>+150防御</color>\n丧尸有较小的几率被刺中";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "muro de espetos";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "<color=#ffdb00>+150 de Defesa</color> mientras defiendes el campamento\nbaja probabilidad de que los zombis se queden clavados";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Muros de Espetos";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "<color=#ffdb00>+150 Defesa</color> enquanto defende o acampamento\nbaixa chance de zumbis ficarem cravados";
                 }
                 break;
             case 5:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "铁丝网";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "营地<color=#ffdb00>+300防御</color>";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "cerca de alambre";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "<color=#ffdb00>+300 de Defesa</color> para el acampamiento";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "cerca de arame";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "<color=#ffdb00>+300 Defesa</color> para o acampamento";
                 }
                 break;
             case 6:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "电网";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "丧尸有很高的触电几率";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "cerca electrica";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "Alta probabilidad de que los zombis se electrocutem";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Cerca eletrica";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "Alta chance de zumbis serem electrocutados";
                 }
                 break;
             case 7:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "陷阱";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "丧尸有较低的几率触发陷阱";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Trampas de tierra";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "Baja probabilidad de que los zombis desencadenen la trampa";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Armadilhas Terrestres";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "Baixa chance de zumbis acionarem as armadilhas";
                 }
                 break;
             case 8:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Wooden houses";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "能让幸存者获得充足的休息，能缓慢恢复生命值和士气";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Casas de madera";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "Permite a los supervivientes tener un decente descanso, recuperara lentamente la salud y la moral";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Casas de madeira";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "Permite que os sobreviventes tenham um descanso decente, recuperando lentamente a vida e a moral";
@@ -254,34 +254,34 @@ public partial class GameManager : MonoBehaviour
                 }
                 break;
             case 9:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "太阳能板";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "白天能产生电能";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Paneles solares";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "Produce electricidad durante el dia";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Paineis solares";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "produz electricidade enquanto dia";
                 }
                 break;
             case 10:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "gym";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "能让幸存者训练力量，速度和体质";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "gimnasio";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "Entrenar los sobrevivientes en fuerza, velocidad y resistencia";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Academia";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "Treinar sobreviventes em força, velocidade e resistencia";
@@ -289,17 +289,17 @@ public partial class GameManager : MonoBehaviour
 
                 break;
             case 11:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Library";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "训练幸存者的专注和智慧";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Biblioteca";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "Entrenar los sobrevivientes en el enfoque y inteligencia";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Biblioteca";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "Treinar sobreviventes em foco e inteligência";
@@ -307,17 +307,17 @@ public partial class GameManager : MonoBehaviour
 
                 break;
             case 12:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Workshop";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "建造和升级物品";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Taller";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "Construir y mejorar objetos";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Oficina";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "Construir e aprimorar items";
@@ -325,17 +325,17 @@ public partial class GameManager : MonoBehaviour
 
                 break;
             case 13:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Laboratory";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "生产医用品和其他消耗品";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Laboratorio";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "Crear consumibles médicos y otros consumibles";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Laboratorio";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "Criar consumíveis médicos e outros consumíveis";
@@ -347,7 +347,7 @@ public partial class GameManager : MonoBehaviour
                 // tower upgrade. Chinese puts the word before the name, the other languages after
                 // it.
                 string sentence = "";
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     if (hasRadioTower)
                     {
@@ -356,7 +356,7 @@ public partial class GameManager : MonoBehaviour
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = sentence + "无线电塔";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "宣传你的位置来寻找其他幸存者";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     if (hasRadioTower)
                     {
@@ -365,7 +365,7 @@ public partial class GameManager : MonoBehaviour
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Torre de radio" + sentence;
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text = "Transmitir su ubicación para encontrar otros sobrevivientes";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     if (hasRadioTower)
                     {
@@ -377,19 +377,19 @@ public partial class GameManager : MonoBehaviour
 
                 break;
             case 15:
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "贮水塔";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text =
                     "产出水，能让农场建造在营地旁边。在毗邻营地的区格按建造按钮即可建设农场。";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Torre de Agua";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text =
                     "Produce agua, permite construir campos de cultivo junto al campamento. Párate con un grupo en la casa adyacente al campamento y presiona el botón Construir para poner una granja.";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(0).GetComponent<Text>().text = "Torre de água";
                     EncampmentBuildingsInformation.transform.GetChild(1).GetComponent<Text>().text =
@@ -416,15 +416,15 @@ public partial class GameManager : MonoBehaviour
             // does not look at its condition or construction state.
             if (!auxCurrentLocation.GetComponent<Location>().GetHasThisBuilding(9))
             {
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(2).GetComponent<Text>().text = "需要电能";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(2).GetComponent<Text>().text = "requiere electricidad";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(2).GetComponent<Text>().text = "requer eletricidade";
                 }
@@ -433,15 +433,15 @@ public partial class GameManager : MonoBehaviour
             }
             else
             {
-                if (language == 0)
+                if (language == Language.Chinese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(2).GetComponent<Text>().text = "POWERED";
                 }
-                if (language == 1)
+                if (language == Language.Spanish)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(2).GetComponent<Text>().text = "con electricidad";
                 }
-                if (language == 2)
+                if (language == Language.Portuguese)
                 {
                     EncampmentBuildingsInformation.transform.GetChild(2).GetComponent<Text>().text = "com eletricidade";
                 }

@@ -65,10 +65,10 @@ public class Item {
     /// </summary>
     public string GetItemName(int language){
 
-     if (language == 0){
+     if (language == GameManager.Language.Chinese){
       return itemName_en;
      }
-     else if (language == 1){
+     else if (language == GameManager.Language.Spanish){
       return itemName_es;
      }
      else{

@@ -28,15 +28,15 @@ public class TooltipMainMenu : MonoBehaviour {
     private void SetButtonTypeTooltip(GameObject tooltip) {
         switch (buttonType) {
             case 0:
-                if (mainmenu.GetLanguage() == 0) {
+                if (mainmenu.GetLanguage() == GameManager.Language.Chinese) {
                     tooltip.transform.GetChild(1).GetComponent<UnityEngine.UI.Text>().text = "更换头像";
                     tooltip.transform.GetChild(2).GetComponent<UnityEngine.UI.Text>().text = "点击更改幸存者的头像";
                 }
-                if (mainmenu.GetLanguage() == 1) {
+                if (mainmenu.GetLanguage() == GameManager.Language.Spanish) {
                     tooltip.transform.GetChild(1).GetComponent<UnityEngine.UI.Text>().text = "Cambiar retrato";
                     tooltip.transform.GetChild(2).GetComponent<UnityEngine.UI.Text>().text = "Haga clic para cambiar el retrato del sobreviviente";
                 }
-                if (mainmenu.GetLanguage() == 2) {
+                if (mainmenu.GetLanguage() == GameManager.Language.Portuguese) {
                     tooltip.transform.GetChild(1).GetComponent<UnityEngine.UI.Text>().text = "Alterar retrato";
                     tooltip.transform.GetChild(2).GetComponent<UnityEngine.UI.Text>().text = "Clique para mudar o retrato do sobrevivente";
                 }

@@ -48,79 +48,79 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
             case 0:
                 // Each language is tested separately. If GetLanguage returns anything other than
                 // 0, 1 or 2, the previous text stays.
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("近战武器"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Armas Cuerpo-a-Cuerpo"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Armas Brancas"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("近战武器"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Armas Cuerpo-a-Cuerpo"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Armas Brancas"); }
                 break;
             case 1:
                 // Language 0 shows English for some entries and Chinese for others. The value is
                 // the same index either way.
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Firearms"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Armas de Fuego"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Armas de Fogo"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Firearms"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Armas de Fuego"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Armas de Fogo"); }
                 break;
             case 2:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Clothes"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Ropa"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Roupas"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Clothes"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Ropa"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Roupas"); }
                 break;
             case 3:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Accessories"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Accesorios"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Acessórios"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Accessories"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Accesorios"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Acessórios"); }
                 break;
             case 4:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Consumables"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Consumibles"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Consumíveis"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Consumables"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Consumibles"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Consumíveis"); }
                 break;
             case 5:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Food"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Comida"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Comida"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Food"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Comida"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Comida"); }
                 break;
             case 6:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Resources"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Recursos"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Recursos"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Resources"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Recursos"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Recursos"); }
                 break;
             case 7:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Wood"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Madera"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Madeira"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Wood"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Madera"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Madeira"); }
                 break;
             case 8:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("建造材料"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Materiales de Construcción"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Materiais de Construçáo"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("建造材料"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Materiales de Construcción"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Materiais de Construçáo"); }
                 break;
             case 9:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Tools"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Herramientas"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Ferramentas"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Tools"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Herramientas"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Ferramentas"); }
                 break;
             case 10:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("机械零件"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Piezas Mecánicas"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Peças Mecânicas"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("机械零件"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Piezas Mecánicas"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Peças Mecânicas"); }
                 break;
             case 11:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Circuits"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Circuitos"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Circuitos"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Circuits"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Circuitos"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Circuitos"); }
                 break;
             case 12:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("高级工具"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Herramientas Avanzadas"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Ferramentas Avançadas"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("高级工具"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Herramientas Avanzadas"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Ferramentas Avançadas"); }
                 break;
             case 13:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("送至团队背包"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Transferir al inventario"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Transferir para o inventario"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("送至团队背包"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Transferir al inventario"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Transferir para o inventario"); }
                 break;
             case 14:
-                if (gameManager.GetLanguage() == 0) 
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) 
                 { 
                     tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Head");
                     // This reads the selected character again for each language branch. It needs a
@@ -130,7 +130,7 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                         tooltip.transform.GetChild(1).GetComponent<Text>().text = ("头部感染");
                     }
                 }
-                if (gameManager.GetLanguage() == 1)
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish)
                 {
                     tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Cabeza");
                     if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[gameManager.GetCurrentSelectedCardCharacterIndex()].InfectedInTheHead)
@@ -138,7 +138,7 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                         tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Cabeza Infectada");
                     }
                 }
-                if (gameManager.GetLanguage() == 2)
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese)
                 {
                     tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Cabeça");
                     if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[gameManager.GetCurrentSelectedCardCharacterIndex()].InfectedInTheHead)
@@ -148,7 +148,7 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                 }
                 break;
             case 15:
-                if (gameManager.GetLanguage() == 0) 
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) 
                 { 
                     tooltip.transform.GetChild(1).GetComponent<Text>().text = ("左臂");
                     if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[gameManager.GetCurrentSelectedCardCharacterIndex()].InfectedInTheLeftArm)
@@ -172,7 +172,7 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                         tooltip.transform.GetChild(1).GetComponent<Text>().text = ("假手\n消除截肢带来的负面影响");
                     }
                 }
-                if (gameManager.GetLanguage() == 1)
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish)
                 {
                     tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Brazo Izquierdo");
                     if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[gameManager.GetCurrentSelectedCardCharacterIndex()].InfectedInTheLeftArm)
@@ -188,7 +188,7 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                         tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Brazo protésico\nNiega la bonificación negativa de amputación");
                     }
                 }
-                if (gameManager.GetLanguage() == 2)
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese)
                 {
                     tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Braço Esquerdo");
                     if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[gameManager.GetCurrentSelectedCardCharacterIndex()].InfectedInTheLeftArm)
@@ -206,7 +206,7 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                 }
                 break;
             case 16:
-                if (gameManager.GetLanguage() == 0) 
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) 
                 { 
                     tooltip.transform.GetChild(1).GetComponent<Text>().text = ("右臂");
                     if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[gameManager.GetCurrentSelectedCardCharacterIndex()].InfectedInTheRightArm)
@@ -224,7 +224,7 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                         tooltip.transform.GetChild(1).GetComponent<Text>().text = ("假手\n消除截肢带来的负面影响");
                     }
                 }
-                if (gameManager.GetLanguage() == 1)
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish)
                 {
                     tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Brazo Derecho");
                     if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[gameManager.GetCurrentSelectedCardCharacterIndex()].InfectedInTheRightArm)
@@ -240,7 +240,7 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                         tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Brazo protésico\nNiega la bonificación negativa de amputación");
                     }
                 }
-                if (gameManager.GetLanguage() == 2)
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese)
                 {
                     tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Braço Direito");
                     if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[gameManager.GetCurrentSelectedCardCharacterIndex()].InfectedInTheRightArm)
@@ -258,7 +258,7 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                 }
                 break;
             case 17:
-                if (gameManager.GetLanguage() == 0) 
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) 
                 { 
                     tooltip.transform.GetChild(1).GetComponent<Text>().text = ("左腿");
                     if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[gameManager.GetCurrentSelectedCardCharacterIndex()].InfectedInTheLeftLeg)
@@ -277,7 +277,7 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                         tooltip.transform.GetChild(1).GetComponent<Text>().text = ("假腿\n消除截肢带来的负面影响");
                     }
                 }
-                if (gameManager.GetLanguage() == 1)
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish)
                 {
                     tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Pierna Izquierda");
                     if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[gameManager.GetCurrentSelectedCardCharacterIndex()].InfectedInTheLeftLeg)
@@ -293,7 +293,7 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                         tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Pierna Protésica\nNiega la bonificación negativa de amputación");
                     }
                 }
-                if (gameManager.GetLanguage() == 2)
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese)
                 {
                     tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Perna Esquerda");
                     if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[gameManager.GetCurrentSelectedCardCharacterIndex()].InfectedInTheLeftLeg)
@@ -311,7 +311,7 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                 }
                 break;
             case 18:
-                if (gameManager.GetLanguage() == 0) 
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) 
                 { 
                     tooltip.transform.GetChild(1).GetComponent<Text>().text = ("右腿");
                     if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[gameManager.GetCurrentSelectedCardCharacterIndex()].InfectedInTheRightLeg)
@@ -328,7 +328,7 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                         tooltip.transform.GetChild(1).GetComponent<Text>().text = ("假腿\n消除截肢带来的负面影响");
                     }
                 }
-                if (gameManager.GetLanguage() == 1)
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish)
                 {
                     tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Pierna Derecha");
                     if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[gameManager.GetCurrentSelectedCardCharacterIndex()].InfectedInTheRightLeg)
@@ -344,7 +344,7 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                         tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Pierna Protésica\nNiega la bonificación negativa de amputación");
                     }
                 }
-                if (gameManager.GetLanguage() == 2)
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese)
                 {
                     tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Perna Direita");
                     if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[gameManager.GetCurrentSelectedCardCharacterIndex()].InfectedInTheRightLeg)
@@ -362,7 +362,7 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                 }
                 break;
             case 19:
-                if (gameManager.GetLanguage() == 0)
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese)
                 {
                     tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Torso");
                     if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[gameManager.GetCurrentSelectedCardCharacterIndex()].InfectedInTheTorso)
@@ -370,7 +370,7 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                         tooltip.transform.GetChild(1).GetComponent<Text>().text = ("躯干感染");
                     }
                 }
-                if (gameManager.GetLanguage() == 1)
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish)
                 {
                     tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Torso");
                     if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[gameManager.GetCurrentSelectedCardCharacterIndex()].InfectedInTheTorso)
@@ -378,7 +378,7 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                         tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Torso infectado");
                     }
                 }
-                if (gameManager.GetLanguage() == 2)
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese)
                 {
                     tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Torso");
                     if (mapGenerator.selectedCharacterGroup.GetComponent<CharacterGroup>().GetListOfCharacters()[gameManager.GetCurrentSelectedCardCharacterIndex()].InfectedInTheTorso)
@@ -503,7 +503,7 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                 }
                 break;
             case 40:
-                if (gameManager.GetLanguage() == 0)
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese)
                 {
                     // Only rain levels 1 to 3 have text. Any other level leaves the earlier text
                     // in place.
@@ -513,13 +513,13 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                     if (mapGenerator.GetCurrentRainLevel() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("中雨\n近战伤害-10%\n枪械伤害-10%"); }
                     if (mapGenerator.GetCurrentRainLevel() == 3) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("大雨\n近战伤害-20%\n枪械伤害-25%\n视野-1"); }
                 }
-                if (gameManager.GetLanguage() == 1)
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish)
                 {
                     if (mapGenerator.GetCurrentRainLevel() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Lluvia ligera\nSin efecto adverso"); }
                     if (mapGenerator.GetCurrentRainLevel() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Lluvia mediana\n-10% daño cuerpo a cuerpo\n-10% daño de arma de fuego"); }
                     if (mapGenerator.GetCurrentRainLevel() == 3) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Lluvia Fuerte\n-20% daño cuerpo a cuerpo\n-25% daño de arma de fuego\n-1 línea de visión"); }
                 }
-                if (gameManager.GetLanguage() == 2)
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese)
                 {
                     if (mapGenerator.GetCurrentRainLevel() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Chuva leve\nNenhum efeito adverso"); }
                     if (mapGenerator.GetCurrentRainLevel() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Chuva Média\n-10% de dano corpo-a-corpo\n-10% danos por arma de fogo"); }
@@ -527,60 +527,60 @@ public class TooltipScript : MonoBehaviour, IPointerEnterHandler, IPointerExitHa
                 }
                 break;
             case 41:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("高级卫星天线"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Antena Parabólica Avanzada"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Antena Parabólica Avançada"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("高级卫星天线"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Antena Parabólica Avanzada"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Antena Parabólica Avançada"); }
                 break;
             case 42:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("高级无线电传输器"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Transmisor de Radio Avanzado"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Transmissor de Rádio Avançado"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("高级无线电传输器"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Transmisor de Radio Avanzado"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Transmissor de Rádio Avançado"); }
                 break;
             case 43:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Military Radio Codes"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Códigos de Radio Militar"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Códigos de Rádio Militar"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Military Radio Codes"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Códigos de Radio Militar"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Códigos de Rádio Militar"); }
                 break;
             case 50:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Special Military Safe"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Caja Fuerte Militar Especial"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Cofre Militar Especial"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Special Military Safe"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Caja Fuerte Militar Especial"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Cofre Militar Especial"); }
                 break;
             case 51:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("开始补充燃料"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Comenzar a Repostar"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Iniciar o reabastecimento"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("开始补充燃料"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Comenzar a Repostar"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Iniciar o reabastecimento"); }
                 break;
             case 52:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("获得救援"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Conseguir rescate"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Obter resgate"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("获得救援"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Conseguir rescate"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Obter resgate"); }
                 break;
             case 53:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("修理通讯中心"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Reparar el centro de comunicaciones"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Reparar o centro de comunicações"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("修理通讯中心"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Reparar el centro de comunicaciones"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Reparar o centro de comunicações"); }
                 break;
             case 54:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("使用通讯中心"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Usar el centro de comunicaciones"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Use o centro de comunicações"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("使用通讯中心"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Usar el centro de comunicaciones"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Use o centro de comunicações"); }
                 break;
             case 55:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("联系救援"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Contacte sobre el rescate"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Contato acerca do resgate"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("联系救援"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Contacte sobre el rescate"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Contato acerca do resgate"); }
                 break;
             case 56:
                 // This case shows the same text as case 52, so two actions can share a label.
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("获得救援"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Conseguir rescate"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Obter resgate"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("获得救援"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Conseguir rescate"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Obter resgate"); }
                 break;
             case 57:
-                if (gameManager.GetLanguage() == 0) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("探索保险库"); }
-                if (gameManager.GetLanguage() == 1) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Bóveda Segura de Investigación"); }
-                if (gameManager.GetLanguage() == 2) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Cofre de Pesquisa"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Chinese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("探索保险库"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Spanish) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Bóveda Segura de Investigación"); }
+                if (gameManager.GetLanguage() == GameManager.Language.Portuguese) { tooltip.transform.GetChild(1).GetComponent<Text>().text = ("Cofre de Pesquisa"); }
                 break;
         }
         // This runs after every switch branch, including numbers with no case. It offsets the
