@@ -4,8 +4,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Fights and gangs from the start: action points, what an attack shows, the
-/// brute's call, camps under attack, talks, encounters and raids, and a group dying while exploring.
+/// Fights and gangs from the start: action points, what an attack shows, the brute's call, camps
+/// under attack, talks, encounters and raids, and a group dying while exploring.
 /// </summary>
 public class FightAndGangTests : SceneTest
 {
